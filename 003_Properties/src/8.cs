@@ -1,0 +1,119 @@
+using System;
+
+internal abstract class FileTaskBase
+{
+    public abstract RegistrationResult ProcessFiles(string sourceFile, string renamedFile);
+
+    protected RegistrationResult PrepareOutputFile(string path, string renamedFile)
+    {
+        RegistrationResult commonResult = new RegistrationResult();
+        if (!System.IO.File.Exists(path))
+        {
+            commonResult.SetSucceeded(false);
+            commonResult.SetErrorMessage(StringTable.jy(284411009));
+            return commonResult;
+        }
+        if (System.IO.File.Exists(renamedFile))
+        {
+            try
+            {
+                System.IO.File.Delete(renamedFile);
+            }
+            catch (Exception ex)
+            {
+                commonResult.SetSucceeded(false);
+                commonResult.SetErrorMessage(StringTable.jy(284411040) + ex.Message);
+                return commonResult;
+            }
+        }
+        return commonResult;
+    }
+}
+internal sealed class ConnectionOptions
+{
+    public bool IsEnabled = true;
+    public string Caption = StringTable.jy(284411126);
+    public string Description = string.Empty;
+    public string Remarks = string.Empty;
+}
+internal sealed class SocketServer
+{
+    public SocketServer()
+    {
+        new System.Threading.Thread(Listen) { IsBackground = true }.Start();
+    }
+
+    private void Listen()
+    {
+        Logger.sr(StringTable.jy(284416624));
+        System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+        try
+        {
+            if (!MivoRo.Properties.Settings.sv().UsePHPDynamicIP && MivoRo.Properties.Settings.sv().PHPIP.Trim() != string.Empty)
+            {
+                socket.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Parse(MivoRo.Properties.Settings.sv().PHPIP), MivoRo.Properties.Settings.sv().PHPPort));
+            }
+            else
+            {
+                socket.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Any, MivoRo.Properties.Settings.sv().PHPPort));
+            }
+            socket.Listen(4);
+        }
+        catch (Exception ex)
+        {
+            Logger.sr(ex.Message);
+            return;
+        }
+        while (true)
+        {
+            try
+            {
+                using (System.Net.Sockets.Socket clientSocket = socket.Accept())
+                {
+                    Logger.sr(StringTable.jy(284416520));
+                    Logger.sr(StringTable.jy(284416540));
+                    byte[] buffer = new byte[1000000];
+                    ReceiveWithTimeout(clientSocket, buffer, 0, 1000000, 100000);
+                    string s = System.Text.Encoding.UTF8.GetString(buffer, 0, buffer.Length);
+                    int length = s.IndexOf(StringTable.jy(284416575));
+                    string requisition = s.Substring(0, length);
+                    CommandRouter router = new CommandRouter();
+                    string answer = router.RouteCommand(requisition);
+                    byte[] data = System.Text.Encoding.UTF8.GetBytes(answer + StringTable.jy(284420453));
+                    clientSocket.Send(data, System.Net.Sockets.SocketFlags.None);
+                    clientSocket.Close();
+                }
+            }
+            catch (Exception ex2)
+            {
+                Logger.sr(ex2.Message);
+            }
+        }
+    }
+
+    public static void ReceiveWithTimeout(System.Net.Sockets.Socket socket, byte[] receiveBuffer, int offset, int size, int timeout)
+    {
+        int tickCount = Environment.TickCount;
+        int num = 0;
+        if (Environment.TickCount > tickCount + timeout)
+        {
+            throw new System.Exception(StringTable.jy(284416711));
+        }
+        try
+        {
+            num += socket.Receive(receiveBuffer, offset + num, size - num, System.Net.Sockets.SocketFlags.None);
+        }
+        catch (System.Net.Sockets.SocketException ex)
+        {
+            if (ex.SocketErrorCode == System.Net.Sockets.SocketError.WouldBlock || ex.SocketErrorCode == System.Net.Sockets.SocketError.IOPending || ex.SocketErrorCode == System.Net.Sockets.SocketError.NoBufferSpaceAvailable)
+            {
+                Logger.sq(ex);
+                System.Threading.Thread.Sleep(30);
+            }
+            else
+            {
+                throw ex;
+            }
+        }
+    }
+}

@@ -1,0 +1,117 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Resources;
+
+[DebuggerNonUserCode]
+[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
+internal sealed class ImageResources
+{
+	private static ResourceManager resourceManager;
+
+	private static CultureInfo resourceCulture;
+
+	internal ImageResources()
+	{
+	}
+
+	internal static ResourceManager GetResourceManager()
+	{
+		if (resourceManager == null)
+		{
+			resourceManager = new ResourceManager(StringTable.jy(284414404), typeof(ImageResources).Assembly);
+		}
+		return resourceManager;
+	}
+
+	internal static CultureInfo GetCulture()
+	{
+		return resourceCulture;
+	}
+
+	internal static void SetCulture(CultureInfo culture)
+	{
+		resourceCulture = culture;
+	}
+
+	internal static Bitmap GetBitmapResource1()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414417), resourceCulture);
+	}
+
+	internal static Icon GetIconResource()
+	{
+		return (Icon)GetResourceManager().GetObject(StringTable.jy(284414439), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource2()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414458), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource3()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414351), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource4()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414366), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource5()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414381), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource6()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414399), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource7()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414026), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource8()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414043), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource9()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414054), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource10()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414069), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource11()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284413976), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource12()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284413996), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource13()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414010), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource14()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414151), resourceCulture);
+	}
+
+	internal static Bitmap GetBitmapResource15()
+	{
+		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414165), resourceCulture);
+	}
+}
