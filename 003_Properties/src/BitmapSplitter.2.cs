@@ -2,7 +2,7 @@ using System;
 using Microsoft.VisualBasic;
 using System.Diagnostics;
 
-public sealed class BitmapSplitter
+public sealed partial class BitmapSplitter
 {
 	/// <summary>
 	/// An empty result means rejection; conversion exceptions are only traced.

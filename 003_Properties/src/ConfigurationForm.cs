@@ -154,6 +154,14 @@ public sealed class ConfigurationForm : Form
 
     #endregion
 
+    /// <summary>
+    /// The counter of scanned pages.
+    /// </summary>
+    public NumericUpDown PageCounter
+    {
+        get { return NumInfo6; }
+    }
+
     #region Eventos
 
     private void main_form_Load(object sender, EventArgs e)

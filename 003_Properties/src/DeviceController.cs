@@ -115,7 +115,7 @@ internal sealed class DeviceController {
 		}
 		return StringTable.jy(284413629);
 	}
-	private void LaunchCubeSoftware() {
+	internal void LaunchCubeSoftware() {
 		if (!RuntimeService.aga()) {
 			RuntimeService.afz();
 			throw new System.Exception(StringTable.jy(284410210));

@@ -235,7 +235,7 @@ internal sealed class ScanUploader
                     {
                         page = new System.Drawing.Bitmap(pagePath);
                         barcodes = new ArrayList();
-                        BitmapSplitter.FindBarcodes(ref barcodes, page, 100);
+                        BitmapSplitter.DecodeBothDirections(ref barcodes, page, 100);
                         if (barcodes.Count > 0)
                         {
                             if (ContainsAny(barcodes, StringTable.Get(284416778)) && MivoRo.Properties.Settings.Default.ScannerUseSeparator)

@@ -28,6 +28,16 @@ namespace MivoRo.Properties {
         public static Settings GetInstance() {
             return defaultInstance;
         }
+
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+
+        public static Settings sv() {
+            return defaultInstance;
+        }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]

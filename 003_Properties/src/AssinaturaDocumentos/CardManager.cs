@@ -1,0 +1,46 @@
+using System.Security.Cryptography.X509Certificates;
+
+namespace AssinaturaDocumentos
+{
+    /// <summary>
+    /// Finds the smart card's certificates, which the card's middleware puts into the user's
+    /// personal ("My") certificate store. Only certificates with a private key count: the signing
+    /// certificate has the non-repudiation key usage, the card's other certificate has the digital
+    /// signature key usage without it.
+    /// </summary>
+    public class CardManager
+    {
+        public X509Certificate2 getECCECertificate()
+        {
+            return FindCertificate(X509KeyUsageFlags.NonRepudiation);
+        }
+
+        public X509Certificate2 getCitizenCardCertificate()
+        {
+            return FindCertificate(X509KeyUsageFlags.DigitalSignature);
+        }
+
+        private static X509Certificate2 FindCertificate(X509KeyUsageFlags kind)
+        {
+            X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            try
+            {
+                foreach (X509Certificate2 certificate in store.Certificates)
+                {
+                    X509KeyUsageExtension usage = certificate.Extensions["2.5.29.15"] as X509KeyUsageExtension;
+                    if (certificate.HasPrivateKey && usage != null
+                        && (usage.KeyUsages & (X509KeyUsageFlags.NonRepudiation | X509KeyUsageFlags.DigitalSignature)) == kind)
+                    {
+                        return certificate;
+                    }
+                }
+                return null;
+            }
+            finally
+            {
+                store.Close();
+            }
+        }
+    }
+}

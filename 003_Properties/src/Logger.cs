@@ -1,0 +1,112 @@
+using System;
+using System.Windows.Forms;
+
+/// <summary>
+/// The program's shared parts, which Program.Main sets up: the log file, the splash form and the
+/// configuration window with its counters, and the logging calls that the other classes make.
+/// </summary>
+internal static class Logger
+{
+    public static LibLogger.Logger sk;
+    public static Form sn;
+    public static ConfigurationForm MainWindow;
+
+    /// <summary>
+    /// The runtime services under the hub's name, so Logger.RuntimeService.X and RuntimeService.X
+    /// are the same members.
+    /// </summary>
+    internal sealed class RuntimeService : global::RuntimeService
+    {
+    }
+
+    /// <summary>
+    /// The counters that the configuration window shows.
+    /// </summary>
+    internal static class Counters
+    {
+        public static NumericUpDown Requests { get { return MainWindow.NumInfo1; } }
+        public static NumericUpDown Signatures { get { return MainWindow.NumInfo2; } }
+        public static NumericUpDown AlternateSignatures { get { return MainWindow.NumInfo3; } }
+        public static NumericUpDown Scans { get { return MainWindow.NumInfo4; } }
+        public static NumericUpDown Prints { get { return MainWindow.NumInfo5; } }
+    }
+
+    /// <summary>
+    /// Shows the text in the configuration window's log, which also writes it to the log file.
+    /// </summary>
+    public static void sr(string text)
+    {
+        MainWindow.LogMessage(text);
+    }
+
+    public static void UpdateProgress(string text)
+    {
+        MainWindow.LogMessage(text);
+    }
+
+    public static void LogEvent(Exception e)
+    {
+        MainWindow.LogException(e);
+    }
+
+    public static void sq(Exception e)
+    {
+        MainWindow.LogException(e);
+    }
+
+    /// <summary>
+    /// Writes the text to the log file only.
+    /// </summary>
+    public static void Log(string text)
+    {
+        sk.Log(text);
+    }
+
+    public static void LogEvent(string text)
+    {
+        sk.Log(text);
+    }
+
+    public static void Write(string text)
+    {
+        sk.Log(text);
+    }
+
+    /// <summary>
+    /// Writes the text to the trace listeners (the debugger's output).
+    /// </summary>
+    public static void DebugOutput(string text)
+    {
+        System.Diagnostics.Trace.WriteLine(text);
+    }
+
+    public static void Trace(string text)
+    {
+        System.Diagnostics.Trace.WriteLine(text);
+    }
+
+    /// <summary>
+    /// Paints a form that is shown while a long task blocks its thread.
+    /// </summary>
+    public static void Trace(Form form, bool topMost)
+    {
+        form.TopMost = topMost;
+        form.Refresh();
+    }
+
+    /// <summary>
+    /// Minimises the configuration window, so a program it opened comes to the front.
+    /// </summary>
+    public static void sq()
+    {
+        MainWindow.WindowState = FormWindowState.Minimized;
+    }
+
+    /// <summary>
+    /// Releases the splash form before the program exits.
+    /// </summary>
+    public static void ss()
+    {
+        sn.Dispose();
+    }
+}

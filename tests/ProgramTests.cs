@@ -1,0 +1,30 @@
+using System.Net;
+using System.Windows.Forms;
+using Xunit;
+
+public class ProgramTests
+{
+    [Fact]
+    public void SocketCommandsAreRoutedAndAnswered()
+    {
+        Assert.Equal("284413629284420453", App.Send("284416748"));
+        Assert.Equal("2844135121.0.0.0284420453", App.Send("284416760"));
+    }
+
+    [Fact]
+    public void WebCommandsAreAnsweredInTheWrapper()
+    {
+        App.Start();
+        string answer = new WebClient().DownloadString(App.WebPrefix + "?284416748");
+        Assert.Equal("284418291284413629284418185", answer);
+    }
+
+    [Fact]
+    public void SettingsSavedFromTheWindowAreReadAfterARestart()
+    {
+        App.Start();
+        App.Field<TextBox>(Logger.MainWindow, "AdobeReaderPath").Text = "/opt/reader";
+        App.Field<Button>(Logger.MainWindow, "buttonUpdate").PerformClick();
+        Assert.Equal("/opt/reader", new MivoRo.Properties.Settings().AdobeReaderPath);
+    }
+}

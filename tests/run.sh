@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Builds every project, runs the tests under Mono and Xvfb and prints "N passed, N failed".
+set -uo pipefail
+cd "$(dirname "$0")/.."
+dotnet build tests/Tests.csproj --nologo -v q -clp:ErrorsOnly || exit 1
+packages=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')
+results=$(mktemp)
+HOME=$(mktemp -d) MONO_IOMAP=all xvfb-run -a mono --debug "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+    tests/bin/Debug/net48/Tests.dll -noshadow -xml "$results"
+status=$?
+python3 - "$results" <<'PY'
+import sys, xml.etree.ElementTree as ET
+try:
+    a = ET.parse(sys.argv[1]).getroot().find('assembly')
+    print(f"{a.get('passed')} passed, {int(a.get('failed')) + int(a.get('errors', 0))} failed")
+except Exception:
+    print("0 passed, 1 failed")
+PY
+exit $status
