@@ -1,8 +1,12 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Annotations;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -15,6 +19,11 @@ internal static class App
 {
     public const int SocketPort = 19999;
     public const string WebPrefix = "http://127.0.0.1:18089/lls/";
+    public const string WebApplication = "http://127.0.0.1:18090/";
+
+    public static readonly string Files = Folder("files");
+    public static readonly string Uploads = Folder("uploads");
+    public static readonly string Stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs"));
 
     private static bool started;
 
@@ -28,6 +37,9 @@ internal static class App
         MivoRo.Properties.Settings.GetInstance().PHPPort = SocketPort;
         MivoRo.Properties.Settings.GetInstance().webserver_links = WebPrefix;
         MivoRo.Properties.Settings.GetInstance().PrinterPort = System.Drawing.Printing.PrinterSettings.InstalledPrinters[0];
+        MivoRo.Properties.Settings.GetInstance().AdobeReaderPath = Path.Combine(Stubs, "reader.sh");
+        MivoRo.Properties.Settings.GetInstance().RemoteURIPDFDispatch = WebApplication + "dispatch";
+        new StubWebApplication(18090, Files, Uploads).Start();
         Logger.sk = new LibLogger.Logger(RuntimeService.GetAppDataPath());
         Logger.sn = new SplashForm();
         Logger.MainWindow = new ConfigurationForm();
@@ -50,8 +62,77 @@ internal static class App
         }
     }
 
+    public static string Folder(string name)
+    {
+        string path = Path.Combine(Path.GetTempPath(), "quavedex-tests-" + Guid.NewGuid().ToString("N"), name);
+        Directory.CreateDirectory(path);
+        return path;
+    }
+
     /// <summary>
-    /// A private member of an object, for the window's controls and handlers.
+    /// Runs a program to its end and returns what it printed.
+    /// </summary>
+    public static string Run(string program, string arguments)
+    {
+        ProcessStartInfo info = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+        using (Process process = Process.Start(info))
+        {
+            string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+            process.WaitForExit();
+            return output;
+        }
+    }
+
+    /// <summary>
+    /// Leaves only a new certificate with this key usage, and its private key, in the user's
+    /// "My" store, as the card's middleware does; none for an empty usage.
+    /// </summary>
+    public static void Card(string keyUsage)
+    {
+        string store = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono/certs/My");
+        if (Directory.Exists(store))
+        {
+            Directory.Delete(store, true);
+        }
+        if (keyUsage.Length > 0)
+        {
+            string folder = Folder("card");
+            Run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 30 -subj /CN=Card -addext keyUsage=critical," + keyUsage + " -keyout " + folder + "/key.pem -out " + folder + "/cert.pem");
+            Run("openssl", "pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -passout pass:card -in " + folder + "/cert.pem -inkey " + folder + "/key.pem -out " + folder + "/card.pfx");
+            Run("certmgr", "-add -c -p card My " + folder + "/card.pfx");
+            Run("certmgr", "-importKey -c -p card My " + folder + "/card.pfx");
+        }
+    }
+
+    /// <summary>
+    /// Writes a one-page PDF for the stub web application to serve, with an annotation that
+    /// names a subject, and one that names none, where a subject is given.
+    /// </summary>
+    public static void Pdf(string name, string subject)
+    {
+        using (PdfDocument document = new PdfDocument())
+        {
+            PdfPage page = document.AddPage();
+            if (subject != null)
+            {
+                page.Annotations.Add(new PdfTextAnnotation { Subject = subject, Rectangle = new PdfRectangle(new XRect(100, 100, 200, 60)) });
+                page.Annotations.Add(new PdfTextAnnotation { Rectangle = new PdfRectangle(new XRect(10, 10, 20, 20)) });
+            }
+            document.Save(Path.Combine(Files, name));
+        }
+    }
+
+    /// <summary>
+    /// Runs the window's click handler of that name, as a click on its button does.
+    /// </summary>
+    public static void Click(string handler)
+    {
+        Start();
+        Logger.MainWindow.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Logger.MainWindow, new object[] { null, EventArgs.Empty });
+    }
+
+    /// <summary>
+    /// A private field of an object, for the window's controls.
     /// </summary>
     public static T Field<T>(object target, string name)
     {

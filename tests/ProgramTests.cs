@@ -23,8 +23,8 @@ public class ProgramTests
     public void SettingsSavedFromTheWindowAreReadAfterARestart()
     {
         App.Start();
-        App.Field<TextBox>(Logger.MainWindow, "AdobeReaderPath").Text = "/opt/reader";
-        App.Field<Button>(Logger.MainWindow, "buttonUpdate").PerformClick();
-        Assert.Equal("/opt/reader", new MivoRo.Properties.Settings().AdobeReaderPath);
+        App.Field<TextBox>(Logger.MainWindow, "UpdateServerURL").Text = "http://127.0.0.1/updates";
+        App.Click("buttonUpdate_Click");
+        Assert.Equal("http://127.0.0.1/updates", new MivoRo.Properties.Settings().UpdateServerURL);
     }
 }

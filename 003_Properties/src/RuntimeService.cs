@@ -21,12 +21,13 @@ internal class RuntimeService
     }
 
     /// <summary>
-    /// The program's data folder, with a trailing separator; it is created when missing.
+    /// The program's data folder, with a trailing separator; it and its document cache are
+    /// created when missing.
     /// </summary>
     public static string GetAppDataPath()
     {
         string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "QuaveDexScanner") + Path.DirectorySeparatorChar;
-        Directory.CreateDirectory(path);
+        Directory.CreateDirectory(path + "quavedex_cache");
         return path;
     }
 

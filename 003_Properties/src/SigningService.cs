@@ -516,7 +516,7 @@ internal sealed class SigningService
 
             if (uploadWebApiGuidToken != null)
             {
-                if (Logger.RuntimeService.SubmitDocument(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/", "signed_" + tempFileID, uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, tempDispatchFileName) == false)
+                if (Logger.RuntimeService.SubmitDocument(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/", "ToBeSigned_" + tempFileID, uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, tempDispatchFileName) == false)
                 {
                     string fileToUploadBase64String = Convert.ToBase64String(File.ReadAllBytes(toBeSignedDocumentPath));
                     Logger.RuntimeService.UploadBase64File(uploadLink, toBeSignedDocumentPath, fileToUploadBase64String, null);

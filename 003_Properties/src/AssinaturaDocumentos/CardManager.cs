@@ -12,16 +12,17 @@ namespace AssinaturaDocumentos
     {
         public X509Certificate2 getECCECertificate()
         {
-            return FindCertificate(X509KeyUsageFlags.NonRepudiation);
+            return FindCertificate(true);
         }
 
         public X509Certificate2 getCitizenCardCertificate()
         {
-            return FindCertificate(X509KeyUsageFlags.DigitalSignature);
+            return FindCertificate(false);
         }
 
-        private static X509Certificate2 FindCertificate(X509KeyUsageFlags kind)
+        private static X509Certificate2 FindCertificate(bool signing)
         {
+            X509KeyUsageFlags required = signing ? X509KeyUsageFlags.NonRepudiation : X509KeyUsageFlags.DigitalSignature;
             X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadOnly);
             try
@@ -29,8 +30,8 @@ namespace AssinaturaDocumentos
                 foreach (X509Certificate2 certificate in store.Certificates)
                 {
                     X509KeyUsageExtension usage = certificate.Extensions["2.5.29.15"] as X509KeyUsageExtension;
-                    if (certificate.HasPrivateKey && usage != null
-                        && (usage.KeyUsages & (X509KeyUsageFlags.NonRepudiation | X509KeyUsageFlags.DigitalSignature)) == kind)
+                    if (certificate.HasPrivateKey && usage != null && (usage.KeyUsages & required) != 0
+                        && ((usage.KeyUsages & X509KeyUsageFlags.NonRepudiation) != 0) == signing)
                     {
                         return certificate;
                     }

@@ -117,16 +117,20 @@ namespace AssinaturaDocumentos
                 this.imagePath = imagePath;
             }
 
+            /// <summary>
+            /// Draws into the signature's own form, whose origin is the rectangle's corner.
+            /// </summary>
             public void DrawAppearance(XGraphics gfx, XRect rect)
             {
+                XRect area = new XRect(0, 0, rect.Width, rect.Height);
                 if (!string.IsNullOrEmpty(imagePath) && File.Exists(imagePath))
                 {
                     using (XImage image = XImage.FromFile(imagePath))
                     {
-                        gfx.DrawImage(image, rect);
+                        gfx.DrawImage(image, area);
                     }
                 }
-                gfx.DrawRectangle(XPens.Black, rect);
+                gfx.DrawRectangle(XPens.Black, area);
             }
         }
     }
