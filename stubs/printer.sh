@@ -1,10 +1,13 @@
 #!/usr/bin/env bash
-# Stand-in for the office printers: starts CUPS with one queue, QuaveDexPrinter, that writes each
-# job to /tmp/quavedex-printer.out, and makes it the default printer.
+# Stand-in for the office printers: starts CUPS with one queue, QuaveDexPrinter, whose backend
+# writes each job to /tmp/quavedex-printer.out, and makes it the default printer.
 set -euo pipefail
-conf=/etc/cups/cups-files.conf
-grep -q '^FileDevice Yes' "$conf" || echo 'FileDevice Yes' >> "$conf"
-pgrep -x cupsd >/dev/null || cupsd
-for i in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.2; done
-lpadmin -p QuaveDexPrinter -E -v file:///tmp/quavedex-printer.out
+cat > /usr/lib/cups/backend/quavedex <<'BACKEND'
+#!/bin/sh
+[ $# -eq 0 ] && { echo 'direct quavedex "Unknown" "QuaveDex printer stand-in"'; exit 0; }
+cat ${6:-} > /tmp/quavedex-printer.out
+BACKEND
+chmod 700 /usr/lib/cups/backend/quavedex
+lpstat -r 2>/dev/null | grep -q "is running" || cupsd
+for i in $(seq 50); do lpadmin -p QuaveDexPrinter -E -v quavedex:/ 2>/dev/null && break; sleep 0.2; done
 lpadmin -d QuaveDexPrinter

@@ -12,8 +12,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts the program's parts once, as Program.Main does, with the window shown so that its Load
-/// handler starts the socket and web servers; the tests then talk to them.
+/// Starts the program's parts once, as Program.Main does, with test ports and the stand-ins in its
+/// settings, and shows the window so that its Load handler starts the socket and web servers.
 /// </summary>
 internal static class App
 {
@@ -40,9 +40,7 @@ internal static class App
         MivoRo.Properties.Settings.GetInstance().AdobeReaderPath = Path.Combine(Stubs, "reader.sh");
         MivoRo.Properties.Settings.GetInstance().RemoteURIPDFDispatch = WebApplication + "dispatch";
         new StubWebApplication(18090, Files, Uploads).Start();
-        Logger.sk = new LibLogger.Logger(RuntimeService.GetAppDataPath());
-        Logger.sn = new SplashForm();
-        Logger.MainWindow = new ConfigurationForm();
+        Program.Start();
         Logger.MainWindow.Show();
         System.Threading.Thread.Sleep(500);
     }
@@ -64,7 +62,7 @@ internal static class App
 
     public static string Folder(string name)
     {
-        string path = Path.Combine(Path.GetTempPath(), "quavedex-tests-" + Guid.NewGuid().ToString("N"), name);
+        string path = Path.Combine(Path.GetTempPath(), name + "-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(path);
         return path;
     }

@@ -3,10 +3,15 @@
 set -uo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/Tests.csproj --nologo -v q -clp:ErrorsOnly || exit 1
+mkdir -p stubs/bin && gcc -shared -fPIC -o stubs/bin/serial-lines.so stubs/serial-lines.c -ldl || exit 1
+root=$(pwd)
 packages=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')
 results=$(mktemp)
-HOME=$(mktemp -d) MONO_IOMAP=all xvfb-run -a mono --debug "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-    tests/bin/Debug/net48/Tests.dll -noshadow -xml "$results"
+export HOME=$(mktemp -d) MONO_IOMAP=all
+export TMPDIR="$HOME"
+cd "$HOME"
+LD_PRELOAD="$root/stubs/bin/serial-lines.so" xvfb-run -a mono --debug "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+    "$root/tests/bin/Debug/net48/Tests.dll" -noshadow -xml "$results"
 status=$?
 python3 - "$results" <<'PY'
 import sys, xml.etree.ElementTree as ET
