@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -87,18 +88,45 @@ internal static class App
     /// </summary>
     public static void Card(string keyUsage)
     {
-        string store = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono/certs/My");
-        if (Directory.Exists(store))
+        // Mono's store now and then never shows the key that certmgr imported: then try again.
+        for (int attempt = 0; attempt < 5; attempt++)
         {
-            Directory.Delete(store, true);
-        }
-        if (keyUsage.Length > 0)
-        {
+            string store = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono/certs/My");
+            if (Directory.Exists(store))
+            {
+                Directory.Delete(store, true);
+            }
+            if (keyUsage.Length == 0)
+            {
+                return;
+            }
             string folder = Folder("card");
             Run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 30 -subj /CN=Card -addext keyUsage=critical," + keyUsage + " -keyout " + folder + "/key.pem -out " + folder + "/cert.pem");
             Run("openssl", "pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -passout pass:card -in " + folder + "/cert.pem -inkey " + folder + "/key.pem -out " + folder + "/card.pfx");
             Run("certmgr", "-add -c -p card My " + folder + "/card.pfx");
             Run("certmgr", "-importKey -c -p card My " + folder + "/card.pfx");
+            for (int i = 0; i < 10; i++)
+            {
+                if (HasCardKey())
+                {
+                    return;
+                }
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+    }
+
+    private static bool HasCardKey()
+    {
+        X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+        store.Open(OpenFlags.ReadOnly);
+        try
+        {
+            return store.Certificates.Count == 1 && store.Certificates[0].HasPrivateKey;
+        }
+        finally
+        {
+            store.Close();
         }
     }
 
@@ -118,6 +146,19 @@ internal static class App
             }
             document.Save(Path.Combine(Files, name));
         }
+    }
+
+    /// <summary>
+    /// The log file's text, which the window's log also writes to.
+    /// </summary>
+    public static string LogText()
+    {
+        string text = string.Empty;
+        foreach (string file in Directory.GetFiles(RuntimeService.GetAppDataPath(), "*.log"))
+        {
+            text += File.ReadAllText(file);
+        }
+        return text;
     }
 
     /// <summary>

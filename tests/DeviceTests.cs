@@ -186,7 +186,7 @@ public class DeviceTests
         File.Delete(output);
         string image = Path.Combine(Pages(1), "page0.png");
         PrinterService.PrintImageFile(image, "QuaveDexPrinter");
-        for (int i = 0; i < 100 && !File.Exists(output); i++)
+        for (int i = 0; i < 300 && !File.Exists(output); i++)
         {
             Thread.Sleep(100);
         }

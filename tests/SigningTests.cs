@@ -1,5 +1,4 @@
 using System.IO;
-using System.Windows.Forms;
 using AssinaturaDocumentos;
 using Xunit;
 
@@ -107,8 +106,9 @@ public class SigningTests
     {
         App.Start();
         App.Card("nonRepudiation");
+        int start = App.LogText().Length;
         App.Click("button2_Click");
-        string log = App.Field<RichTextBox>(Logger.MainWindow, "richTextBox1").Text;
+        string log = App.LogText().Substring(start);
         Assert.Contains("-> Faculty Signing certificate is available!", log);
         Assert.Contains("-> Faculty Smartcard certificate unavaliable...", log);
     }

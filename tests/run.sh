@@ -10,7 +10,7 @@ results=$(mktemp)
 export HOME=$(mktemp -d) MONO_IOMAP=all
 export TMPDIR="$HOME"
 cd "$HOME"
-LD_PRELOAD="$root/stubs/bin/serial-lines.so" xvfb-run -a mono --debug "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+LD_PRELOAD="$root/stubs/bin/serial-lines.so" timeout 1200 xvfb-run -a mono --debug "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
     "$root/tests/bin/Debug/net48/Tests.dll" -noshadow -xml "$results"
 status=$?
 python3 - "$results" <<'PY'

@@ -29,9 +29,10 @@ namespace AssinaturaDocumentos
             {
                 foreach (X509Certificate2 certificate in store.Certificates)
                 {
-                    X509KeyUsageExtension usage = certificate.Extensions["2.5.29.15"] as X509KeyUsageExtension;
-                    if (certificate.HasPrivateKey && usage != null && (usage.KeyUsages & required) != 0
-                        && ((usage.KeyUsages & X509KeyUsageFlags.NonRepudiation) != 0) == signing)
+                    X509Extension extension = certificate.Extensions["2.5.29.15"];
+                    X509KeyUsageFlags usage = extension == null ? X509KeyUsageFlags.None : new X509KeyUsageExtension(extension, extension.Critical).KeyUsages;
+                    if (certificate.HasPrivateKey && (usage & required) != 0
+                        && ((usage & X509KeyUsageFlags.NonRepudiation) != 0) == signing)
                     {
                         return certificate;
                     }
