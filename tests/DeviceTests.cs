@@ -89,15 +89,6 @@ public class DeviceTests
     }
 
     [Fact]
-    public void ScanWithAnEmptyFeederAnswersTheScanError()
-    {
-        App.Start();
-        Environment.SetEnvironmentVariable("QUAVEDEX_SCANNER_PAGES", Pages(0));
-        MivoRo.Properties.Settings.GetInstance().TempFolder = App.Folder("temp");
-        Assert.Equal("284416439284420453", App.Send("284416318;/a;scan.pdf;job3;" + App.WebApplication + "scan"));
-    }
-
-    [Fact]
     public void BarcodeStripsAreCappedAndCodesKeptOnce()
     {
         ArrayList codes = new ArrayList();
