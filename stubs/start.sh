@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Builds and starts the program under Xvfb with its stand-ins: the printer queue, the stub web
 # application on http://127.0.0.1:8090/ (files from $QUAVEDEX_WEB/files, uploads into
-# $QUAVEDEX_WEB/uploads), the scanner's pages from $QUAVEDEX_WEB/pages and the serial lines shim.
+# $QUAVEDEX_WEB/uploads), the scanner's pages from $QUAVEDEX_WEB/pages, the serial lines shim and
+# the print spooler's.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build 003_Properties/QuaveDexScanner.csproj -v q --nologo -clp:ErrorsOnly
@@ -10,6 +11,7 @@ bash stubs/printer.sh
 web=${QUAVEDEX_WEB:-/tmp/quavedex-web}
 mkdir -p "$web/files" "$web/uploads" "$web/pages"
 out=$PWD/003_Properties/bin/Debug/net48
+gcc -shared -fPIC -o "$out/libwinspool.drv.so" stubs/winspool.c -lcups && cp "$out/libwinspool.drv.so" "$out/libwinspool.Drv.so"
 mono "$out/Stubs.exe" 8090 "$web/files" "$web/uploads" &
 export MONO_IOMAP=all QUAVEDEX_SCANNER_PAGES=${QUAVEDEX_SCANNER_PAGES:-$web/pages}
 shim=$PWD/stubs/bin/serial-lines.so

@@ -64,6 +64,28 @@ public class DeviceTests
         }
     }
 
+    /// <summary>
+    /// Empties the printer stand-in's folder, runs the action and returns the jobs that reached the
+    /// printer, in the order printed, once there are as many as expected.
+    /// </summary>
+    private static string[] PrintedJobs(int count, Action action)
+    {
+        string folder = "/tmp/quavedex-printer";
+        foreach (string job in Directory.GetFiles(folder))
+        {
+            File.Delete(job);
+        }
+        action();
+        string[] jobs = Directory.GetFiles(folder);
+        for (int i = 0; i < 300 && jobs.Length < count; i++)
+        {
+            Thread.Sleep(100);
+            jobs = Directory.GetFiles(folder);
+        }
+        Array.Sort(jobs);
+        return Array.ConvertAll(jobs, File.ReadAllText);
+    }
+
     [Fact]
     public void ScanFeedsEveryPageIntoOnePdfAndStopsAtTheHiddenSeparator()
     {
@@ -145,8 +167,14 @@ public class DeviceTests
     {
         App.Start();
         string request = Path.Combine(App.Folder("print"), "request.txt");
-        File.WriteAllText(request, "284417303;text for the printer;QuaveDexPrinter;1,2,3;4,5");
-        Assert.Equal("284411952284420453", App.Send("284415437;" + request));
+        string[] jobs = PrintedJobs(3, () =>
+        {
+            File.WriteAllText(request, "284417303;Elsewhere;NoSuchPrinter;68;69");
+            Assert.Equal("284413629284420453", App.Send("284415437;" + request));
+            File.WriteAllText(request, "284417303;Hello;QuaveDexPrinter;65,66;67");
+            Assert.Equal("284413629284420453", App.Send("284415437;" + request));
+        });
+        Assert.Equal(new[] { "AB", "Hello", "C" }, jobs);
         File.WriteAllText(request, "284417291;" + App.WebApplication + "f/missing.png");
         Assert.Equal("284411952284420453", App.Send("284415437;" + request));
         Assert.Equal("284411002284420453", App.Send("284415437;" + request + ".missing"));
@@ -173,15 +201,24 @@ public class DeviceTests
     [Fact]
     public void ImageFileIsPrintedThroughTheSpooler()
     {
-        string output = "/tmp/quavedex-printer.out";
-        File.Delete(output);
         string image = Path.Combine(Pages(1), "page0.png");
-        PrinterService.PrintImageFile(image, "QuaveDexPrinter");
-        for (int i = 0; i < 300 && !File.Exists(output); i++)
+        Assert.NotEmpty(Assert.Single(PrintedJobs(1, () => PrinterService.PrintImageFile(image, "QuaveDexPrinter"))));
+    }
+
+    [Fact]
+    public void PrinterListStartsWithTheDefaultPrinter()
+    {
+        App.Start();
+        App.Run("lpadmin", "-p QuaveDexSecond -E -v quavedex:/");
+        try
         {
-            Thread.Sleep(100);
+            Assert.Equal("QuaveDexPrinter284420453", App.Send("284415463"));
+            Assert.Equal("[\"QuaveDexPrinter\",\"QuaveDexSecond\"]284420453", App.Send("284415387"));
         }
-        Assert.True(new FileInfo(output).Length > 0);
+        finally
+        {
+            App.Run("lpadmin", "-x QuaveDexSecond");
+        }
     }
 
     [Fact]

@@ -4,6 +4,8 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/Tests.csproj --nologo -v q -clp:ErrorsOnly || exit 1
 mkdir -p stubs/bin && gcc -shared -fPIC -o stubs/bin/serial-lines.so stubs/serial-lines.c -ldl || exit 1
+out=tests/bin/Debug/net48
+gcc -shared -fPIC -o $out/libwinspool.drv.so stubs/winspool.c -lcups && cp $out/libwinspool.drv.so $out/libwinspool.Drv.so || exit 1
 root=$(pwd)
 packages=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')
 results=$(mktemp)
