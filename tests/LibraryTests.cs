@@ -27,8 +27,8 @@ public class LibraryTests
         foreach (WIAScannerError kind in Enum.GetValues(typeof(WIAScannerError)))
         {
             WIAException exception = WIAException.ExceptionFactory(kind);
-            string expected = kind == WIAScannerError.InvalidSettings ? "InvalidCommand" : kind == WIAScannerError.DriverException ? "DeviceLocked" : kind.ToString();
-            Assert.Equal("WIA" + expected + "Exception", exception.GetType().Name);
+            string expected = kind == WIAScannerError.DriverException ? "WIADriverException" : "WIA" + kind + "Exception";
+            Assert.Equal(expected, exception.GetType().Name);
         }
         Assert.Equal("Unknown scanner exception", WIAException.ExceptionFactory((WIAScannerError)99).Message);
     }

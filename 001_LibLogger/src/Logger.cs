@@ -38,7 +38,6 @@ namespace LibLogger
 
                     stringBuilder.AppendLine($"{exception.Message}");
                     stringBuilder.AppendLine($"{exception.StackTrace}");
-                    stringBuilder.AppendLine($"{exception.StackTrace}");
                     stringBuilder.AppendLine(string.Format("------------------ End Entry: {0} @ {1} --------------------", DateTime.Now.ToLongDateString(), DateTime.Now.ToLongTimeString()));
                     stringBuilder.AppendLine();
 

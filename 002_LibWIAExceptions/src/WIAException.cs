@@ -85,13 +85,13 @@ namespace LibWIA.Exceptions
                     wiaException = new WIAInvalidCommandException();
                     break;
                 case WIAScannerError.InvalidSettings:
-                    wiaException = new WIAInvalidCommandException();
+                    wiaException = new WIAInvalidSettingsException();
                     break;
                 case WIAScannerError.DeviceLocked:
                     wiaException = new WIADeviceLockedException();
                     break;
                 case WIAScannerError.DriverException:
-                    wiaException = new WIADeviceLockedException();
+                    wiaException = new WIADriverException();
                     break;
                 case WIAScannerError.InvalidDriverResponse:
                     wiaException = new WIAInvalidDriverResponseException();

@@ -139,11 +139,29 @@ namespace LibWIA.Exceptions
     }
 
     [Serializable()]
+    public class WIAInvalidSettingsException : WIAException
+    {
+        public WIAInvalidSettingsException() : base("The scanner received invalid settings") { }
+
+        protected WIAInvalidSettingsException(SerializationInfo info, StreamingContext context)
+                : base(info, context) { }
+    }
+
+    [Serializable()]
     public class WIADeviceLockedException : WIAException
     {
         public WIADeviceLockedException() : base("The scanner is locked") { }
 
         protected WIADeviceLockedException(SerializationInfo info, StreamingContext context)
+                : base(info, context) { }
+    }
+
+    [Serializable()]
+    public class WIADriverException : WIAException
+    {
+        public WIADriverException() : base("The scanner driver failed") { }
+
+        protected WIADriverException(SerializationInfo info, StreamingContext context)
                 : base(info, context) { }
     }
 
