@@ -108,6 +108,18 @@ public class DeviceTests
         Environment.SetEnvironmentVariable("QUAVEDEX_SCANNER_PAGES", Pages(1));
         MivoRo.Properties.Settings.GetInstance().TempFolder = App.Folder("temp");
         Assert.Equal("284416439284420453", App.Send("284416318;/a/284413557/b;scan.pdf;job2;" + App.WebApplication + "scan"));
+
+        // A PDF that cannot be saved (a folder stands at its path) is an error, not an empty name.
+        File.Delete("284417016");
+        Directory.CreateDirectory("284417016");
+        try
+        {
+            Assert.ThrowsAny<Exception>(() => new ScanUploader().CreatePdf("scan.pdf", new System.Collections.Generic.List<string> { Path.Combine(Pages(1), "page0.png") }));
+        }
+        finally
+        {
+            Directory.Delete("284417016");
+        }
     }
 
     [Fact]
@@ -119,6 +131,39 @@ public class DeviceTests
             BitmapSplitter.DecodeBothDirections(ref codes, bitmap, 100);
         }
         Assert.Equal(new System.Collections.Generic.HashSet<object>(codes.ToArray()).Count, codes.Count);
+    }
+
+    [Fact]
+    public void EachScanSegmentCodesOnlyItsOwnBars()
+    {
+        // Two groups of bars 200 pixels apart make two segments of the scan line; narrow runs are
+        // 2 pixels and wide ones 6.
+        int[] runs = { 2, 2, 6, 2, 2, 6, 2, 2, 6, 2, 2 };
+        using (Bitmap bitmap = new Bitmap(284, 4))
+        {
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.Clear(Color.White);
+                int x = 10;
+                for (int group = 0; group < 2; group++)
+                {
+                    for (int i = 0; i < runs.Length; i++)
+                    {
+                        if (i % 2 == 0)
+                        {
+                            graphics.FillRectangle(Brushes.Black, x, 0, runs[i], 4);
+                        }
+                        x += runs[i];
+                    }
+                    x += 200;
+                }
+            }
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            object profile = typeof(BitmapSplitter).GetMethod("ExtractScanProfile", flags).Invoke(null, new object[] { bitmap, 0, 4, ScanDirection.Portrait });
+            object[] arguments = { profile, null, null };
+            typeof(BitmapSplitter).GetMethod("BuildRunCodes", flags).Invoke(null, arguments);
+            Assert.Equal("|wnnwnnwnnwnn||nnwnnwnnwnn", arguments[1].ToString());
+        }
     }
 
     [Fact]
@@ -167,14 +212,16 @@ public class DeviceTests
     {
         App.Start();
         string request = Path.Combine(App.Folder("print"), "request.txt");
-        string[] jobs = PrintedJobs(3, () =>
+        string[] jobs = PrintedJobs(4, () =>
         {
             File.WriteAllText(request, "284417303;Elsewhere;NoSuchPrinter;68;69");
             Assert.Equal("284413629284420453", App.Send("284415437;" + request));
             File.WriteAllText(request, "284417303;Hello;QuaveDexPrinter;65,66;67");
             Assert.Equal("284413629284420453", App.Send("284415437;" + request));
+            File.WriteAllText(request, "284417303;Hi;QuaveDexPrinter;;");
+            Assert.Equal("284413629284420453", App.Send("284415437;" + request));
         });
-        Assert.Equal(new[] { "AB", "Hello", "C" }, jobs);
+        Assert.Equal(new[] { "AB", "Hello", "C", "Hi" }, jobs);
         File.WriteAllText(request, "284417291;" + App.WebApplication + "f/missing.png");
         Assert.Equal("284411952284420453", App.Send("284415437;" + request));
         Assert.Equal("284411002284420453", App.Send("284415437;" + request + ".missing"));

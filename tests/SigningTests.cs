@@ -31,6 +31,7 @@ public class SigningTests
         App.Send("284416700;" + App.WebApplication + "f/card.pdf;card.pdf;" + App.WebApplication + "upload;token7;3;dispatch9;folder2;name.pdf");
         Assert.Contains("Signature is Valid.", Signature("ToBeSigned_card.pdf"));
         Assert.Contains("/dispatch token=token7 version=3 id=dispatch9 folder=folder2 filename=name.pdf", File.ReadAllText(Path.Combine(App.Uploads, "posts.log")));
+        Assert.Equal("ERROR-Failed to upload ToBeSigned_card.pdf284420453", App.Send("284416700;" + App.WebApplication + "f/card.pdf;card.pdf;http://127.0.0.1:1/upload"));
     }
 
     [Fact]
@@ -42,6 +43,9 @@ public class SigningTests
         string answer = App.Send("284415334;284415124;" + App.WebApplication + "f/visible.pdf;visible.pdf;" + App.WebApplication + "upload;1;100;100;200;60;1;;data;21;company;street;city;text");
         Assert.Equal("SUCCESS-signed_visible.pdf284420453", answer);
         Assert.Contains("Signature is Valid.", Signature("signed_visible.pdf"));
+        // An upload that fails is not a success.
+        answer = App.Send("284415334;284415124;" + App.WebApplication + "f/visible.pdf;visible.pdf;http://127.0.0.1:1/upload;1;100;100;200;60;1;;data;21;company;street;city;text");
+        Assert.Equal("ERROR-Failed to upload signed_visible.pdf284420453", answer);
     }
 
     [Fact]
@@ -97,7 +101,7 @@ public class SigningTests
         App.Pdf("annotated.pdf", "1269597693-P-EM0");
         App.Pdf("plain.pdf", null);
         Assert.Equal("SUCCESS-[{\"page_num\":1,\"x\":100,\"y\":100,\"w\":200,\"h\":60,\"subj\":\"1269597693-P-EM0\"}]284420453", App.Send("284415361;" + App.WebApplication + "f/annotated.pdf"));
-        Assert.Equal("SUCCESSERROR-NO_MATCHING_SIGNATURES284420453", App.Send("284415361;" + App.WebApplication + "f/plain.pdf"));
+        Assert.Equal("ERROR-NO_MATCHING_SIGNATURES284420453", App.Send("284415361;" + App.WebApplication + "f/plain.pdf"));
         Assert.Equal("Download ERROR!284420453", App.Send("284415361;" + App.WebApplication + "f/missing.pdf"));
     }
 

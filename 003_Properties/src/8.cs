@@ -62,6 +62,7 @@ internal sealed class SocketServer
         catch (Exception ex)
         {
             Logger.sr(ex.Message);
+            socket.Close();
             return;
         }
         while (true)

@@ -18,7 +18,7 @@ public sealed partial class BitmapSplitter
 			{
 				sSTR = string.Empty;
 				sVX = string.Empty;
-				int i = 1;
+				int i = "&hCode ".Length;
 				while (i < @string.Length - 1)
 				{
 					sVX = sVX + @string[i];
@@ -119,6 +119,7 @@ public sealed partial class BitmapSplitter
 					else if (i >= 103) {
 						strOut = string.Empty;
 						iVSomaAux = (uint)i;
+						iPtA = 0;
 						sCOD = (char)(65 + (i - 103));
 					} else if (iVSomaAux > 0) {
 						bool IsCF = false;

@@ -188,11 +188,12 @@ public sealed partial class BitmapSplitter
                 {
                     narrowWide.Append('|');
                     widths.Append('|');
-                    int runStart = 0;
-                    bool dark = profile.Samples[0] <= profile.Threshold;
-                    // The run that reaches the end of the samples is never emitted, as no level
-                    // change follows it; the padding makes that run light.
-                    for (int position = 1; position < profile.Samples.Length; position++)
+                    int runStart = profile.Segments[segment].Start;
+                    bool dark = profile.Samples[runStart] <= profile.Threshold;
+                    // The run that reaches the end of the segment is never emitted, as no level
+                    // change follows it; a segment ends in the padding or inside a light gap, so
+                    // that run is light.
+                    for (int position = runStart + 1; position < profile.Segments[segment].End; position++)
                     {
                         bool current = profile.Samples[position] <= profile.Threshold;
                         if (current != dark)
@@ -378,7 +379,7 @@ public sealed partial class BitmapSplitter
         HybridDictionary lightRuns = new HybridDictionary();
         HybridDictionary darkRuns = new HybridDictionary();
         bool dark = profile.Samples[start] <= profile.Threshold;
-        int runStart = 0;
+        int runStart = start;
         for (int i = start + 1; i < end; i++)
         {
             bool current = profile.Samples[i] <= profile.Threshold;

@@ -5,6 +5,11 @@ using System.Diagnostics;
 
 public sealed class Code128Reader
 {
+    // The last symbol read after the start symbol and the length of varcode before it; at the
+    // stop, that symbol is the check symbol.
+    private static int lastSymbol;
+    private static int lastTextLength;
+
     private static string DecodeAddOn(string barcode)
     {
         String varcode;
@@ -15,11 +20,11 @@ public sealed class Code128Reader
             if (barcode.StartsWith("ÊÌ")) {
                     varcode = string.Empty;
                     encoding = string.Empty;
-                    i = 1;
+                    i = "ÊÌ".Length;
                     uint sum;
                     int l;
-                    // Characters at odd positions form the parity pattern and the characters after
-                    // them form the digits. A trailing unpaired character is ignored.
+                    // After the prefix, characters alternate: each parity character is followed by
+                    // its digit. A trailing unpaired character is ignored.
                     for (; i < barcode.Length - 1; i += 2) {
                         encoding += barcode[i];
                         varcode += barcode[i + 1];
@@ -107,24 +112,17 @@ public sealed class Code128Reader
             for (int j = 0; j < L0.Length; ++j) {
                 if (bars.StartsWith(L0[j])) {
                     // The stop symbol checks the checksum. The last symbol read was the check
-                    // symbol, so it is removed from varcode and its weighted term is subtracted
-                    // from suma before the modulo. For example, with suma 200, check value 5 and
-                    // contador 3, the test is 15, (200 - 15) % 103 = 82, and ck must equal 82 +
-                    // 32.
+                    // symbol, so the text it added is removed from varcode and its weighted term
+                    // is subtracted from suma before the modulo. For example, with suma 200, check
+                    // value 5 and contador 3, the test is 15, (200 - 15) % 103 = 82, and ck must
+                    // equal 82 + 32.
                     if (j == 106) {
                         try {
-                            int length = varcode.Length;
-                            if (length > 1) {
-                                char ck;
-                                if (Code == 'C') {
-                                    // In set C, varcode holds two digits per symbol, so the check
-                                    // value is rebuilt from the last two digits.
-                                    ck = (char)(Convert.ToInt32(varcode.Substring(length - 2)) + 32);
-                                    varcode = varcode.Substring(0, length - 2);
-                                } else {
-                                    ck = varcode[length - 1];
-                                    varcode = varcode.Substring(0, length - 1);
-                                }
+                            if (contador > 1) {
+                                // The check value is the symbol's own, as a set switch or a set C
+                                // value adds other text or none.
+                                char ck = (char)(lastSymbol + 32);
+                                varcode = varcode.Substring(0, lastTextLength);
                                 uint test = (uint)(ck - 32) * (uint)contador;
                                 // If suma is not above the check term, the subtraction would
                                 // underflow the uint, so this falls through to the error reset.
@@ -151,12 +149,15 @@ public sealed class Code128Reader
                     {
                         varcode = string.Empty;
                         suma = (uint)j;
+                        contador = 0;
                         Code = (char)('A' + (j - 103));
                     }
                     else if (suma > 0)
                     {
                         // Symbols before any start symbol are matched and returned, but they are
                         // neither accumulated nor weighted.
+                        lastSymbol = j;
+                        lastTextLength = varcode.Length;
                         bool flag7 = false;
                         char ck2 = Code;
                         switch (j)
@@ -188,7 +189,8 @@ public sealed class Code128Reader
                             }
                             else
                             {
-                                varcode += ((char)(j + 32)).ToString();
+                                // In set A, values 64 to 95 are the control characters 0 to 31.
+                                varcode += ((char)(Code == 'A' && j >= 64 && j <= 95 ? j - 64 : j + 32)).ToString();
                             }
                         }
                         // Weights start at 1 for the first symbol after the start symbol.

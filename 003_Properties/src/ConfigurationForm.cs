@@ -304,6 +304,12 @@ public sealed class ConfigurationForm : Form
 
     public void HandleNetworkChange(object sender, EventArgs e)
     {
+        // The change is reported on a worker thread; the window's controls are updated on its own.
+        if (InvokeRequired)
+        {
+            BeginInvoke(new EventHandler(HandleNetworkChange), sender, e);
+            return;
+        }
         string my_ip = GetLocalIpAddress();
         handoff_ip.Text = my_ip;
         MivoRo.Properties.Settings.GetInstance().PHPIP = my_ip;
@@ -535,6 +541,10 @@ public sealed class ConfigurationForm : Form
     {
         Form form = sender as Form;
 
+        if (e.CloseReason == CloseReason.WindowsShutDown)
+        {
+            return;
+        }
         form.WindowState = FormWindowState.Minimized;
         e.Cancel = true;
     }
@@ -618,10 +628,10 @@ public sealed class ConfigurationForm : Form
 
         // Printer
 
-        MivoRo.Properties.Settings.GetInstance().LabelPrinter = this.comboBox_printer_labels.SelectedItem.ToString();
-        MivoRo.Properties.Settings.GetInstance().DocsPrinter = this.comboBox_printer_Docs.SelectedItem.ToString();
-        MivoRo.Properties.Settings.GetInstance().PrinterPort = this.comboBox_printer_port.SelectedItem.ToString();
-        MivoRo.Properties.Settings.GetInstance().DocsPrinterA5 = this.comboBox_printer_A5.SelectedItem.ToString();
+        MivoRo.Properties.Settings.GetInstance().LabelPrinter = this.comboBox_printer_labels.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.GetInstance().LabelPrinter;
+        MivoRo.Properties.Settings.GetInstance().DocsPrinter = this.comboBox_printer_Docs.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.GetInstance().DocsPrinter;
+        MivoRo.Properties.Settings.GetInstance().PrinterPort = this.comboBox_printer_port.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.GetInstance().PrinterPort;
+        MivoRo.Properties.Settings.GetInstance().DocsPrinterA5 = this.comboBox_printer_A5.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.GetInstance().DocsPrinterA5;
 
         //configurar o software do cubo
         MivoRo.Properties.Settings.GetInstance().CubeSoftwarePath = AdobeReaderCubeSoftwareDefaultPath.Text.ToString();

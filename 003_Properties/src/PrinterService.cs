@@ -38,6 +38,7 @@ internal sealed partial class PrinterService
                 pdfBytes[index++] = byte.Parse(value, System.Globalization.NumberStyles.Integer);
             }
         }
+        Array.Resize(ref pdfBytes, index);
         string[] postScriptValues = postScriptBuffer.Split(new char[] { ',' });
         postScriptBytes = new byte[postScriptValues.Length];
         index = 0;
@@ -48,19 +49,20 @@ internal sealed partial class PrinterService
                 postScriptBytes[index++] = byte.Parse(value, System.Globalization.NumberStyles.Integer);
             }
         }
-        Logger.Log(StringTable.Get(284410385) + printPath.Substring(printPath.Length - 3, 3));
-        if (printPath.Substring(printPath.Length - 3, 3) == StringTable.Get(284410400))
+        Array.Resize(ref postScriptBytes, index);
+        Logger.Log(StringTable.Get(284410385) + printPath.Substring(Math.Max(printPath.Length - 3, 0)));
+        if (printPath.Substring(Math.Max(printPath.Length - 3, 0)) == StringTable.Get(284410400))
         {
             try
             {
                 Logger.Log(StringTable.Get(284410410));
-                System.Net.WebClient client = new System.Net.WebClient();
+                using System.Net.WebClient client = new System.Net.WebClient();
                 Logger.Log(StringTable.Get(284410426));
                 System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(Logger.RuntimeService.ValidateServerCertificate);
                 Logger.Log(StringTable.Get(284410575));
-                System.IO.Stream stream = client.OpenRead(printPath);
+                using System.IO.Stream stream = client.OpenRead(printPath);
                 Logger.Log(StringTable.Get(284410588));
-                System.IO.StreamReader reader = new System.IO.StreamReader(stream, System.Text.Encoding.GetEncoding(StringTable.Get(284410609)), true);
+                using System.IO.StreamReader reader = new System.IO.StreamReader(stream, System.Text.Encoding.GetEncoding(StringTable.Get(284410609)), true);
                 Logger.Log(StringTable.Get(284410499));
                 content = reader.ReadToEnd();
                 Logger.Log(StringTable.Get(284410515));
@@ -68,6 +70,7 @@ internal sealed partial class PrinterService
             catch (System.Exception ex)
             {
                 Logger.Log(ex.Message.ToString());
+                return false;
             }
         }
         else

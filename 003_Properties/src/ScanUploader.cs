@@ -37,8 +37,8 @@ internal sealed class ScanUploader
 
     internal string TransferFile(string fileName, string jobId, string uploadUrl, string targetFolder, int width, string backColor, string userToken, string userHost)
     {
-        string scannedFile = ScanToImageFiles(fileName, jobId);
-        string[] pathParts = scannedFile.Split(new char[] { '\\' });
+        string scannedFiles = ScanToImageFiles(fileName, jobId);
+        string[] pathParts = null;
         if (uploadUrl == null)
         {
             uploadUrl = MivoRo.Properties.Settings.Default.RemoteScannerURI;
@@ -46,38 +46,42 @@ internal sealed class ScanUploader
         NameValueCollection uploadFields, remoteFields;
         try
         {
-            if (targetFolder == null)
+            foreach (string scannedFile in scannedFiles.Split(new char[] { ';' }))
             {
-                Krystalware.UploadHelper.UploadFile[] files = new Krystalware.UploadHelper.UploadFile[] { new Krystalware.UploadHelper.UploadFile(scannedFile) };
-                uploadFields = new NameValueCollection();
-                uploadFields[StringTable.Get(284410947)] = StringTable.Get(284417652);
-                uploadFields[StringTable.Get(284417541)] = pathParts.Last();
-                Logger.Log(StringTable.Get(284417554));
-                System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(Logger.RuntimeService.ValidateServerCertificate);
-                System.Net.HttpWebResponse response = Krystalware.UploadHelper.HttpUploadHelper.Upload((System.Net.HttpWebRequest)System.Net.WebRequest.Create(uploadUrl), files, uploadFields);
-                Logger.Log(StringTable.Get(284417595));
-                using (System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream()))
+                pathParts = scannedFile.Split(new char[] { '\\' });
+                if (targetFolder == null)
                 {
-                    int status;
-                    if (!int.TryParse(reader.ReadToEnd(), out status))
+                    Krystalware.UploadHelper.UploadFile[] files = new Krystalware.UploadHelper.UploadFile[] { new Krystalware.UploadHelper.UploadFile(scannedFile) };
+                    uploadFields = new NameValueCollection();
+                    uploadFields[StringTable.Get(284410947)] = StringTable.Get(284417652);
+                    uploadFields[StringTable.Get(284417541)] = pathParts.Last();
+                    Logger.Log(StringTable.Get(284417554));
+                    System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(Logger.RuntimeService.ValidateServerCertificate);
+                    System.Net.HttpWebResponse response = Krystalware.UploadHelper.HttpUploadHelper.Upload((System.Net.HttpWebRequest)System.Net.WebRequest.Create(uploadUrl), files, uploadFields);
+                    Logger.Log(StringTable.Get(284417595));
+                    using (System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream()))
                     {
-                        status = -2;
-                    }
-                    Logger.Log(StringTable.Get(284417775));
-                    if (status < 0)
-                    {
-                        System.IO.File.Delete(scannedFile);
-                        return StringTable.Get(284417684);
+                        int status;
+                        if (!int.TryParse(reader.ReadToEnd(), out status))
+                        {
+                            status = -2;
+                        }
+                        Logger.Log(StringTable.Get(284417775));
+                        if (status < 0)
+                        {
+                            System.IO.File.Delete(scannedFile);
+                            return StringTable.Get(284417684);
+                        }
                     }
                 }
-            }
-            else
-            {
-                Logger.RuntimeService.CopyToRemote(scannedFile, pathParts.Last(), targetFolder, width, backColor, userToken, userHost);
-                remoteFields = new NameValueCollection();
-                remoteFields[StringTable.Get(284410947)] = StringTable.Get(284417652);
-                remoteFields[StringTable.Get(284417541)] = pathParts.Last();
-                Logger.RuntimeService.PostForm(uploadUrl, remoteFields);
+                else
+                {
+                    Logger.RuntimeService.CopyToRemote(scannedFile, pathParts.Last(), targetFolder, width, backColor, userToken, userHost);
+                    remoteFields = new NameValueCollection();
+                    remoteFields[StringTable.Get(284410947)] = StringTable.Get(284417652);
+                    remoteFields[StringTable.Get(284417541)] = pathParts.Last();
+                    Logger.RuntimeService.PostForm(uploadUrl, remoteFields);
+                }
             }
         }
         catch (Exception ex)
@@ -223,6 +227,7 @@ internal sealed class ScanUploader
                     else
                     {
                         Logger.Log(StringTable.Get(284416844) + scanResult.ToString() + StringTable.Get(284416866) + frontPath);
+                        break;
                     }
                 } while (!ScannerApi.IsFeederEmpty());
                 Logger.Log(StringTable.Get(284416885) + scannedPages.Count.ToString());
@@ -236,6 +241,7 @@ internal sealed class ScanUploader
                         page = new System.Drawing.Bitmap(pagePath);
                         barcodes = new ArrayList();
                         BitmapSplitter.DecodeBothDirections(ref barcodes, page, 100);
+                        page.Dispose();
                         if (barcodes.Count > 0)
                         {
                             if (ContainsAny(barcodes, StringTable.Get(284416778)) && MivoRo.Properties.Settings.Default.ScannerUseSeparator)
@@ -286,17 +292,20 @@ internal sealed class ScanUploader
                     return fileList;
                 }
                 Logger.Log(StringTable.Get(284416844) + ScannerApi.GetLastError());
+                ScannerApi.Close();
                 return StringTable.Get(284416439);
             }
             if (ScannerApi.SetStandardColorMode() != 0)
             {
                 Logger.Log(StringTable.Get(284416844) + ScannerApi.GetLastError());
+                ScannerApi.Close();
                 return StringTable.Get(284416439);
             }
         }
         catch (Exception ex)
         {
             Logger.Log(StringTable.Get(284416964) + ex.ToString());
+            ScannerApi.Close();
             return StringTable.Get(284416439);
         }
         ScannerApi.Close();
@@ -333,6 +342,8 @@ internal sealed class ScanUploader
                 PdfSharp.Drawing.XGraphics graphics = PdfSharp.Drawing.XGraphics.FromPdfPage(page);
                 image = PdfSharp.Drawing.XImage.FromFile(imagePath);
                 graphics.DrawImage(image, 0d, 0d, page.Width, page.Height);
+                image.Dispose();
+                graphics.Dispose();
             }
             path = string.Format(StringTable.Get(284417016), Logger.RuntimeService.GetTempFolder(), System.IO.Path.DirectorySeparatorChar, pdfName);
             Logger.Log(string.Format(StringTable.Get(284416904), path));
@@ -345,7 +356,7 @@ internal sealed class ScanUploader
             catch (Exception ex)
             {
                 Logger.Log(StringTable.Get(284416931) + ex.Message);
-                return string.Empty;
+                throw;
             }
         }
     }

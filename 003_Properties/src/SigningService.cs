@@ -244,13 +244,13 @@ internal sealed class SigningService
 
         application = (ComApplication)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.Get(284412160))));
         document = null;
-        IComDocuments documents = ((IComApplication)application).Documents;
-        object documentPath = string.Concat(Logger.RuntimeService.GetAppDataPath(), "quavedex_cache/", fileName);
-        object missing = Type.Missing;
-        document = documents.Open(ref documentPath, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
 
         try
         {
+            IComDocuments documents = ((IComApplication)application).Documents;
+            object documentPath = string.Concat(Logger.RuntimeService.GetAppDataPath(), "quavedex_cache/", fileName);
+            object missing = Type.Missing;
+            document = documents.Open(ref documentPath, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
             ((IComDocument)document).Sign();
         }
         catch (Exception ex)
@@ -361,7 +361,7 @@ internal sealed class SigningService
             }
             else
             {
-                signatureData += "ERROR-NO_MATCHING_SIGNATURES";
+                signatureData = "ERROR-NO_MATCHING_SIGNATURES";
             }
         }
         catch (Exception ex)
@@ -422,13 +422,19 @@ internal sealed class SigningService
                 if (Recorder.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/", tempDispatchFileName, tempFileID) == false)
                 {
                     string fileToUploadBase64String = Convert.ToBase64String(File.ReadAllBytes(overrideDocument));
-                    Logger.RuntimeService.UploadBase64File(uploadLink, overrideDocument, fileToUploadBase64String, null);
+                    if (!Logger.RuntimeService.UploadBase64File(uploadLink, overrideDocument, fileToUploadBase64String, null))
+                    {
+                        putMessage = "ERROR";
+                    }
                 }
             }
             else
             {
                 string fileToUploadBase64String = Convert.ToBase64String(File.ReadAllBytes(overrideDocument));
-                Logger.RuntimeService.UploadBase64File(uploadLink, overrideDocument, fileToUploadBase64String, null);
+                if (!Logger.RuntimeService.UploadBase64File(uploadLink, overrideDocument, fileToUploadBase64String, null))
+                {
+                    putMessage = "ERROR";
+                }
             }
 
         }
@@ -519,13 +525,19 @@ internal sealed class SigningService
                 if (Logger.RuntimeService.SubmitDocument(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/", "ToBeSigned_" + tempFileID, uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, tempDispatchFileName) == false)
                 {
                     string fileToUploadBase64String = Convert.ToBase64String(File.ReadAllBytes(toBeSignedDocumentPath));
-                    Logger.RuntimeService.UploadBase64File(uploadLink, toBeSignedDocumentPath, fileToUploadBase64String, null);
+                    if (!Logger.RuntimeService.UploadBase64File(uploadLink, toBeSignedDocumentPath, fileToUploadBase64String, null))
+                    {
+                        returnMessage = "ERROR-Failed to upload ToBeSigned_" + tempFileID;
+                    }
                 }
             }
             else
             {
                 string fileToUploadBase64String = Convert.ToBase64String(File.ReadAllBytes(toBeSignedDocumentPath));
-                Logger.RuntimeService.UploadBase64File(uploadLink, toBeSignedDocumentPath, fileToUploadBase64String, null);
+                if (!Logger.RuntimeService.UploadBase64File(uploadLink, toBeSignedDocumentPath, fileToUploadBase64String, null))
+                {
+                    returnMessage = "ERROR-Failed to upload ToBeSigned_" + tempFileID;
+                }
             }
         }
         else
@@ -545,6 +557,10 @@ internal sealed class SigningService
 
         string tempStampFile = string.Empty;
         string[] tempFileIDArray = tempFileID.Split('.');
+        if (tempFileIDArray.Length < 2)
+        {
+            return "ERROR-Invalid file name";
+        }
         tempStampFile = @"signed_" + tempFileIDArray[tempFileIDArray.Count() - 2] + "." + tempFileIDArray[tempFileIDArray.Count() - 1];
 
         //Download PDF file to my application root
@@ -587,13 +603,18 @@ internal sealed class SigningService
             if (signResult.IsEnabled)
             {
                 UploadClient uploadClient = new UploadClient();
+                bool uploaded;
                 if (mode == StringTable.Get(284412585))
                 {
-                    uploadClient.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, tempDispatchFileName, tempStampFile);
+                    uploaded = uploadClient.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, tempDispatchFileName, tempStampFile);
                 }
                 else
                 {
-                    uploadClient.UploadFile(uploadLink, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile);
+                    uploaded = uploadClient.UploadFile(uploadLink, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile);
+                }
+                if (!uploaded)
+                {
+                    throw new Exception("Failed to upload " + tempStampFile);
                 }
             }
             else
@@ -621,6 +642,10 @@ internal sealed class SigningService
 
         string tempStampFile = string.Empty;
         string[] tempFileIDArray = tempFileID.Split('.');
+        if (tempFileIDArray.Length < 2)
+        {
+            return "ERROR-Invalid file name";
+        }
         tempStampFile = @"signed_" + tempFileIDArray[tempFileIDArray.Count() - 2] + "." + tempFileIDArray[tempFileIDArray.Count() - 1];
 
         //Download PDF file to my application root
@@ -663,13 +688,18 @@ internal sealed class SigningService
             if (signResult.IsEnabled)
             {
                 UploadClient uploadClient = new UploadClient();
+                bool uploaded;
                 if (mode == StringTable.Get(284412585))
                 {
-                    uploadClient.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, tempDispatchFileName, tempStampFile);
+                    uploaded = uploadClient.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, tempDispatchFileName, tempStampFile);
                 }
                 else
                 {
-                    uploadClient.UploadFile(uploadLink, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile);
+                    uploaded = uploadClient.UploadFile(uploadLink, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile);
+                }
+                if (!uploaded)
+                {
+                    throw new Exception("Failed to upload " + tempStampFile);
                 }
             }
             else
