@@ -5,12 +5,12 @@
 # the print spooler's.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-dotnet build 003_Properties/QuaveDexScanner.csproj -v q --nologo -clp:ErrorsOnly
+dotnet build QuaveDexScanner/QuaveDexScanner.csproj -v q --nologo -clp:ErrorsOnly
 mkdir -p stubs/bin && gcc -shared -fPIC -o stubs/bin/serial-lines.so stubs/serial-lines.c -ldl
 bash stubs/printer.sh
 web=${QUAVEDEX_WEB:-/tmp/quavedex-web}
 mkdir -p "$web/files" "$web/uploads" "$web/pages"
-out=$PWD/003_Properties/bin/Debug/net48
+out=$PWD/QuaveDexScanner/bin/Debug/net48
 gcc -shared -fPIC -o "$out/libwinspool.drv.so" stubs/winspool.c -lcups && cp "$out/libwinspool.drv.so" "$out/libwinspool.Drv.so"
 mono "$out/Stubs.exe" 8090 "$web/files" "$web/uploads" &
 export MONO_IOMAP=all QUAVEDEX_SCANNER_PAGES=${QUAVEDEX_SCANNER_PAGES:-$web/pages}
