@@ -110,7 +110,7 @@ public sealed partial class BitmapSplitter
     /// </summary>
     public static string DecodeSegment(Bitmap bitmap, int start, int end, ScanDirection direction, DecodeOptions options)
     {
-        string text = StringTable.jy(284421445);
+        string text = StringTable.Get(284421445);
         BitmapSplitter.ScanProfile profile = BitmapSplitter.ExtractScanProfile(bitmap, start, end, direction);
         StringBuilder widths;
         StringBuilder narrowWide;
@@ -127,7 +127,7 @@ public sealed partial class BitmapSplitter
                     string found = BitmapSplitter.ExtractDigitCodes(narrowWide);
                     if (found.Length > 0)
                     {
-                        text = text + found + StringTable.jy(284421445);
+                        text = text + found + StringTable.Get(284421445);
                     }
                 }
                 if ((options & DecodeOptions.Code128) != 0)
@@ -137,7 +137,7 @@ public sealed partial class BitmapSplitter
                     string found = BitmapSplitter.DecodeCodeRuns(widths);
                     if (found.Length > 0)
                     {
-                        text = text + found + StringTable.jy(284421445);
+                        text = text + found + StringTable.Get(284421445);
                     }
                 }
                 if ((options & DecodeOptions.Code39) != 0)
@@ -145,7 +145,7 @@ public sealed partial class BitmapSplitter
                     string found = BitmapSplitter.DecodeCompactCodes(widths);
                     if (found.Length > 0)
                     {
-                        text = text + found + StringTable.jy(284421445);
+                        text = text + found + StringTable.Get(284421445);
                     }
                 }
                 if (pass == 0)
@@ -643,7 +643,7 @@ public sealed partial class BitmapSplitter
         {
             StringBuilder final = new StringBuilder();
             string text = narrowWide.ToString();
-            int start = text.IndexOf(StringTable.jy(284421453));
+            int start = text.IndexOf(StringTable.Get(284421453));
 
             while (start >= 0 && start <= narrowWide.Length - 9)
             {
@@ -683,13 +683,13 @@ public sealed partial class BitmapSplitter
                             // The start pattern searched for above maps to this same delimiter in
                             // LookupSymbol. A result is the text between the first two delimiters;
                             // two adjacent delimiters give nothing.
-                            int first = candidate.IndexOf(StringTable.jy(284421469));
+                            int first = candidate.IndexOf(StringTable.Get(284421469));
                             if (first >= 0 && first < candidate.Length - 1)
                             {
-                                int second = candidate.IndexOf(StringTable.jy(284421469), first + 1);
+                                int second = candidate.IndexOf(StringTable.Get(284421469), first + 1);
                                 if (second > first + 1)
                                 {
-                                    final.Append(candidate.Substring(first + 1, second - first - 1) + StringTable.jy(284421445));
+                                    final.Append(candidate.Substring(first + 1, second - first - 1) + StringTable.Get(284421445));
                                 }
                             }
                         }
@@ -697,7 +697,7 @@ public sealed partial class BitmapSplitter
                 }
                 // The next search starts five characters on, so a later occurrence inside already
                 // decoded text can yield the same code again; DecodeStrip removes repeats.
-                start = text.IndexOf(StringTable.jy(284421453), start + 5);
+                start = text.IndexOf(StringTable.Get(284421453), start + 5);
             }
             if (final.Length > 1)
             {
@@ -717,93 +717,93 @@ public sealed partial class BitmapSplitter
         switch (HashUtil.Fnv1aHash(pattern))
         {
             case 41937424u:
-                return pattern == StringTable.jy(284422021) ? StringTable.jy(284420453) : null;
+                return pattern == StringTable.Get(284422021) ? StringTable.Get(284420453) : null;
             case 79601108u:
-                return pattern == StringTable.jy(284421493) ? StringTable.jy(284422045) : null;
+                return pattern == StringTable.Get(284421493) ? StringTable.Get(284422045) : null;
             case 95314132u:
-                return pattern == StringTable.jy(284421909) ? StringTable.jy(284421805) : null;
+                return pattern == StringTable.Get(284421909) ? StringTable.Get(284421805) : null;
             case 326123452u:
-                return pattern == StringTable.jy(284421397) ? StringTable.jy(284422061) : null;
+                return pattern == StringTable.Get(284421397) ? StringTable.Get(284422061) : null;
             case 569097216u:
-                return pattern == StringTable.jy(284421573) ? StringTable.jy(284421701) : null;
+                return pattern == StringTable.Get(284421573) ? StringTable.Get(284421701) : null;
             case 681307628u:
-                return pattern == StringTable.jy(284421589) ? StringTable.jy(284421709) : null;
+                return pattern == StringTable.Get(284421589) ? StringTable.Get(284421709) : null;
             case 759386372u:
-                return pattern == StringTable.jy(284421205) ? StringTable.jy(284421645) : null;
+                return pattern == StringTable.Get(284421205) ? StringTable.Get(284421645) : null;
             case 785395504u:
-                return pattern == StringTable.jy(284421317) ? StringTable.jy(284421829) : null;
+                return pattern == StringTable.Get(284421317) ? StringTable.Get(284421829) : null;
             case 1016928912u:
-                return pattern == StringTable.jy(284421237) ? StringTable.jy(284421661) : null;
+                return pattern == StringTable.Get(284421237) ? StringTable.Get(284421661) : null;
             case 1067323628u:
-                return pattern == StringTable.jy(284421973) ? StringTable.jy(284421773) : null;
+                return pattern == StringTable.Get(284421973) ? StringTable.Get(284421773) : null;
             case 1104318096u:
-                return pattern == StringTable.jy(284422117) ? StringTable.jy(284420437) : null;
+                return pattern == StringTable.Get(284422117) ? StringTable.Get(284420437) : null;
             case 1257550072u:
-                return pattern == StringTable.jy(284421605) ? StringTable.jy(284421717) : null;
+                return pattern == StringTable.Get(284421605) ? StringTable.Get(284421717) : null;
             case 1383749516u:
-                return pattern == StringTable.jy(284421221) ? StringTable.jy(284421653) : null;
+                return pattern == StringTable.Get(284421221) ? StringTable.Get(284421653) : null;
             case 1444596820u:
-                return pattern == StringTable.jy(284421453) ? StringTable.jy(284421469) : null;
+                return pattern == StringTable.Get(284421453) ? StringTable.Get(284421469) : null;
             case 1520519284u:
-                return pattern == StringTable.jy(284421253) ? StringTable.jy(284421861) : null;
+                return pattern == StringTable.Get(284421253) ? StringTable.Get(284421861) : null;
             case 1554124408u:
-                return pattern == StringTable.jy(284421381) ? StringTable.jy(284422053) : null;
+                return pattern == StringTable.Get(284421381) ? StringTable.Get(284422053) : null;
             case 1671773272u:
-                return pattern == StringTable.jy(284421525) ? StringTable.jy(284421741) : null;
+                return pattern == StringTable.Get(284421525) ? StringTable.Get(284421741) : null;
             case 1695470288u:
-                return pattern == StringTable.jy(284421413) ? StringTable.jy(284422069) : null;
+                return pattern == StringTable.Get(284421413) ? StringTable.Get(284422069) : null;
             case 1697002268u:
-                return pattern == StringTable.jy(284421125) ? StringTable.jy(284421669) : null;
+                return pattern == StringTable.Get(284421125) ? StringTable.Get(284421669) : null;
             case 1788927364u:
-                return pattern == StringTable.jy(284421285) ? StringTable.jy(284421877) : null;
+                return pattern == StringTable.Get(284421285) ? StringTable.Get(284421877) : null;
             case 1967208304u:
-                return pattern == StringTable.jy(284422005) ? StringTable.jy(284421789) : null;
+                return pattern == StringTable.Get(284422005) ? StringTable.Get(284421789) : null;
             case 1990165052u:
-                return pattern == StringTable.jy(284421429) ? StringTable.jy(284422077) : null;
+                return pattern == StringTable.Get(284421429) ? StringTable.Get(284422077) : null;
             case 2178256268u:
-                return pattern == StringTable.jy(284421893) ? StringTable.jy(284421797) : null;
+                return pattern == StringTable.Get(284421893) ? StringTable.Get(284421797) : null;
             case 2190613544u:
-                return pattern == StringTable.jy(284421333) ? StringTable.jy(284421837) : null;
+                return pattern == StringTable.Get(284421333) ? StringTable.Get(284421837) : null;
             case 2203184976u:
-                return pattern == StringTable.jy(284422085) ? StringTable.jy(284420421) : null;
+                return pattern == StringTable.Get(284422085) ? StringTable.Get(284420421) : null;
             case 2235678308u:
-                return pattern == StringTable.jy(284422101) ? StringTable.jy(284420429) : null;
+                return pattern == StringTable.Get(284422101) ? StringTable.Get(284420429) : null;
             case 2341316356u:
-                return pattern == StringTable.jy(284421541) ? StringTable.jy(284421749) : null;
+                return pattern == StringTable.Get(284421541) ? StringTable.Get(284421749) : null;
             case 2378304088u:
-                return pattern == StringTable.jy(284421189) ? StringTable.jy(284421637) : null;
+                return pattern == StringTable.Get(284421189) ? StringTable.Get(284421637) : null;
             case 2407759760u:
-                return pattern == StringTable.jy(284421301) ? StringTable.jy(284421885) : null;
+                return pattern == StringTable.Get(284421301) ? StringTable.Get(284421885) : null;
             case 2503731588u:
-                return pattern == StringTable.jy(284422133) ? StringTable.jy(284420445) : null;
+                return pattern == StringTable.Get(284422133) ? StringTable.Get(284420445) : null;
             case 2619401092u:
-                return pattern == StringTable.jy(284421557) ? StringTable.jy(284421757) : null;
+                return pattern == StringTable.Get(284421557) ? StringTable.Get(284421757) : null;
             case 2639407208u:
-                return pattern == StringTable.jy(284421141) ? StringTable.jy(284421677) : null;
+                return pattern == StringTable.Get(284421141) ? StringTable.Get(284421677) : null;
             case 2767326840u:
-                return pattern == StringTable.jy(284421269) ? StringTable.jy(284421869) : null;
+                return pattern == StringTable.Get(284421269) ? StringTable.Get(284421869) : null;
             case 3170986212u:
-                return pattern == StringTable.jy(284421957) ? StringTable.jy(284421765) : null;
+                return pattern == StringTable.Get(284421957) ? StringTable.Get(284421765) : null;
             case 3190992328u:
-                return pattern == StringTable.jy(284421941) ? StringTable.jy(284421821) : null;
+                return pattern == StringTable.Get(284421941) ? StringTable.Get(284421821) : null;
             case 3496032860u:
-                return pattern == StringTable.jy(284421173) ? StringTable.jy(284421693) : null;
+                return pattern == StringTable.Get(284421173) ? StringTable.Get(284421693) : null;
             case 3498432816u:
-                return pattern == StringTable.jy(284421365) ? StringTable.jy(284421853) : null;
+                return pattern == StringTable.Get(284421365) ? StringTable.Get(284421853) : null;
             case 3566818336u:
-                return pattern == StringTable.jy(284421621) ? StringTable.jy(284421725) : null;
+                return pattern == StringTable.Get(284421621) ? StringTable.Get(284421725) : null;
             case 3629682032u:
-                return pattern == StringTable.jy(284421157) ? StringTable.jy(284421685) : null;
+                return pattern == StringTable.Get(284421157) ? StringTable.Get(284421685) : null;
             case 3823277236u:
-                return pattern == StringTable.jy(284421925) ? StringTable.jy(284421813) : null;
+                return pattern == StringTable.Get(284421925) ? StringTable.Get(284421813) : null;
             case 3845022376u:
-                return pattern == StringTable.jy(284421477) ? StringTable.jy(284422037) : null;
+                return pattern == StringTable.Get(284421477) ? StringTable.Get(284422037) : null;
             case 4096064592u:
-                return pattern == StringTable.jy(284421989) ? StringTable.jy(284421781) : null;
+                return pattern == StringTable.Get(284421989) ? StringTable.Get(284421781) : null;
             case 4176034860u:
-                return pattern == StringTable.jy(284421509) ? StringTable.jy(284421733) : null;
+                return pattern == StringTable.Get(284421509) ? StringTable.Get(284421733) : null;
             case 4217353476u:
-                return pattern == StringTable.jy(284421349) ? StringTable.jy(284421845) : null;
+                return pattern == StringTable.Get(284421349) ? StringTable.Get(284421845) : null;
         }
         return null;
     }
@@ -829,7 +829,7 @@ public sealed partial class BitmapSplitter
                 digits = string.Empty;
                 position++;
             }
-            else if (symbol == StringTable.jy(284421445))
+            else if (symbol == StringTable.Get(284421445))
             {
                 if (guardCount >= 3)
                 {
@@ -862,24 +862,24 @@ public sealed partial class BitmapSplitter
                     digits = string.Empty;
                 }
             }
-            else if (symbol == StringTable.jy(284421877))
+            else if (symbol == StringTable.Get(284421877))
             {
                 // Matches only right after a third guard with nothing collected; the marker stays
                 // at the front of digits, which the branch below checks.
                 position += 3;
-                digits = StringTable.jy(284421877);
+                digits = StringTable.Get(284421877);
                 guardCount = 1;
             }
             else if (guardCount > 0)
             {
                 digits += symbol;
                 position += 4;
-                if (digits.StartsWith(StringTable.jy(284421877)))
+                if (digits.StartsWith(StringTable.Get(284421877)))
                 {
                     // While the next two characters are the linking group the run of symbols goes
                     // on; otherwise the text goes through ParseCheckedCode and an empty result is
                     // dropped.
-                    if (widths.Length > position + 2 && widths.ToString(position, 2) == StringTable.jy(284420461))
+                    if (widths.Length > position + 2 && widths.ToString(position, 2) == StringTable.Get(284420461))
                     {
                         position += 2;
                     }
@@ -932,32 +932,32 @@ public sealed partial class BitmapSplitter
     {
         string[] oddPatterns = new string[]
                          {
-                             StringTable.jy(284420468), StringTable.jy(284420353),
-                             StringTable.jy(284420362), StringTable.jy(284420375),
-                             StringTable.jy(284420384), StringTable.jy(284420397),
-                             StringTable.jy(284420406), StringTable.jy(284420547),
-                             StringTable.jy(284420556), StringTable.jy(284420569)
+                             StringTable.Get(284420468), StringTable.Get(284420353),
+                             StringTable.Get(284420362), StringTable.Get(284420375),
+                             StringTable.Get(284420384), StringTable.Get(284420397),
+                             StringTable.Get(284420406), StringTable.Get(284420547),
+                             StringTable.Get(284420556), StringTable.Get(284420569)
                          };
         string[] evenPatterns = new string[]
                           {
-                              StringTable.jy(284420578), StringTable.jy(284420591),
-                              StringTable.jy(284420600), StringTable.jy(284420485),
-                              StringTable.jy(284420494), StringTable.jy(284420507),
-                              StringTable.jy(284420516), StringTable.jy(284420529),
-                              StringTable.jy(284420538), StringTable.jy(284420167)
+                              StringTable.Get(284420578), StringTable.Get(284420591),
+                              StringTable.Get(284420600), StringTable.Get(284420485),
+                              StringTable.Get(284420494), StringTable.Get(284420507),
+                              StringTable.Get(284420516), StringTable.Get(284420529),
+                              StringTable.Get(284420538), StringTable.Get(284420167)
                           };
 
         if (pattern != null && pattern.Length >= 3)
         {
             // Each symbol adds two characters, so a guard is accepted only after 0, 12 or 24
             // characters for guard counts 0, 1 and 2: six symbols per half.
-            if (pattern.StartsWith(StringTable.jy(284420176)) && guardCount * 12 == digits.Length)
+            if (pattern.StartsWith(StringTable.Get(284420176)) && guardCount * 12 == digits.Length)
             {
-                return StringTable.jy(284421445);
+                return StringTable.Get(284421445);
             }
-            if (pattern.StartsWith(StringTable.jy(284420186)) && guardCount == 3 && digits.Length == 0)
+            if (pattern.StartsWith(StringTable.Get(284420186)) && guardCount == 3 && digits.Length == 0)
             {
-                return StringTable.jy(284421877);
+                return StringTable.Get(284421877);
             }
             // Matching is by prefix in digit order, odd table before even, so the first pattern
             // that fits wins; odd patterns after two guards get their own tag.
@@ -965,11 +965,11 @@ public sealed partial class BitmapSplitter
             {
                 if (pattern.StartsWith(oddPatterns[i]))
                 {
-                    return (guardCount == 2 ? StringTable.jy(284421869) : StringTable.jy(284421693)) + i.ToString();
+                    return (guardCount == 2 ? StringTable.Get(284421869) : StringTable.Get(284421693)) + i.ToString();
                 }
                 if (pattern.StartsWith(evenPatterns[i]))
                 {
-                    return StringTable.jy(284421653) + i.ToString();
+                    return StringTable.Get(284421653) + i.ToString();
                 }
             }
         }
@@ -987,11 +987,11 @@ public sealed partial class BitmapSplitter
     {
         string[] parities = new string[]
                          {
-                             StringTable.jy(284420196), StringTable.jy(284420211),
-                             StringTable.jy(284420222), StringTable.jy(284420109),
-                             StringTable.jy(284420120), StringTable.jy(284420135),
-                             StringTable.jy(284420146), StringTable.jy(284420289),
-                             StringTable.jy(284420300), StringTable.jy(284420315)
+                             StringTable.Get(284420196), StringTable.Get(284420211),
+                             StringTable.Get(284420222), StringTable.Get(284420109),
+                             StringTable.Get(284420120), StringTable.Get(284420135),
+                             StringTable.Get(284420146), StringTable.Get(284420289),
+                             StringTable.Get(284420300), StringTable.Get(284420315)
                          };
         string parity = string.Empty;
         string values = string.Empty;

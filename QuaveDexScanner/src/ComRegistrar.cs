@@ -21,7 +21,7 @@ internal sealed class ComRegistrar : FileTaskBase
 		{
 			// Created late-bound from a CLSID, so the signing component must be registered on the
 			// machine.
-			PDFt pDFt = (PDFt)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.jy(284411789))));
+			PDFt pDFt = (PDFt)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.Get(284411789))));
 			ITextSignature signature = pDFt.Documents.Open(inputPath, TriState.False, TriState.False, TriState.True);
 			signature.Sign(outputPath, PdfSecurityPolicy.EncryptAES128_AllExceptMetadata, PdfSignatureType.AdobeSeal_A_4, TriState.False, UserProtectionPermission.Modification_AllowInsertOrRotateOrDeleteOrCreateOrFillInForm, UserPrintingPermission.HighLevel, TriState.False, null, SignatureLocation.UseProperties, string.Empty, false, true, true, true, false, Type.Missing);
 			// Close and Quit run only on success; an exception skips them.
@@ -34,7 +34,7 @@ internal sealed class ComRegistrar : FileTaskBase
 		{
 			result.SetSucceeded(false);
 			// Failure keeps the exception text after a fixed prefix.
-			result.SetErrorMessage(StringTable.jy(284411830) + ex.Message);
+			result.SetErrorMessage(StringTable.Get(284411830) + ex.Message);
 		}
 		return result;
 	}

@@ -283,7 +283,7 @@ public sealed class ConfigurationForm : Form
 
     private static string NormalizeUrl(string url)
     {
-        url = url.Replace(StringTable.jy(284418281), StringTable.jy(284420421));
+        url = url.Replace(StringTable.Get(284418281), StringTable.Get(284420421));
         return url;
     }
 
@@ -299,7 +299,7 @@ public sealed class ConfigurationForm : Form
         string response = router.RouteCommand(query);
         Logger.sr(response);
 
-        return StringTable.jy(284418291) + response + StringTable.jy(284418185);
+        return StringTable.Get(284418291) + response + StringTable.Get(284418185);
     }
 
     public void HandleNetworkChange(object sender, EventArgs e)
@@ -343,7 +343,7 @@ public sealed class ConfigurationForm : Form
     {
         try
         {
-            LogMessage(StringTable.jy(284418209));
+            LogMessage(StringTable.Get(284418209));
             List<DeviceInformation> devices = WIAInterface.AvailableDevices;
 
             scanner_port.Items.Clear();
@@ -362,8 +362,8 @@ public sealed class ConfigurationForm : Form
         }
         catch (COMException ex)
         {
-            LogMessage(StringTable.jy(284418232));
-            LogMessage(StringTable.jy(284418833) + ex);
+            LogMessage(StringTable.Get(284418232));
+            LogMessage(StringTable.Get(284418833) + ex);
             Logger.sr(ex.Message);
         }
     }
@@ -409,7 +409,7 @@ public sealed class ConfigurationForm : Form
 
     private void Load_OptionsLayout()
     {
-        LogMessage(StringTable.jy(284418848));
+        LogMessage(StringTable.Get(284418848));
 
         image_dpi_combo_box.Items.Add(new Pair<string, uint>("100 dpi", 100));
         image_dpi_combo_box.Items.Add(new Pair<string, uint>("150 dpi", 150));
@@ -719,19 +719,19 @@ public sealed class ConfigurationForm : Form
     {
         CommandRouter router = new CommandRouter();
 
-        string command = StringTable.jy(284425222);
-        command += StringTable.jy(284425268);
-        command += StringTable.jy(284425432);
-        command = command + PHP_OptionTimeout.Value.ToString() + StringTable.jy(284425453);
-        command = command + PHP_OptionFull.Value.ToString() + StringTable.jy(284425453);
-        command = command + PHP_OptionFixedWidth.Value.ToString() + StringTable.jy(284425453);
-        command = command + PHP_Option.Value.ToString() + StringTable.jy(284425453);
-        command = command + PHP_OptionReadReady.Value.ToString() + StringTable.jy(284425453);
-        command += StringTable.jy(284425461);
-        command += PHP_Version.Text == StringTable.jy(284425370) ? StringTable.jy(284425395) : StringTable.jy(284425384);
-        command += StringTable.jy(284425402);
+        string command = StringTable.Get(284425222);
+        command += StringTable.Get(284425268);
+        command += StringTable.Get(284425432);
+        command = command + PHP_OptionTimeout.Value.ToString() + StringTable.Get(284425453);
+        command = command + PHP_OptionFull.Value.ToString() + StringTable.Get(284425453);
+        command = command + PHP_OptionFixedWidth.Value.ToString() + StringTable.Get(284425453);
+        command = command + PHP_Option.Value.ToString() + StringTable.Get(284425453);
+        command = command + PHP_OptionReadReady.Value.ToString() + StringTable.Get(284425453);
+        command += StringTable.Get(284425461);
+        command += PHP_Version.Text == StringTable.Get(284425370) ? StringTable.Get(284425395) : StringTable.Get(284425384);
+        command += StringTable.Get(284425402);
         command += PHP_IP.Text;
-        command += StringTable.jy(284426081);
+        command += StringTable.Get(284426081);
 
         router.RouteCommand(command);
     }
@@ -739,7 +739,7 @@ public sealed class ConfigurationForm : Form
     private void button5_Click(object sender, EventArgs e)
     {
         CommandRouter router = new CommandRouter();
-        router.RouteCommand(StringTable.jy(284426090));
+        router.RouteCommand(StringTable.Get(284426090));
     }
 
     // Eventos do Scanner
@@ -750,13 +750,13 @@ public sealed class ConfigurationForm : Form
 
     private void buttonUpload_Click(object sender, EventArgs e)
     {
-        Logger.RuntimeService.jk(Logger.RuntimeService.aft() + StringTable.jy(284426131),
-                                 StringTable.jy(284426139),
-                                 StringTable.jy(284426155),
+        Logger.RuntimeService.jk(Logger.RuntimeService.aft() + StringTable.Get(284426131),
+                                 StringTable.Get(284426139),
+                                 StringTable.Get(284426155),
                                  21,
-                                 StringTable.jy(284426172),
-                                 StringTable.jy(284425806),
-                                 StringTable.jy(284426131));
+                                 StringTable.Get(284426172),
+                                 StringTable.Get(284425806),
+                                 StringTable.Get(284426131));
     }
 
     private void Hide_docview_Click(object sender, EventArgs e)
@@ -948,7 +948,7 @@ public sealed class ConfigurationForm : Form
         this.tabControl.Controls.Add(this.tabPage7);
         this.tabControl.Controls.Add(this.tabPage8);
         this.tabControl.Location = new Point(12, 12);
-        this.tabControl.Name = StringTable.jy(284425833);
+        this.tabControl.Name = StringTable.Get(284425833);
         this.tabControl.SelectedIndex = 0;
         this.tabControl.Size = new Size(695, 426);
         this.tabControl.TabIndex = 0;
@@ -960,11 +960,11 @@ public sealed class ConfigurationForm : Form
         this.tabPage1.Controls.Add(this.groupBox3);
         this.tabPage1.Controls.Add(this.groupBox1);
         this.tabPage1.Location = new Point(4, 22);
-        this.tabPage1.Name = StringTable.jy(284425851);
+        this.tabPage1.Name = StringTable.Get(284425851);
         this.tabPage1.Padding = new Padding(3);
         this.tabPage1.Size = new Size(687, 400);
         this.tabPage1.TabIndex = 0;
-        this.tabPage1.Text = StringTable.jy(284425736);
+        this.tabPage1.Text = StringTable.Get(284425736);
         this.tabPage1.UseVisualStyleBackColor = true;
         // 
         // groupBox2
@@ -973,25 +973,25 @@ public sealed class ConfigurationForm : Form
         this.groupBox2.Controls.Add(this.txtWebserverLinks);
         this.groupBox2.Controls.Add(this.checkBoxUseWebServer);
         this.groupBox2.Location = new Point(6, 294);
-        this.groupBox2.Name = StringTable.jy(284425761);
+        this.groupBox2.Name = StringTable.Get(284425761);
         this.groupBox2.Size = new Size(158, 100);
         this.groupBox2.TabIndex = 3;
         this.groupBox2.TabStop = false;
-        this.groupBox2.Text = StringTable.jy(284425777);
+        this.groupBox2.Text = StringTable.Get(284425777);
         // 
         // label39
         // 
         this.label39.AutoSize = true;
         this.label39.Location = new Point(3, 39);
-        this.label39.Name = StringTable.jy(284425921);
+        this.label39.Name = StringTable.Get(284425921);
         this.label39.Size = new Size(29, 13);
         this.label39.TabIndex = 3;
-        this.label39.Text = StringTable.jy(284425935);
+        this.label39.Text = StringTable.Get(284425935);
         // 
         // txtWebserverLinks
         // 
         this.txtWebserverLinks.Location = new Point(3, 55);
-        this.txtWebserverLinks.Name = StringTable.jy(284425945);
+        this.txtWebserverLinks.Name = StringTable.Get(284425945);
         this.txtWebserverLinks.Size = new Size(138, 20);
         this.txtWebserverLinks.TabIndex = 2;
         // 
@@ -999,10 +999,10 @@ public sealed class ConfigurationForm : Form
         // 
         this.checkBoxUseWebServer.AutoSize = true;
         this.checkBoxUseWebServer.Location = new Point(6, 19);
-        this.checkBoxUseWebServer.Name = StringTable.jy(284425971);
+        this.checkBoxUseWebServer.Name = StringTable.Get(284425971);
         this.checkBoxUseWebServer.Size = new Size(102, 17);
         this.checkBoxUseWebServer.TabIndex = 0;
-        this.checkBoxUseWebServer.Text = StringTable.jy(284425867);
+        this.checkBoxUseWebServer.Text = StringTable.Get(284425867);
         this.checkBoxUseWebServer.UseVisualStyleBackColor = true;
         // 
         // groupBox3
@@ -1021,11 +1021,11 @@ public sealed class ConfigurationForm : Form
         this.groupBox3.Controls.Add(this.NumInfo1);
         this.groupBox3.Controls.Add(this.label11);
         this.groupBox3.Location = new Point(170, 6);
-        this.groupBox3.Name = StringTable.jy(284425887);
+        this.groupBox3.Name = StringTable.Get(284425887);
         this.groupBox3.Size = new Size(511, 388);
         this.groupBox3.TabIndex = 2;
         this.groupBox3.TabStop = false;
-        this.groupBox3.Text = StringTable.jy(284425903);
+        this.groupBox3.Text = StringTable.Get(284425903);
         // 
         // NumInfo6
         // 
@@ -1033,7 +1033,7 @@ public sealed class ConfigurationForm : Form
         this.NumInfo6.InterceptArrowKeys = false;
         this.NumInfo6.Location = new Point(9, 271);
         this.NumInfo6.Maximum = new decimal(new int[] { 9999999, 0, 0, 0 });
-        this.NumInfo6.Name = StringTable.jy(284425918);
+        this.NumInfo6.Name = StringTable.Get(284425918);
         this.NumInfo6.ReadOnly = true;
         this.NumInfo6.Size = new Size(92, 20);
         this.NumInfo6.TabIndex = 12;
@@ -1042,17 +1042,17 @@ public sealed class ConfigurationForm : Form
         // 
         this.label28.AutoSize = true;
         this.label28.Location = new Point(6, 255);
-        this.label28.Name = StringTable.jy(284424559);
+        this.label28.Name = StringTable.Get(284424559);
         this.label28.Size = new Size(143, 13);
         this.label28.TabIndex = 11;
-        this.label28.Text = StringTable.jy(284424570);
+        this.label28.Text = StringTable.Get(284424570);
         // 
         // pictureBox7
         // 
         this.pictureBox7.Image = ImageResources.GetBitmapResource10();
         this.pictureBox7.InitialImage = ImageResources.GetBitmapResource10();
         this.pictureBox7.Location = new Point(367, 332);
-        this.pictureBox7.Name = StringTable.jy(284424475);
+        this.pictureBox7.Name = StringTable.Get(284424475);
         this.pictureBox7.Size = new Size(142, 56);
         this.pictureBox7.SizeMode = PictureBoxSizeMode.Zoom;
         this.pictureBox7.TabIndex = 9;
@@ -1064,7 +1064,7 @@ public sealed class ConfigurationForm : Form
         this.NumInfo5.InterceptArrowKeys = false;
         this.NumInfo5.Location = new Point(9, 224);
         this.NumInfo5.Maximum = new decimal(new int[] { 9999999, 0, 0, 0 });
-        this.NumInfo5.Name = StringTable.jy(284424492);
+        this.NumInfo5.Name = StringTable.Get(284424492);
         this.NumInfo5.ReadOnly = true;
         this.NumInfo5.Size = new Size(92, 20);
         this.NumInfo5.TabIndex = 10;
@@ -1075,7 +1075,7 @@ public sealed class ConfigurationForm : Form
         this.NumInfo4.InterceptArrowKeys = false;
         this.NumInfo4.Location = new Point(9, 176);
         this.NumInfo4.Maximum = new decimal(new int[] { 9999999, 0, 0, 0 });
-        this.NumInfo4.Name = StringTable.jy(284424665);
+        this.NumInfo4.Name = StringTable.Get(284424665);
         this.NumInfo4.ReadOnly = true;
         this.NumInfo4.Size = new Size(92, 20);
         this.NumInfo4.TabIndex = 9;
@@ -1086,7 +1086,7 @@ public sealed class ConfigurationForm : Form
         this.NumInfo3.InterceptArrowKeys = false;
         this.NumInfo3.Location = new Point(9, 128);
         this.NumInfo3.Maximum = new decimal(new int[] { 9999999, 0, 0, 0 });
-        this.NumInfo3.Name = StringTable.jy(284424581);
+        this.NumInfo3.Name = StringTable.Get(284424581);
         this.NumInfo3.ReadOnly = true;
         this.NumInfo3.Size = new Size(92, 20);
         this.NumInfo3.TabIndex = 8;
@@ -1097,7 +1097,7 @@ public sealed class ConfigurationForm : Form
         this.NumInfo2.InterceptArrowKeys = false;
         this.NumInfo2.Location = new Point(9, 83);
         this.NumInfo2.Maximum = new decimal(new int[] { 9999999, 0, 0, 0 });
-        this.NumInfo2.Name = StringTable.jy(284424621);
+        this.NumInfo2.Name = StringTable.Get(284424621);
         this.NumInfo2.ReadOnly = true;
         this.NumInfo2.Size = new Size(92, 20);
         this.NumInfo2.TabIndex = 7;
@@ -1106,37 +1106,37 @@ public sealed class ConfigurationForm : Form
         // 
         this.label15.AutoSize = true;
         this.label15.Location = new Point(6, 208);
-        this.label15.Name = StringTable.jy(284424268);
+        this.label15.Name = StringTable.Get(284424268);
         this.label15.Size = new Size(122, 13);
         this.label15.TabIndex = 6;
-        this.label15.Text = StringTable.jy(284424305);
+        this.label15.Text = StringTable.Get(284424305);
         // 
         // label14
         // 
         this.label14.AutoSize = true;
         this.label14.Location = new Point(6, 160);
-        this.label14.Name = StringTable.jy(284424202);
+        this.label14.Name = StringTable.Get(284424202);
         this.label14.Size = new Size(122, 13);
         this.label14.TabIndex = 5;
-        this.label14.Text = StringTable.jy(284424228);
+        this.label14.Text = StringTable.Get(284424228);
         // 
         // label13
         // 
         this.label13.AutoSize = true;
         this.label13.Location = new Point(6, 112);
-        this.label13.Name = StringTable.jy(284424384);
+        this.label13.Name = StringTable.Get(284424384);
         this.label13.Size = new Size(108, 13);
         this.label13.TabIndex = 4;
-        this.label13.Text = StringTable.jy(284424410);
+        this.label13.Text = StringTable.Get(284424410);
         // 
         // label10
         // 
         this.label10.AutoSize = true;
         this.label10.Location = new Point(6, 67);
-        this.label10.Name = StringTable.jy(284424434);
+        this.label10.Name = StringTable.Get(284424434);
         this.label10.Size = new Size(62, 13);
         this.label10.TabIndex = 3;
-        this.label10.Text = StringTable.jy(284424333);
+        this.label10.Text = StringTable.Get(284424333);
         // 
         // NumInfo1
         // 
@@ -1144,7 +1144,7 @@ public sealed class ConfigurationForm : Form
         this.NumInfo1.InterceptArrowKeys = false;
         this.NumInfo1.Location = new Point(9, 32);
         this.NumInfo1.Maximum = new decimal(new int[] { 9999999, 0, 0, 0 });
-        this.NumInfo1.Name = StringTable.jy(284424349);
+        this.NumInfo1.Name = StringTable.Get(284424349);
         this.NumInfo1.ReadOnly = true;
         this.NumInfo1.Size = new Size(92, 20);
         this.NumInfo1.TabIndex = 2;
@@ -1153,10 +1153,10 @@ public sealed class ConfigurationForm : Form
         // 
         this.label11.AutoSize = true;
         this.label11.Location = new Point(6, 16);
-        this.label11.Name = StringTable.jy(284424382);
+        this.label11.Name = StringTable.Get(284424382);
         this.label11.Size = new Size(77, 13);
         this.label11.TabIndex = 1;
-        this.label11.Text = StringTable.jy(284425051);
+        this.label11.Text = StringTable.Get(284425051);
         // 
         // groupBox1
         // 
@@ -1167,17 +1167,17 @@ public sealed class ConfigurationForm : Form
         this.groupBox1.Controls.Add(this.PHP_DynamicIP);
         this.groupBox1.Controls.Add(this.UsePHPSocket);
         this.groupBox1.Location = new Point(6, 6);
-        this.groupBox1.Name = StringTable.jy(284425068);
+        this.groupBox1.Name = StringTable.Get(284425068);
         this.groupBox1.Size = new Size(158, 282);
         this.groupBox1.TabIndex = 0;
         this.groupBox1.TabStop = false;
-        this.groupBox1.Text = StringTable.jy(284424964);
+        this.groupBox1.Text = StringTable.Get(284424964);
         // 
         // handoff_port
         // 
         this.handoff_port.Location = new Point(6, 128);
         this.handoff_port.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
-        this.handoff_port.Name = StringTable.jy(284424981);
+        this.handoff_port.Name = StringTable.Get(284424981);
         this.handoff_port.Size = new Size(138, 20);
         this.handoff_port.TabIndex = 6;
         this.handoff_port.Value = new decimal(new int[] { 9999, 0, 0, 0 });
@@ -1186,24 +1186,24 @@ public sealed class ConfigurationForm : Form
         // 
         this.label6.AutoSize = true;
         this.label6.Location = new Point(6, 112);
-        this.label6.Name = StringTable.jy(284425005);
+        this.label6.Name = StringTable.Get(284425005);
         this.label6.Size = new Size(26, 13);
         this.label6.TabIndex = 5;
-        this.label6.Text = StringTable.jy(284425021);
+        this.label6.Text = StringTable.Get(284425021);
         // 
         // label5
         // 
         this.label5.AutoSize = true;
         this.label5.Location = new Point(6, 67);
-        this.label5.Name = StringTable.jy(284425158);
+        this.label5.Name = StringTable.Get(284425158);
         this.label5.Size = new Size(17, 13);
         this.label5.TabIndex = 3;
-        this.label5.Text = StringTable.jy(284425172);
+        this.label5.Text = StringTable.Get(284425172);
         // 
         // handoff_ip
         // 
         this.handoff_ip.Location = new Point(6, 83);
-        this.handoff_ip.Name = StringTable.jy(284425183);
+        this.handoff_ip.Name = StringTable.Get(284425183);
         this.handoff_ip.Size = new Size(138, 20);
         this.handoff_ip.TabIndex = 2;
         // 
@@ -1211,20 +1211,20 @@ public sealed class ConfigurationForm : Form
         // 
         this.PHP_DynamicIP.AutoSize = true;
         this.PHP_DynamicIP.Location = new Point(6, 42);
-        this.PHP_DynamicIP.Name = StringTable.jy(284425199);
+        this.PHP_DynamicIP.Name = StringTable.Get(284425199);
         this.PHP_DynamicIP.Size = new Size(102, 17);
         this.PHP_DynamicIP.TabIndex = 1;
-        this.PHP_DynamicIP.Text = StringTable.jy(284425095);
+        this.PHP_DynamicIP.Text = StringTable.Get(284425095);
         this.PHP_DynamicIP.UseVisualStyleBackColor = true;
         // 
         // UsePHPSocket
         // 
         this.UsePHPSocket.AutoSize = true;
         this.UsePHPSocket.Location = new Point(6, 19);
-        this.UsePHPSocket.Name = StringTable.jy(284425114);
+        this.UsePHPSocket.Name = StringTable.Get(284425114);
         this.UsePHPSocket.Size = new Size(107, 17);
         this.UsePHPSocket.TabIndex = 0;
-        this.UsePHPSocket.Text = StringTable.jy(284425138);
+        this.UsePHPSocket.Text = StringTable.Get(284425138);
         this.UsePHPSocket.UseVisualStyleBackColor = true;
         // 
         // tabPage2
@@ -1241,11 +1241,11 @@ public sealed class ConfigurationForm : Form
         this.tabPage2.Controls.Add(this.label9);
         this.tabPage2.Controls.Add(this.savesignerprops_webservice_uri);
         this.tabPage2.Location = new Point(4, 22);
-        this.tabPage2.Name = StringTable.jy(284424777);
+        this.tabPage2.Name = StringTable.Get(284424777);
         this.tabPage2.Padding = new Padding(3);
         this.tabPage2.Size = new Size(687, 400);
         this.tabPage2.TabIndex = 1;
-        this.tabPage2.Text = StringTable.jy(284424790);
+        this.tabPage2.Text = StringTable.Get(284424790);
         this.tabPage2.UseVisualStyleBackColor = true;
         // 
         // pictureBox8
@@ -1253,7 +1253,7 @@ public sealed class ConfigurationForm : Form
         this.pictureBox8.Image = ImageResources.GetBitmapResource10();
         this.pictureBox8.InitialImage = ImageResources.GetBitmapResource10();
         this.pictureBox8.Location = new Point(537, 338);
-        this.pictureBox8.Name = StringTable.jy(284424806);
+        this.pictureBox8.Name = StringTable.Get(284424806);
         this.pictureBox8.Size = new Size(142, 56);
         this.pictureBox8.SizeMode = PictureBoxSizeMode.Zoom;
         this.pictureBox8.TabIndex = 10;
@@ -1262,7 +1262,7 @@ public sealed class ConfigurationForm : Form
         // transfer_url
         // 
         this.transfer_url.Location = new Point(9, 27);
-        this.transfer_url.Name = StringTable.jy(284424824);
+        this.transfer_url.Name = StringTable.Get(284424824);
         this.transfer_url.Size = new Size(672, 20);
         this.transfer_url.TabIndex = 9;
         // 
@@ -1270,15 +1270,15 @@ public sealed class ConfigurationForm : Form
         // 
         this.label17.AutoSize = true;
         this.label17.Location = new Point(6, 10);
-        this.label17.Name = StringTable.jy(284424726);
+        this.label17.Name = StringTable.Get(284424726);
         this.label17.Size = new Size(109, 13);
         this.label17.TabIndex = 8;
-        this.label17.Text = StringTable.jy(284424754);
+        this.label17.Text = StringTable.Get(284424754);
         // 
         // base_url
         // 
         this.base_url.Location = new Point(9, 188);
-        this.base_url.Name = StringTable.jy(284424909);
+        this.base_url.Name = StringTable.Get(284424909);
         this.base_url.Size = new Size(672, 20);
         this.base_url.TabIndex = 7;
         // 
@@ -1286,31 +1286,31 @@ public sealed class ConfigurationForm : Form
         // 
         this.label12.AutoSize = true;
         this.label12.Location = new Point(6, 172);
-        this.label12.Name = StringTable.jy(284424930);
+        this.label12.Name = StringTable.Get(284424930);
         this.label12.Size = new Size(66, 13);
         this.label12.TabIndex = 6;
-        this.label12.Text = StringTable.jy(284424945);
+        this.label12.Text = StringTable.Get(284424945);
         // 
         // label7
         // 
         this.label7.AutoSize = true;
         this.label7.Location = new Point(6, 133);
-        this.label7.Name = StringTable.jy(284424832);
+        this.label7.Name = StringTable.Get(284424832);
         this.label7.Size = new Size(69, 13);
         this.label7.TabIndex = 5;
-        this.label7.Text = StringTable.jy(284424859);
+        this.label7.Text = StringTable.Get(284424859);
         // 
         // upload_webservice_uri
         // 
         this.upload_webservice_uri.Location = new Point(9, 149);
-        this.upload_webservice_uri.Name = StringTable.jy(284424877);
+        this.upload_webservice_uri.Name = StringTable.Get(284424877);
         this.upload_webservice_uri.Size = new Size(672, 20);
         this.upload_webservice_uri.TabIndex = 4;
         // 
         // savepdfdispatch_webservice_uri
         // 
         this.savepdfdispatch_webservice_uri.Location = new Point(9, 110);
-        this.savepdfdispatch_webservice_uri.Name = StringTable.jy(284423494);
+        this.savepdfdispatch_webservice_uri.Name = StringTable.Get(284423494);
         this.savepdfdispatch_webservice_uri.Size = new Size(672, 20);
         this.savepdfdispatch_webservice_uri.TabIndex = 3;
         // 
@@ -1318,24 +1318,24 @@ public sealed class ConfigurationForm : Form
         // 
         this.label8.AutoSize = true;
         this.label8.Location = new Point(6, 94);
-        this.label8.Name = StringTable.jy(284423521);
+        this.label8.Name = StringTable.Get(284423521);
         this.label8.Size = new Size(118, 13);
         this.label8.TabIndex = 2;
-        this.label8.Text = StringTable.jy(284423547);
+        this.label8.Text = StringTable.Get(284423547);
         // 
         // label9
         // 
         this.label9.AutoSize = true;
         this.label9.Location = new Point(6, 50);
-        this.label9.Name = StringTable.jy(284423447);
+        this.label9.Name = StringTable.Get(284423447);
         this.label9.Size = new Size(121, 13);
         this.label9.TabIndex = 1;
-        this.label9.Text = StringTable.jy(284423471);
+        this.label9.Text = StringTable.Get(284423471);
         // 
         // savesignerprops_webservice_uri
         // 
         this.savesignerprops_webservice_uri.Location = new Point(9, 71);
-        this.savesignerprops_webservice_uri.Name = StringTable.jy(284423626);
+        this.savesignerprops_webservice_uri.Name = StringTable.Get(284423626);
         this.savesignerprops_webservice_uri.Size = new Size(672, 20);
         this.savesignerprops_webservice_uri.TabIndex = 0;
         // 
@@ -1363,10 +1363,10 @@ public sealed class ConfigurationForm : Form
         this.tabPage3.Controls.Add(this.ImagePrint_Quality);
         this.tabPage3.Controls.Add(this.down_tm_up_bm_duplex);
         this.tabPage3.Location = new Point(4, 22);
-        this.tabPage3.Name = StringTable.jy(284423652);
+        this.tabPage3.Name = StringTable.Get(284423652);
         this.tabPage3.Size = new Size(687, 400);
         this.tabPage3.TabIndex = 2;
-        this.tabPage3.Text = StringTable.jy(284423669);
+        this.tabPage3.Text = StringTable.Get(284423669);
         this.tabPage3.UseVisualStyleBackColor = true;
         // 
         // btnScanner_Run
@@ -1374,10 +1374,10 @@ public sealed class ConfigurationForm : Form
         this.btnScanner_Run.Image = ImageResources.GetBitmapResource14();
         this.btnScanner_Run.ImageAlign = ContentAlignment.MiddleLeft;
         this.btnScanner_Run.Location = new Point(12, 371);
-        this.btnScanner_Run.Name = StringTable.jy(284423555);
+        this.btnScanner_Run.Name = StringTable.Get(284423555);
         this.btnScanner_Run.Size = new Size(124, 23);
         this.btnScanner_Run.TabIndex = 58;
-        this.btnScanner_Run.Text = StringTable.jy(284423569);
+        this.btnScanner_Run.Text = StringTable.Get(284423569);
         this.btnScanner_Run.UseVisualStyleBackColor = true;
         this.btnScanner_Run.Click += new EventHandler(this.btnScanner_Run_Click);
         // 
@@ -1386,7 +1386,7 @@ public sealed class ConfigurationForm : Form
         this.pictureBox9.Image = ImageResources.GetBitmapResource10();
         this.pictureBox9.InitialImage = ImageResources.GetBitmapResource10();
         this.pictureBox9.Location = new Point(537, 338);
-        this.pictureBox9.Name = StringTable.jy(284423588);
+        this.pictureBox9.Name = StringTable.Get(284423588);
         this.pictureBox9.Size = new Size(142, 56);
         this.pictureBox9.SizeMode = PictureBoxSizeMode.Zoom;
         this.pictureBox9.TabIndex = 57;
@@ -1397,7 +1397,7 @@ public sealed class ConfigurationForm : Form
         this.textBox5.BorderStyle = BorderStyle.FixedSingle;
         this.textBox5.Location = new Point(110, 253);
         this.textBox5.Margin = new Padding(3, 4, 3, 4);
-        this.textBox5.Name = StringTable.jy(284423606);
+        this.textBox5.Name = StringTable.Get(284423606);
         this.textBox5.Size = new Size(295, 20);
         this.textBox5.TabIndex = 56;
         // 
@@ -1405,49 +1405,49 @@ public sealed class ConfigurationForm : Form
         // 
         this.label22.AutoSize = true;
         this.label22.Location = new Point(107, 236);
-        this.label22.Name = StringTable.jy(284423243);
+        this.label22.Name = StringTable.Get(284423243);
         this.label22.Size = new Size(88, 13);
         this.label22.TabIndex = 55;
-        this.label22.Text = StringTable.jy(284423260);
+        this.label22.Text = StringTable.Get(284423260);
         // 
         // checkBox4
         // 
         this.checkBox4.AutoSize = true;
         this.checkBox4.Location = new Point(109, 216);
-        this.checkBox4.Name = StringTable.jy(284423285);
+        this.checkBox4.Name = StringTable.Get(284423285);
         this.checkBox4.Size = new Size(122, 17);
         this.checkBox4.TabIndex = 54;
-        this.checkBox4.Text = StringTable.jy(284423174);
+        this.checkBox4.Text = StringTable.Get(284423174);
         this.checkBox4.UseVisualStyleBackColor = true;
         // 
         // checkBox3
         // 
         this.checkBox3.AutoSize = true;
         this.checkBox3.Location = new Point(109, 193);
-        this.checkBox3.Name = StringTable.jy(284423201);
+        this.checkBox3.Name = StringTable.Get(284423201);
         this.checkBox3.Size = new Size(112, 17);
         this.checkBox3.TabIndex = 53;
-        this.checkBox3.Text = StringTable.jy(284423223);
+        this.checkBox3.Text = StringTable.Get(284423223);
         this.checkBox3.UseVisualStyleBackColor = true;
         // 
         // checkBox2
         // 
         this.checkBox2.AutoSize = true;
         this.checkBox2.Location = new Point(110, 144);
-        this.checkBox2.Name = StringTable.jy(284423374);
+        this.checkBox2.Name = StringTable.Get(284423374);
         this.checkBox2.Size = new Size(88, 17);
         this.checkBox2.TabIndex = 52;
-        this.checkBox2.Text = StringTable.jy(284423392);
+        this.checkBox2.Text = StringTable.Get(284423392);
         this.checkBox2.UseVisualStyleBackColor = true;
         // 
         // checkBox1
         // 
         this.checkBox1.AutoSize = true;
         this.checkBox1.Location = new Point(110, 99);
-        this.checkBox1.Name = StringTable.jy(284423412);
+        this.checkBox1.Name = StringTable.Get(284423412);
         this.checkBox1.Size = new Size(59, 17);
         this.checkBox1.TabIndex = 51;
-        this.checkBox1.Text = StringTable.jy(284423301);
+        this.checkBox1.Text = StringTable.Get(284423301);
         this.checkBox1.UseVisualStyleBackColor = true;
         // 
         // button3
@@ -1455,64 +1455,64 @@ public sealed class ConfigurationForm : Form
         this.button3.Image = ImageResources.GetBitmapResource5();
         this.button3.ImageAlign = ContentAlignment.MiddleLeft;
         this.button3.Location = new Point(110, 165);
-        this.button3.Name = StringTable.jy(284423312);
+        this.button3.Name = StringTable.Get(284423312);
         this.button3.Size = new Size(103, 23);
         this.button3.TabIndex = 50;
-        this.button3.Text = StringTable.jy(284423326);
+        this.button3.Text = StringTable.Get(284423326);
         this.button3.UseVisualStyleBackColor = true;
         // 
         // checkBox5
         // 
         this.checkBox5.AutoSize = true;
         this.checkBox5.Location = new Point(110, 122);
-        this.checkBox5.Name = StringTable.jy(284423351);
+        this.checkBox5.Name = StringTable.Get(284423351);
         this.checkBox5.Size = new Size(77, 17);
         this.checkBox5.TabIndex = 49;
-        this.checkBox5.Text = StringTable.jy(284424011);
+        this.checkBox5.Text = StringTable.Get(284424011);
         this.checkBox5.UseVisualStyleBackColor = true;
         // 
         // checkBox6
         // 
         this.checkBox6.AutoSize = true;
         this.checkBox6.Location = new Point(110, 76);
-        this.checkBox6.Name = StringTable.jy(284424027);
+        this.checkBox6.Name = StringTable.Get(284424027);
         this.checkBox6.Size = new Size(81, 17);
         this.checkBox6.TabIndex = 48;
-        this.checkBox6.Text = StringTable.jy(284424049);
+        this.checkBox6.Text = StringTable.Get(284424049);
         this.checkBox6.UseVisualStyleBackColor = true;
         // 
         // label23
         // 
         this.label23.AutoSize = true;
         this.label23.Location = new Point(9, 58);
-        this.label23.Name = StringTable.jy(284423936);
+        this.label23.Name = StringTable.Get(284423936);
         this.label23.Size = new Size(57, 13);
         this.label23.TabIndex = 47;
-        this.label23.Text = StringTable.jy(284423950);
+        this.label23.Text = StringTable.Get(284423950);
         // 
         // label24
         // 
         this.label24.AutoSize = true;
         this.label24.Location = new Point(506, 10);
-        this.label24.Name = StringTable.jy(284423969);
+        this.label24.Name = StringTable.Get(284423969);
         this.label24.Size = new Size(39, 13);
         this.label24.TabIndex = 46;
-        this.label24.Text = StringTable.jy(284423983);
+        this.label24.Text = StringTable.Get(284423983);
         // 
         // label25
         // 
         this.label25.AutoSize = true;
         this.label25.Location = new Point(12, 10);
-        this.label25.Name = StringTable.jy(284423997);
+        this.label25.Name = StringTable.Get(284423997);
         this.label25.Size = new Size(46, 13);
         this.label25.TabIndex = 43;
-        this.label25.Text = StringTable.jy(284424139);
+        this.label25.Text = StringTable.Get(284424139);
         // 
         // label26
         // 
         this.label26.AutoSize = true;
         this.label26.Location = new Point(405, 10);
-        this.label26.Name = StringTable.jy(284424153);
+        this.label26.Name = StringTable.Get(284424153);
         this.label26.Size = new Size(31, 13);
         this.label26.TabIndex = 45;
         this.label26.Text = "Tumble (Down/Up)";
@@ -1523,7 +1523,7 @@ public sealed class ConfigurationForm : Form
         this.scanner_port.FormattingEnabled = true;
         this.scanner_port.Location = new Point(12, 27);
         this.scanner_port.Margin = new Padding(3, 4, 3, 4);
-        this.scanner_port.Name = StringTable.jy(284424167);
+        this.scanner_port.Name = StringTable.Get(284424167);
         this.scanner_port.Size = new Size(288, 21);
         this.scanner_port.TabIndex = 38;
         // 
@@ -1531,10 +1531,10 @@ public sealed class ConfigurationForm : Form
         // 
         this.label27.AutoSize = true;
         this.label27.Location = new Point(303, 10);
-        this.label27.Name = StringTable.jy(284424065);
+        this.label27.Name = StringTable.Get(284424065);
         this.label27.Size = new Size(31, 13);
         this.label27.TabIndex = 44;
-        this.label27.Text = StringTable.jy(284424079);
+        this.label27.Text = StringTable.Get(284424079);
         // 
         // image_dpi_combo_box
         // 
@@ -1542,7 +1542,7 @@ public sealed class ConfigurationForm : Form
         this.image_dpi_combo_box.FormattingEnabled = true;
         this.image_dpi_combo_box.Location = new Point(12, 76);
         this.image_dpi_combo_box.Margin = new Padding(3, 4, 3, 4);
-        this.image_dpi_combo_box.Name = StringTable.jy(284424088);
+        this.image_dpi_combo_box.Name = StringTable.Get(284424088);
         this.image_dpi_combo_box.Size = new Size(82, 21);
         this.image_dpi_combo_box.TabIndex = 39;
         // 
@@ -1552,7 +1552,7 @@ public sealed class ConfigurationForm : Form
         this.paper_format_combo_box.FormattingEnabled = true;
         this.paper_format_combo_box.Location = new Point(306, 28);
         this.paper_format_combo_box.Margin = new Padding(3, 4, 3, 4);
-        this.paper_format_combo_box.Name = StringTable.jy(284424103);
+        this.paper_format_combo_box.Name = StringTable.Get(284424103);
         this.paper_format_combo_box.Size = new Size(95, 21);
         this.paper_format_combo_box.TabIndex = 40;
         // 
@@ -1560,7 +1560,7 @@ public sealed class ConfigurationForm : Form
         // 
         this.ImagePrint_Quality.Location = new Point(509, 28);
         this.ImagePrint_Quality.Margin = new Padding(3, 4, 3, 4);
-        this.ImagePrint_Quality.Name = StringTable.jy(284424120);
+        this.ImagePrint_Quality.Name = StringTable.Get(284424120);
         this.ImagePrint_Quality.Size = new Size(49, 20);
         this.ImagePrint_Quality.TabIndex = 42;
         // 
@@ -1570,7 +1570,7 @@ public sealed class ConfigurationForm : Form
         this.down_tm_up_bm_duplex.FormattingEnabled = true;
         this.down_tm_up_bm_duplex.Location = new Point(408, 28);
         this.down_tm_up_bm_duplex.Margin = new Padding(3, 4, 3, 4);
-        this.down_tm_up_bm_duplex.Name = StringTable.jy(284423755);
+        this.down_tm_up_bm_duplex.Name = StringTable.Get(284423755);
         this.down_tm_up_bm_duplex.Size = new Size(95, 21);
         this.down_tm_up_bm_duplex.TabIndex = 41;
         // 
@@ -1597,48 +1597,48 @@ public sealed class ConfigurationForm : Form
         this.tabPage4.Controls.Add(this.buttonPDF);
         this.tabPage4.Controls.Add(this.groupBox4);
         this.tabPage4.Location = new Point(4, 22);
-        this.tabPage4.Name = StringTable.jy(284423775);
+        this.tabPage4.Name = StringTable.Get(284423775);
         this.tabPage4.Size = new Size(687, 400);
         this.tabPage4.TabIndex = 3;
-        this.tabPage4.Text = StringTable.jy(284423788);
+        this.tabPage4.Text = StringTable.Get(284423788);
         this.tabPage4.UseVisualStyleBackColor = true;
         // 
         // label40
         // 
         this.label40.AutoSize = true;
         this.label40.Location = new Point(240, 119);
-        this.label40.Name = StringTable.jy(284423684);
+        this.label40.Name = StringTable.Get(284423684);
         this.label40.Size = new Size(95, 13);
         this.label40.TabIndex = 27;
-        this.label40.Text = StringTable.jy(284423698);
+        this.label40.Text = StringTable.Get(284423698);
         this.label40.Visible = false;
         // 
         // PHP_Version
         // 
         this.PHP_Version.FormattingEnabled = true;
-        this.PHP_Version.Items.AddRange(new object[] { StringTable.jy(284425370), StringTable.jy(284423725) });
+        this.PHP_Version.Items.AddRange(new object[] { StringTable.Get(284425370), StringTable.Get(284423725) });
         this.PHP_Version.Location = new Point(243, 137);
-        this.PHP_Version.Name = StringTable.jy(284423741);
+        this.PHP_Version.Name = StringTable.Get(284423741);
         this.PHP_Version.Size = new Size(156, 21);
         this.PHP_Version.TabIndex = 26;
-        this.PHP_Version.Text = StringTable.jy(284423725);
+        this.PHP_Version.Text = StringTable.Get(284423725);
         this.PHP_Version.Visible = false;
         // 
         // label3
         // 
         this.label3.AutoSize = true;
         this.label3.Location = new Point(162, 119);
-        this.label3.Name = StringTable.jy(284423897);
+        this.label3.Name = StringTable.Get(284423897);
         this.label3.Size = new Size(40, 13);
         this.label3.TabIndex = 25;
-        this.label3.Text = StringTable.jy(284423911);
+        this.label3.Text = StringTable.Get(284423911);
         this.label3.Visible = false;
         // 
         // PHP_OptionTimeout
         // 
         this.PHP_OptionTimeout.Location = new Point(162, 138);
         this.PHP_OptionTimeout.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-        this.PHP_OptionTimeout.Name = StringTable.jy(284423922);
+        this.PHP_OptionTimeout.Name = StringTable.Get(284423922);
         this.PHP_OptionTimeout.Size = new Size(75, 20);
         this.PHP_OptionTimeout.TabIndex = 24;
         this.PHP_OptionTimeout.Value = new decimal(new int[] { 2, 0, 0, 0 });
@@ -1648,56 +1648,56 @@ public sealed class ConfigurationForm : Form
         // 
         this.label29.AutoSize = true;
         this.label29.Location = new Point(486, 160);
-        this.label29.Name = StringTable.jy(284423820);
+        this.label29.Name = StringTable.Get(284423820);
         this.label29.Size = new Size(56, 13);
         this.label29.TabIndex = 23;
-        this.label29.Text = StringTable.jy(284423834);
+        this.label29.Text = StringTable.Get(284423834);
         this.label29.Visible = false;
         // 
         // label30
         // 
         this.label30.AutoSize = true;
         this.label30.Location = new Point(402, 161);
-        this.label30.Name = StringTable.jy(284423851);
+        this.label30.Name = StringTable.Get(284423851);
         this.label30.Size = new Size(15, 13);
         this.label30.TabIndex = 22;
-        this.label30.Text = StringTable.jy(284421661);
+        this.label30.Text = StringTable.Get(284421661);
         this.label30.Visible = false;
         // 
         // label31
         // 
         this.label31.AutoSize = true;
         this.label31.Location = new Point(321, 161);
-        this.label31.Name = StringTable.jy(284423862);
+        this.label31.Name = StringTable.Get(284423862);
         this.label31.Size = new Size(18, 13);
         this.label31.TabIndex = 21;
-        this.label31.Text = StringTable.jy(284421781);
+        this.label31.Text = StringTable.Get(284421781);
         this.label31.Visible = false;
         // 
         // label32
         // 
         this.label32.AutoSize = true;
         this.label32.Location = new Point(240, 161);
-        this.label32.Name = StringTable.jy(284422469);
+        this.label32.Name = StringTable.Get(284422469);
         this.label32.Size = new Size(14, 13);
         this.label32.TabIndex = 20;
-        this.label32.Text = StringTable.jy(284421797);
+        this.label32.Text = StringTable.Get(284421797);
         this.label32.Visible = false;
         // 
         // label33
         // 
         this.label33.AutoSize = true;
         this.label33.Location = new Point(162, 161);
-        this.label33.Name = StringTable.jy(284422480);
+        this.label33.Name = StringTable.Get(284422480);
         this.label33.Size = new Size(14, 13);
         this.label33.TabIndex = 19;
-        this.label33.Text = StringTable.jy(284421789);
+        this.label33.Text = StringTable.Get(284421789);
         this.label33.Visible = false;
         // 
         // PHP_IP
         // 
         this.PHP_IP.Location = new Point(489, 176);
-        this.PHP_IP.Name = StringTable.jy(284422495);
+        this.PHP_IP.Name = StringTable.Get(284422495);
         this.PHP_IP.Size = new Size(192, 20);
         this.PHP_IP.TabIndex = 18;
         this.PHP_IP.Visible = false;
@@ -1707,7 +1707,7 @@ public sealed class ConfigurationForm : Form
         this.PHP_OptionReadReady.Location = new Point(405, 177);
         this.PHP_OptionReadReady.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
         this.PHP_OptionReadReady.Minimum = new decimal(new int[] { 10, 0, 0, 0 });
-        this.PHP_OptionReadReady.Name = StringTable.jy(284422520);
+        this.PHP_OptionReadReady.Name = StringTable.Get(284422520);
         this.PHP_OptionReadReady.Size = new Size(75, 20);
         this.PHP_OptionReadReady.TabIndex = 17;
         this.PHP_OptionReadReady.Value = new decimal(new int[] { 10, 0, 0, 0 });
@@ -1718,7 +1718,7 @@ public sealed class ConfigurationForm : Form
         this.PHP_Option.Location = new Point(324, 177);
         this.PHP_Option.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
         this.PHP_Option.Minimum = new decimal(new int[] { 10, 0, 0, 0 });
-        this.PHP_Option.Name = StringTable.jy(284422418);
+        this.PHP_Option.Name = StringTable.Get(284422418);
         this.PHP_Option.Size = new Size(75, 20);
         this.PHP_Option.TabIndex = 16;
         this.PHP_Option.Value = new decimal(new int[] { 30, 0, 0, 0 });
@@ -1729,7 +1729,7 @@ public sealed class ConfigurationForm : Form
         this.PHP_OptionFixedWidth.Location = new Point(243, 177);
         this.PHP_OptionFixedWidth.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
         this.PHP_OptionFixedWidth.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-        this.PHP_OptionFixedWidth.Name = StringTable.jy(284422444);
+        this.PHP_OptionFixedWidth.Name = StringTable.Get(284422444);
         this.PHP_OptionFixedWidth.Size = new Size(75, 20);
         this.PHP_OptionFixedWidth.TabIndex = 15;
         this.PHP_OptionFixedWidth.Value = new decimal(new int[] { 43, 0, 0, 0 });
@@ -1740,7 +1740,7 @@ public sealed class ConfigurationForm : Form
         this.PHP_OptionFull.Location = new Point(162, 177);
         this.PHP_OptionFull.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
         this.PHP_OptionFull.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-        this.PHP_OptionFull.Name = StringTable.jy(284422598);
+        this.PHP_OptionFull.Name = StringTable.Get(284422598);
         this.PHP_OptionFull.Size = new Size(75, 20);
         this.PHP_OptionFull.TabIndex = 14;
         this.PHP_OptionFull.Value = new decimal(new int[] { 19, 0, 0, 0 });
@@ -1749,10 +1749,10 @@ public sealed class ConfigurationForm : Form
         // button5
         // 
         this.button5.Location = new Point(9, 203);
-        this.button5.Name = StringTable.jy(284422624);
+        this.button5.Name = StringTable.Get(284422624);
         this.button5.Size = new Size(147, 23);
         this.button5.TabIndex = 13;
-        this.button5.Text = StringTable.jy(284422650);
+        this.button5.Text = StringTable.Get(284422650);
         this.button5.UseVisualStyleBackColor = true;
         this.button5.Visible = false;
         this.button5.Click += new EventHandler(this.button5_Click);
@@ -1762,7 +1762,7 @@ public sealed class ConfigurationForm : Form
         this.pictureBox10.Image = ImageResources.GetBitmapResource10();
         this.pictureBox10.InitialImage = ImageResources.GetBitmapResource10();
         this.pictureBox10.Location = new Point(537, 338);
-        this.pictureBox10.Name = StringTable.jy(284422544);
+        this.pictureBox10.Name = StringTable.Get(284422544);
         this.pictureBox10.Size = new Size(142, 56);
         this.pictureBox10.SizeMode = PictureBoxSizeMode.Zoom;
         this.pictureBox10.TabIndex = 12;
@@ -1771,10 +1771,10 @@ public sealed class ConfigurationForm : Form
         // handoff_server_restart_button
         // 
         this.handoff_server_restart_button.Location = new Point(9, 174);
-        this.handoff_server_restart_button.Name = StringTable.jy(284422562);
+        this.handoff_server_restart_button.Name = StringTable.Get(284422562);
         this.handoff_server_restart_button.Size = new Size(147, 23);
         this.handoff_server_restart_button.TabIndex = 2;
-        this.handoff_server_restart_button.Text = StringTable.jy(284422590);
+        this.handoff_server_restart_button.Text = StringTable.Get(284422590);
         this.handoff_server_restart_button.UseVisualStyleBackColor = true;
         this.handoff_server_restart_button.Visible = false;
         this.handoff_server_restart_button.Click += new EventHandler(this.handoff_server_restart_button_Click);
@@ -1787,21 +1787,21 @@ public sealed class ConfigurationForm : Form
         this.groupBox6.Controls.Add(this.label19);
         this.groupBox6.Controls.Add(this.label18);
         this.groupBox6.Location = new Point(9, 58);
-        this.groupBox6.Name = StringTable.jy(284422230);
+        this.groupBox6.Name = StringTable.Get(284422230);
         this.groupBox6.Size = new Size(147, 110);
         this.groupBox6.TabIndex = 1;
         this.groupBox6.TabStop = false;
-        this.groupBox6.Text = StringTable.jy(284422246);
+        this.groupBox6.Text = StringTable.Get(284422246);
         // 
         // button2
         // 
         this.button2.Image = ImageResources.GetBitmapResource12();
         this.button2.ImageAlign = ContentAlignment.MiddleLeft;
         this.button2.Location = new Point(9, 81);
-        this.button2.Name = StringTable.jy(284422261);
+        this.button2.Name = StringTable.Get(284422261);
         this.button2.Size = new Size(128, 23);
         this.button2.TabIndex = 4;
-        this.button2.Text = StringTable.jy(284422160);
+        this.button2.Text = StringTable.Get(284422160);
         this.button2.UseVisualStyleBackColor = true;
         this.button2.Click += new EventHandler(this.button2_Click);
         // 
@@ -1809,7 +1809,7 @@ public sealed class ConfigurationForm : Form
         // 
         this.eccPictureBox.ErrorImage = ImageResources.GetBitmapResource2();
         this.eccPictureBox.Location = new Point(117, 48);
-        this.eccPictureBox.Name = StringTable.jy(284422175);
+        this.eccPictureBox.Name = StringTable.Get(284422175);
         this.eccPictureBox.Size = new Size(20, 22);
         this.eccPictureBox.TabIndex = 3;
         this.eccPictureBox.TabStop = false;
@@ -1818,7 +1818,7 @@ public sealed class ConfigurationForm : Form
         // 
         this.CitizenCardCertificatePictureBox.InitialImage = ImageResources.GetBitmapResource2();
         this.CitizenCardCertificatePictureBox.Location = new Point(117, 16);
-        this.CitizenCardCertificatePictureBox.Name = StringTable.jy(284422207);
+        this.CitizenCardCertificatePictureBox.Name = StringTable.Get(284422207);
         this.CitizenCardCertificatePictureBox.Size = new Size(20, 22);
         this.CitizenCardCertificatePictureBox.TabIndex = 2;
         this.CitizenCardCertificatePictureBox.TabStop = false;
@@ -1827,27 +1827,27 @@ public sealed class ConfigurationForm : Form
         // 
         this.label19.AutoSize = true;
         this.label19.Location = new Point(6, 48);
-        this.label19.Name = StringTable.jy(284422365);
+        this.label19.Name = StringTable.Get(284422365);
         this.label19.Size = new Size(102, 13);
         this.label19.TabIndex = 1;
-        this.label19.Text = StringTable.jy(284422376);
+        this.label19.Text = StringTable.Get(284422376);
         // 
         // label18
         // 
         this.label18.AutoSize = true;
         this.label18.Location = new Point(6, 16);
-        this.label18.Name = StringTable.jy(284422272);
+        this.label18.Name = StringTable.Get(284422272);
         this.label18.Size = new Size(105, 13);
         this.label18.TabIndex = 0;
-        this.label18.Text = StringTable.jy(284422287);
+        this.label18.Text = StringTable.Get(284422287);
         // 
         // buttonPDF
         // 
         this.buttonPDF.Location = new Point(9, 371);
-        this.buttonPDF.Name = StringTable.jy(284422312);
+        this.buttonPDF.Name = StringTable.Get(284422312);
         this.buttonPDF.Size = new Size(75, 23);
         this.buttonPDF.TabIndex = 4;
-        this.buttonPDF.Text = StringTable.jy(284422331);
+        this.buttonPDF.Text = StringTable.Get(284422331);
         this.buttonPDF.UseVisualStyleBackColor = true;
         this.buttonPDF.Visible = false;
         this.buttonPDF.Click += new EventHandler(this.upload_Click);
@@ -1856,16 +1856,16 @@ public sealed class ConfigurationForm : Form
         // 
         this.groupBox4.Controls.Add(this.AdobeReaderPath);
         this.groupBox4.Location = new Point(9, 3);
-        this.groupBox4.Name = StringTable.jy(284422983);
+        this.groupBox4.Name = StringTable.Get(284422983);
         this.groupBox4.Size = new Size(675, 49);
         this.groupBox4.TabIndex = 0;
         this.groupBox4.TabStop = false;
-        this.groupBox4.Text = StringTable.jy(284422999);
+        this.groupBox4.Text = StringTable.Get(284422999);
         // 
         // AdobeReaderPath
         // 
         this.AdobeReaderPath.Location = new Point(6, 19);
-        this.AdobeReaderPath.Name = StringTable.jy(284423021);
+        this.AdobeReaderPath.Name = StringTable.Get(284423021);
         this.AdobeReaderPath.Size = new Size(663, 20);
         this.AdobeReaderPath.TabIndex = 0;
         // 
@@ -1873,16 +1873,16 @@ public sealed class ConfigurationForm : Form
         // 
         this.tabPage5.Controls.Add(this.richTextBox1);
         this.tabPage5.Location = new Point(4, 22);
-        this.tabPage5.Name = StringTable.jy(284422920);
+        this.tabPage5.Name = StringTable.Get(284422920);
         this.tabPage5.Size = new Size(687, 400);
         this.tabPage5.TabIndex = 4;
-        this.tabPage5.Text = StringTable.jy(284422937);
+        this.tabPage5.Text = StringTable.Get(284422937);
         this.tabPage5.UseVisualStyleBackColor = true;
         // 
         // richTextBox1
         // 
         this.richTextBox1.Location = new Point(3, 3);
-        this.richTextBox1.Name = StringTable.jy(284422946);
+        this.richTextBox1.Name = StringTable.Get(284422946);
         this.richTextBox1.ReadOnly = true;
         this.richTextBox1.Size = new Size(681, 394);
         this.richTextBox1.TabIndex = 0;
@@ -1897,11 +1897,11 @@ public sealed class ConfigurationForm : Form
         this.tabPage6.Controls.Add(this.UpdateServerURL);
         this.tabPage6.Controls.Add(this.label20);
         this.tabPage6.Location = new Point(4, 22);
-        this.tabPage6.Name = StringTable.jy(284422968);
+        this.tabPage6.Name = StringTable.Get(284422968);
         this.tabPage6.Padding = new Padding(3);
         this.tabPage6.Size = new Size(687, 400);
         this.tabPage6.TabIndex = 5;
-        this.tabPage6.Text = StringTable.jy(284423113);
+        this.tabPage6.Text = StringTable.Get(284423113);
         this.tabPage6.UseVisualStyleBackColor = true;
         // 
         // pictureBox11
@@ -1909,7 +1909,7 @@ public sealed class ConfigurationForm : Form
         this.pictureBox11.Image = ImageResources.GetBitmapResource10();
         this.pictureBox11.InitialImage = ImageResources.GetBitmapResource10();
         this.pictureBox11.Location = new Point(537, 338);
-        this.pictureBox11.Name = StringTable.jy(284423127);
+        this.pictureBox11.Name = StringTable.Get(284423127);
         this.pictureBox11.Size = new Size(142, 56);
         this.pictureBox11.SizeMode = PictureBoxSizeMode.Zoom;
         this.pictureBox11.TabIndex = 11;
@@ -1920,36 +1920,36 @@ public sealed class ConfigurationForm : Form
         this.buttonDispatch.Image = ImageResources.GetBitmapResource1();
         this.buttonDispatch.ImageAlign = ContentAlignment.MiddleLeft;
         this.buttonDispatch.Location = new Point(542, 45);
-        this.buttonDispatch.Name = StringTable.jy(284423145);
+        this.buttonDispatch.Name = StringTable.Get(284423145);
         this.buttonDispatch.Size = new Size(139, 23);
         this.buttonDispatch.TabIndex = 9;
-        this.buttonDispatch.Text = StringTable.jy(284423040);
+        this.buttonDispatch.Text = StringTable.Get(284423040);
         this.buttonDispatch.UseVisualStyleBackColor = true;
         this.buttonDispatch.Click += new EventHandler(this.buttonDispatch_Click);
         // 
         // label34
         // 
         this.label34.Location = new Point(521, 7);
-        this.label34.Name = StringTable.jy(284423064);
+        this.label34.Name = StringTable.Get(284423064);
         this.label34.Size = new Size(160, 13);
         this.label34.TabIndex = 9;
-        this.label34.Text = StringTable.jy(284423085);
+        this.label34.Text = StringTable.Get(284423085);
         this.label34.TextAlign = ContentAlignment.TopRight;
         // 
         // CheckNewUpdates
         // 
         this.CheckNewUpdates.AutoSize = true;
         this.CheckNewUpdates.Location = new Point(9, 6);
-        this.CheckNewUpdates.Name = StringTable.jy(284423102);
+        this.CheckNewUpdates.Name = StringTable.Get(284423102);
         this.CheckNewUpdates.Size = new Size(118, 17);
         this.CheckNewUpdates.TabIndex = 10;
-        this.CheckNewUpdates.Text = StringTable.jy(284423040);
+        this.CheckNewUpdates.Text = StringTable.Get(284423040);
         this.CheckNewUpdates.UseVisualStyleBackColor = true;
         // 
         // UpdateServerURL
         // 
         this.UpdateServerURL.Location = new Point(9, 48);
-        this.UpdateServerURL.Name = StringTable.jy(284422748);
+        this.UpdateServerURL.Name = StringTable.Get(284422748);
         this.UpdateServerURL.Size = new Size(527, 20);
         this.UpdateServerURL.TabIndex = 9;
         // 
@@ -1957,20 +1957,20 @@ public sealed class ConfigurationForm : Form
         // 
         this.label20.AutoSize = true;
         this.label20.Location = new Point(6, 32);
-        this.label20.Name = StringTable.jy(284422779);
+        this.label20.Name = StringTable.Get(284422779);
         this.label20.Size = new Size(110, 13);
         this.label20.TabIndex = 8;
-        this.label20.Text = StringTable.jy(284422662);
+        this.label20.Text = StringTable.Get(284422662);
         // 
         // tabPage7
         // 
         this.tabPage7.Controls.Add(this.pictureBox12);
         this.tabPage7.Controls.Add(this.groupBox9);
         this.tabPage7.Location = new Point(4, 22);
-        this.tabPage7.Name = StringTable.jy(284422689);
+        this.tabPage7.Name = StringTable.Get(284422689);
         this.tabPage7.Size = new Size(687, 400);
         this.tabPage7.TabIndex = 6;
-        this.tabPage7.Text = StringTable.jy(284422702);
+        this.tabPage7.Text = StringTable.Get(284422702);
         this.tabPage7.UseVisualStyleBackColor = true;
         // 
         // pictureBox12
@@ -1978,7 +1978,7 @@ public sealed class ConfigurationForm : Form
         this.pictureBox12.Image = ImageResources.GetBitmapResource10();
         this.pictureBox12.InitialImage = ImageResources.GetBitmapResource10();
         this.pictureBox12.Location = new Point(537, 338);
-        this.pictureBox12.Name = StringTable.jy(284422719);
+        this.pictureBox12.Name = StringTable.Get(284422719);
         this.pictureBox12.Size = new Size(142, 56);
         this.pictureBox12.SizeMode = PictureBoxSizeMode.Zoom;
         this.pictureBox12.TabIndex = 26;
@@ -1996,12 +1996,12 @@ public sealed class ConfigurationForm : Form
         this.groupBox9.Controls.Add(this.label2);
         this.groupBox9.Location = new Point(3, 4);
         this.groupBox9.Margin = new Padding(3, 4, 3, 4);
-        this.groupBox9.Name = StringTable.jy(284422865);
+        this.groupBox9.Name = StringTable.Get(284422865);
         this.groupBox9.Padding = new Padding(3, 4, 3, 4);
         this.groupBox9.Size = new Size(279, 206);
         this.groupBox9.TabIndex = 25;
         this.groupBox9.TabStop = false;
-        this.groupBox9.Text = StringTable.jy(284422702);
+        this.groupBox9.Text = StringTable.Get(284422702);
         // 
         // comboBox_printer_A5
         // 
@@ -2009,7 +2009,7 @@ public sealed class ConfigurationForm : Form
         this.comboBox_printer_A5.FormattingEnabled = true;
         this.comboBox_printer_A5.Location = new Point(9, 124);
         this.comboBox_printer_A5.Margin = new Padding(3, 4, 3, 4);
-        this.comboBox_printer_A5.Name = StringTable.jy(284422880);
+        this.comboBox_printer_A5.Name = StringTable.Get(284422880);
         this.comboBox_printer_A5.Size = new Size(234, 21);
         this.comboBox_printer_A5.TabIndex = 7;
         // 
@@ -2017,10 +2017,10 @@ public sealed class ConfigurationForm : Form
         // 
         this.label37.AutoSize = true;
         this.label37.Location = new Point(6, 107);
-        this.label37.Name = StringTable.jy(284422902);
+        this.label37.Name = StringTable.Get(284422902);
         this.label37.Size = new Size(81, 13);
         this.label37.TabIndex = 6;
-        this.label37.Text = StringTable.jy(284422788);
+        this.label37.Text = StringTable.Get(284422788);
         this.label37.TextAlign = ContentAlignment.TopRight;
         // 
         // comboBox_printer_port
@@ -2029,7 +2029,7 @@ public sealed class ConfigurationForm : Form
         this.comboBox_printer_port.FormattingEnabled = true;
         this.comboBox_printer_port.Location = new Point(9, 166);
         this.comboBox_printer_port.Margin = new Padding(3, 4, 3, 4);
-        this.comboBox_printer_port.Name = StringTable.jy(284422810);
+        this.comboBox_printer_port.Name = StringTable.Get(284422810);
         this.comboBox_printer_port.Size = new Size(234, 21);
         this.comboBox_printer_port.TabIndex = 5;
         // 
@@ -2037,10 +2037,10 @@ public sealed class ConfigurationForm : Form
         // 
         this.label36.AutoSize = true;
         this.label36.Location = new Point(6, 149);
-        this.label36.Name = StringTable.jy(284422828);
+        this.label36.Name = StringTable.Get(284422828);
         this.label36.Size = new Size(59, 13);
         this.label36.TabIndex = 4;
-        this.label36.Text = StringTable.jy(284422842);
+        this.label36.Text = StringTable.Get(284422842);
         this.label36.TextAlign = ContentAlignment.TopRight;
         // 
         // comboBox_printer_Docs
@@ -2049,7 +2049,7 @@ public sealed class ConfigurationForm : Form
         this.comboBox_printer_Docs.FormattingEnabled = true;
         this.comboBox_printer_Docs.Location = new Point(9, 82);
         this.comboBox_printer_Docs.Margin = new Padding(3, 4, 3, 4);
-        this.comboBox_printer_Docs.Name = StringTable.jy(284413263);
+        this.comboBox_printer_Docs.Name = StringTable.Get(284413263);
         this.comboBox_printer_Docs.Size = new Size(234, 21);
         this.comboBox_printer_Docs.TabIndex = 3;
         // 
@@ -2057,10 +2057,10 @@ public sealed class ConfigurationForm : Form
         // 
         this.label35.AutoSize = true;
         this.label35.Location = new Point(6, 61);
-        this.label35.Name = StringTable.jy(284413283);
+        this.label35.Name = StringTable.Get(284413283);
         this.label35.Size = new Size(81, 13);
         this.label35.TabIndex = 2;
-        this.label35.Text = StringTable.jy(284413297);
+        this.label35.Text = StringTable.Get(284413297);
         this.label35.TextAlign = ContentAlignment.TopRight;
         // 
         // comboBox_printer_labels
@@ -2069,7 +2069,7 @@ public sealed class ConfigurationForm : Form
         this.comboBox_printer_labels.FormattingEnabled = true;
         this.comboBox_printer_labels.Location = new Point(9, 35);
         this.comboBox_printer_labels.Margin = new Padding(3, 4, 3, 4);
-        this.comboBox_printer_labels.Name = StringTable.jy(284413191);
+        this.comboBox_printer_labels.Name = StringTable.Get(284413191);
         this.comboBox_printer_labels.Size = new Size(234, 21);
         this.comboBox_printer_labels.TabIndex = 1;
         // 
@@ -2077,10 +2077,10 @@ public sealed class ConfigurationForm : Form
         // 
         this.label2.AutoSize = true;
         this.label2.Location = new Point(6, 18);
-        this.label2.Name = StringTable.jy(284413211);
+        this.label2.Name = StringTable.Get(284413211);
         this.label2.Size = new Size(66, 13);
         this.label2.TabIndex = 0;
-        this.label2.Text = StringTable.jy(284413225);
+        this.label2.Text = StringTable.Get(284413225);
         this.label2.TextAlign = ContentAlignment.TopRight;
         // 
         // tabPage8
@@ -2090,10 +2090,10 @@ public sealed class ConfigurationForm : Form
         this.tabPage8.Controls.Add(this.AdobeReaderCubeSoftwareDefaultPath);
         this.tabPage8.Controls.Add(this.label38);
         this.tabPage8.Location = new Point(4, 22);
-        this.tabPage8.Name = StringTable.jy(284413245);
+        this.tabPage8.Name = StringTable.Get(284413245);
         this.tabPage8.Size = new Size(687, 400);
         this.tabPage8.TabIndex = 7;
-        this.tabPage8.Text = StringTable.jy(284413386);
+        this.tabPage8.Text = StringTable.Get(284413386);
         this.tabPage8.UseVisualStyleBackColor = true;
         // 
         // pictureBox13
@@ -2101,7 +2101,7 @@ public sealed class ConfigurationForm : Form
         this.pictureBox13.Image = ImageResources.GetBitmapResource10();
         this.pictureBox13.InitialImage = ImageResources.GetBitmapResource10();
         this.pictureBox13.Location = new Point(537, 338);
-        this.pictureBox13.Name = StringTable.jy(284413406);
+        this.pictureBox13.Name = StringTable.Get(284413406);
         this.pictureBox13.Size = new Size(142, 56);
         this.pictureBox13.SizeMode = PictureBoxSizeMode.Zoom;
         this.pictureBox13.TabIndex = 27;
@@ -2111,16 +2111,16 @@ public sealed class ConfigurationForm : Form
         // 
         this.checkBox8.AutoSize = true;
         this.checkBox8.Location = new Point(3, 7);
-        this.checkBox8.Name = StringTable.jy(284413424);
+        this.checkBox8.Name = StringTable.Get(284413424);
         this.checkBox8.Size = new Size(166, 17);
         this.checkBox8.TabIndex = 12;
-        this.checkBox8.Text = StringTable.jy(284413335);
+        this.checkBox8.Text = StringTable.Get(284413335);
         this.checkBox8.UseVisualStyleBackColor = true;
         // 
         // AdobeReaderCubeSoftwareDefaultPath
         // 
         this.AdobeReaderCubeSoftwareDefaultPath.Location = new Point(3, 50);
-        this.AdobeReaderCubeSoftwareDefaultPath.Name = StringTable.jy(284413367);
+        this.AdobeReaderCubeSoftwareDefaultPath.Name = StringTable.Get(284413367);
         this.AdobeReaderCubeSoftwareDefaultPath.Size = new Size(669, 20);
         this.AdobeReaderCubeSoftwareDefaultPath.TabIndex = 11;
         // 
@@ -2128,25 +2128,25 @@ public sealed class ConfigurationForm : Form
         // 
         this.label38.AutoSize = true;
         this.label38.Location = new Point(0, 34);
-        this.label38.Name = StringTable.jy(284413009);
+        this.label38.Name = StringTable.Get(284413009);
         this.label38.Size = new Size(102, 13);
         this.label38.TabIndex = 10;
-        this.label38.Text = StringTable.jy(284413023);
+        this.label38.Text = StringTable.Get(284413023);
         // 
         // label16
         // 
         this.label16.AutoSize = true;
         this.label16.Location = new Point(688, 6);
-        this.label16.Name = StringTable.jy(284413046);
+        this.label16.Name = StringTable.Get(284413046);
         this.label16.Size = new Size(74, 13);
         this.label16.TabIndex = 8;
-        this.label16.Text = StringTable.jy(284412936);
+        this.label16.Text = StringTable.Get(284412936);
         // 
         // pictureBox_isRunning
         // 
         this.pictureBox_isRunning.InitialImage = ImageResources.GetBitmapResource2();
         this.pictureBox_isRunning.Location = new Point(768, 6);
-        this.pictureBox_isRunning.Name = StringTable.jy(284412956);
+        this.pictureBox_isRunning.Name = StringTable.Get(284412956);
         this.pictureBox_isRunning.Size = new Size(20, 22);
         this.pictureBox_isRunning.TabIndex = 7;
         this.pictureBox_isRunning.TabStop = false;
@@ -2156,10 +2156,10 @@ public sealed class ConfigurationForm : Form
         this.buttonUpdate.Image = ImageResources.GetBitmapResource13();
         this.buttonUpdate.ImageAlign = ContentAlignment.MiddleLeft;
         this.buttonUpdate.Location = new Point(713, 34);
-        this.buttonUpdate.Name = StringTable.jy(284412981);
+        this.buttonUpdate.Name = StringTable.Get(284412981);
         this.buttonUpdate.Size = new Size(75, 23);
         this.buttonUpdate.TabIndex = 1;
-        this.buttonUpdate.Text = StringTable.jy(284413124);
+        this.buttonUpdate.Text = StringTable.Get(284413124);
         this.buttonUpdate.UseVisualStyleBackColor = true;
         this.buttonUpdate.Click += new EventHandler(this.buttonUpdate_Click);
         // 
@@ -2168,10 +2168,10 @@ public sealed class ConfigurationForm : Form
         this.button1.Image = ImageResources.GetBitmapResource12();
         this.button1.ImageAlign = ContentAlignment.MiddleLeft;
         this.button1.Location = new Point(713, 63);
-        this.button1.Name = StringTable.jy(284413137);
+        this.button1.Name = StringTable.Get(284413137);
         this.button1.Size = new Size(75, 23);
         this.button1.TabIndex = 2;
-        this.button1.Text = StringTable.jy(284413157);
+        this.button1.Text = StringTable.Get(284413157);
         this.button1.UseVisualStyleBackColor = true;
         this.button1.Click += new EventHandler(this.button1_Click);
         // 
@@ -2180,20 +2180,20 @@ public sealed class ConfigurationForm : Form
         this.buttonExit.Image = ImageResources.GetBitmapResource9();
         this.buttonExit.ImageAlign = ContentAlignment.MiddleLeft;
         this.buttonExit.Location = new Point(713, 411);
-        this.buttonExit.Name = StringTable.jy(284413173);
+        this.buttonExit.Name = StringTable.Get(284413173);
         this.buttonExit.Size = new Size(75, 23);
         this.buttonExit.TabIndex = 3;
-        this.buttonExit.Text = StringTable.jy(284413060);
+        this.buttonExit.Text = StringTable.Get(284413060);
         this.buttonExit.UseVisualStyleBackColor = true;
         this.buttonExit.Click += new EventHandler(this.buttonExit_Click);
         // 
         // buttonUpload
         // 
         this.buttonUpload.Location = new Point(713, 92);
-        this.buttonUpload.Name = StringTable.jy(284413073);
+        this.buttonUpload.Name = StringTable.Get(284413073);
         this.buttonUpload.Size = new Size(75, 23);
         this.buttonUpload.TabIndex = 9;
-        this.buttonUpload.Text = StringTable.jy(284413073);
+        this.buttonUpload.Text = StringTable.Get(284413073);
         this.buttonUpload.UseVisualStyleBackColor = true;
         this.buttonUpload.Visible = false;
         this.buttonUpload.Click += new EventHandler(this.buttonUpload_Click);
@@ -2203,10 +2203,10 @@ public sealed class ConfigurationForm : Form
         this.Hide_docview.Image = ImageResources.GetBitmapResource6();
         this.Hide_docview.ImageAlign = ContentAlignment.MiddleLeft;
         this.Hide_docview.Location = new Point(713, 383);
-        this.Hide_docview.Name = StringTable.jy(284413087);
+        this.Hide_docview.Name = StringTable.Get(284413087);
         this.Hide_docview.Size = new Size(75, 23);
         this.Hide_docview.TabIndex = 10;
-        this.Hide_docview.Text = StringTable.jy(284413101);
+        this.Hide_docview.Text = StringTable.Get(284413101);
         this.Hide_docview.UseVisualStyleBackColor = true;
         this.Hide_docview.Click += new EventHandler(this.Hide_docview_Click);
         // 
@@ -2225,11 +2225,11 @@ public sealed class ConfigurationForm : Form
         this.Controls.Add(this.button1);
         this.Controls.Add(this.buttonUpdate);
         this.Controls.Add(this.tabControl);
-        this.Icon = (Icon)resources.GetObject(StringTable.jy(284413113));
+        this.Icon = (Icon)resources.GetObject(StringTable.Get(284413113));
         this.MaximizeBox = false;
-        this.Name = StringTable.jy(284413768);
+        this.Name = StringTable.Get(284413768);
         this.ShowInTaskbar = false;
-        this.Text = StringTable.jy(284413787);
+        this.Text = StringTable.Get(284413787);
         this.WindowState = FormWindowState.Minimized;
         this.FormClosing += new FormClosingEventHandler(this.ConfigurationForm_FormClosing);
         this.Load += new EventHandler(this.main_form_Load);

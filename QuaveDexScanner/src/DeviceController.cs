@@ -7,11 +7,11 @@ internal sealed class DeviceController {
 	private static string currentDevice = string.Empty;
 	public static string[] readings = new string[3];
 	public static string ExecuteDeviceCommand(string device, string settings, string action) {
-		Logger.sr(StringTable.jy(284411416) + device);
-		Logger.sr(StringTable.jy(284411432) + settings);
-		Logger.sr(StringTable.jy(284411447) + action);
+		Logger.sr(StringTable.Get(284411416) + device);
+		Logger.sr(StringTable.Get(284411432) + settings);
+		Logger.sr(StringTable.Get(284411447) + action);
 		string response;
-		if (device.ToUpper() == StringTable.jy(284411590)) {
+		if (device.ToUpper() == StringTable.Get(284411590)) {
 			int weight = 0;
 			AxOposScale_CCO.AxOPOSScale axOPOSScale = new AxOposScale_CCO.AxOPOSScale();
 			weight = axOPOSScale.Open(settings);
@@ -21,20 +21,20 @@ internal sealed class DeviceController {
 				axOPOSScale.AsyncMode = false;
 			}
 			string result = string.Empty;
-			if (action == StringTable.jy(284411605)) {
+			if (action == StringTable.Get(284411605)) {
 				axOPOSScale.ReadWeight(out weight, 10);
-				Logger.sr(StringTable.jy(284411627) + weight.ToString());
+				Logger.sr(StringTable.Get(284411627) + weight.ToString());
 				string formatted = string.Empty;
 				if (weight.ToString().Length <= 3) {
-					formatted = StringTable.jy(284411647) + weight.ToString().PadLeft(3, '0');
+					formatted = StringTable.Get(284411647) + weight.ToString().PadLeft(3, '0');
 				} else {
-					formatted = weight.ToString().Substring(0, weight.ToString().Length - 3) + StringTable.jy(284411526) + weight.ToString().Substring(weight.ToString().Length - 3, 3);
+					formatted = weight.ToString().Substring(0, weight.ToString().Length - 3) + StringTable.Get(284411526) + weight.ToString().Substring(weight.ToString().Length - 3, 3);
 				}
-				Logger.sr(StringTable.jy(284411534) + formatted);
-				result = StringTable.jy(284413512) + formatted;
-			} else if (action == StringTable.jy(284411614)) {
+				Logger.sr(StringTable.Get(284411534) + formatted);
+				result = StringTable.Get(284413512) + formatted;
+			} else if (action == StringTable.Get(284411614)) {
 				axOPOSScale.ZeroScale();
-				result = StringTable.jy(284411546);
+				result = StringTable.Get(284411546);
 			}
 			axOPOSScale.Close();
 			response = result;
@@ -55,22 +55,22 @@ internal sealed class DeviceController {
 				PortReady = true;
 				Port.DiscardOutBuffer();
 				byte[] buffer = BuildCommand(device);
-				if (device == StringTable.jy(284411563)) {
+				if (device == StringTable.Get(284411563)) {
 					Port.Write(buffer, 0, 1);
 				}
 				System.Threading.Thread.Sleep(1000);
 				Port.Close();
 			} catch (System.Exception) {
 				Port.Close();
-				return StringTable.jy(284413885) + readings[0] + StringTable.jy(284425453) + readings[1] + StringTable.jy(284425453) + readings[2];
+				return StringTable.Get(284413885) + readings[0] + StringTable.Get(284425453) + readings[1] + StringTable.Get(284425453) + readings[2];
 			}
-			response = StringTable.jy(284413512) + readings[0] + StringTable.jy(284425453) + readings[1] + StringTable.jy(284425453) + readings[2];
+			response = StringTable.Get(284413512) + readings[0] + StringTable.Get(284425453) + readings[1] + StringTable.Get(284425453) + readings[2];
 		}
 		return response;
 	}
 	private static byte[] BuildCommand(string device) {
 		byte[] command = new byte[1];
-		if (device == StringTable.jy(284411563)) {
+		if (device == StringTable.Get(284411563)) {
 			command = new byte[1];
 			command[0] = 5;
 		}
@@ -80,8 +80,8 @@ internal sealed class DeviceController {
 		System.Threading.Thread.Sleep(500);
 		lastResponse = Port.ReadExisting();
 		if (lastResponse != string.Empty) {
-			readings[0] = lastResponse.Substring(8, 2) + StringTable.jy(284421821) + lastResponse.Substring(10, 3);
-			readings[1] = lastResponse.Substring(3, 3) + StringTable.jy(284421821) + lastResponse.Substring(6, 2);
+			readings[0] = lastResponse.Substring(8, 2) + StringTable.Get(284421821) + lastResponse.Substring(10, 3);
+			readings[1] = lastResponse.Substring(3, 3) + StringTable.Get(284421821) + lastResponse.Substring(6, 2);
 			readings[2] = lastResponse.Substring(1, 2);
 		}
 	}
@@ -97,35 +97,35 @@ internal sealed class DeviceController {
 			Port.Open();
 			PortReady = true;
 			Port.DiscardOutBuffer();
-			Port.Write(string.Format(StringTable.jy(284411580), message));
+			Port.Write(string.Format(StringTable.Get(284411580), message));
 			Port.Close();
 		} catch (System.Exception ex) {
-			return StringTable.jy(284413885) + ex.Message;
+			return StringTable.Get(284413885) + ex.Message;
 		}
-		return StringTable.jy(284413629);
+		return StringTable.Get(284413629);
 	}
 	public string OpenDirectory(string path) {
 		try {
 			if (!System.IO.Directory.Exists(path)) {
-				throw new System.Exception(StringTable.jy(284410182));
+				throw new System.Exception(StringTable.Get(284410182));
 			}
 			System.Diagnostics.Process.Start(path);
 		} catch (System.Exception ex) {
-			return StringTable.jy(284413885) + ex.Message;
+			return StringTable.Get(284413885) + ex.Message;
 		}
-		return StringTable.jy(284413629);
+		return StringTable.Get(284413629);
 	}
 	internal void LaunchCubeSoftware() {
 		if (!RuntimeService.aga()) {
 			RuntimeService.afz();
-			throw new System.Exception(StringTable.jy(284410210));
+			throw new System.Exception(StringTable.Get(284410210));
 		}
 		string path = null;
 		if (MivoRo.Properties.Settings.sv().UseEmbebedCubeSoftware) {
-			path = System.AppDomain.CurrentDomain.BaseDirectory + StringTable.jy(284410156);
+			path = System.AppDomain.CurrentDomain.BaseDirectory + StringTable.Get(284410156);
 		} else {
 			if (!System.IO.File.Exists(MivoRo.Properties.Settings.sv().CubeSoftwarePath)) {
-				throw new System.Exception(StringTable.jy(284410307));
+				throw new System.Exception(StringTable.Get(284410307));
 			}
 			path = MivoRo.Properties.Settings.sv().CubeSoftwarePath;
 		}
@@ -159,89 +159,89 @@ internal sealed class DeviceController {
 		return result;
 	}
 	public string SaveRecord(string field1, string field2, string field3, string field4, string field5, string field6, string field7, string field8, string field9, string field10) {
-		string filename = RuntimeService.aft() + StringTable.jy(284410347);
+		string filename = RuntimeService.aft() + StringTable.Get(284410347);
 		string result;
 		try {
-			string content = StringTable.jy(284410367) + field1 + StringTable.jy(284410258) + field2 + StringTable.jy(284410282) + field3 + StringTable.jy(284409927) + field4 + StringTable.jy(284409954) + field5 + StringTable.jy(284409981) + field6 + StringTable.jy(284409874) + field7 + StringTable.jy(284409903) + field8 + StringTable.jy(284410058) + field9 + StringTable.jy(284410087) + field10 + StringTable.jy(284410003);
+			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284409954) + field5 + StringTable.Get(284409981) + field6 + StringTable.Get(284409874) + field7 + StringTable.Get(284409903) + field8 + StringTable.Get(284410058) + field9 + StringTable.Get(284410087) + field10 + StringTable.Get(284410003);
 			using (System.IO.FileStream fileStream = System.IO.File.Create(filename)) {
 				byte[] bytes = null;
 				byte[] plainBytes = System.Text.Encoding.ASCII.GetBytes(content);
-				content = System.Convert.ToBase64String(EncryptAes(plainBytes, StringTable.jy(284410026), StringTable.jy(284410691)));
+				content = System.Convert.ToBase64String(EncryptAes(plainBytes, StringTable.Get(284410026), StringTable.Get(284410691)));
 				bytes = new System.Text.UTF8Encoding(true).GetBytes(content);
 				fileStream.Write(bytes, 0, bytes.Length);
 			}
 			LaunchCubeSoftware();
 		} catch (System.Exception ex) {
-			result = StringTable.jy(284413885) + ex.Message;
+			result = StringTable.Get(284413885) + ex.Message;
 			return result;
 		}
-		result = StringTable.jy(284413629);
+		result = StringTable.Get(284413629);
 		return result;
 	}
 	public string SaveRecordBasic(string field1, string field2, string field3, string field4, string field5, string field6, string field7) {
-		string filename = RuntimeService.aft() + StringTable.jy(284410347);
+		string filename = RuntimeService.aft() + StringTable.Get(284410347);
 		string result;
 		try {
-			string content = StringTable.jy(284410367) + field1 + StringTable.jy(284410258) + field2 + StringTable.jy(284410282) + field3 + StringTable.jy(284409927) + field4 + StringTable.jy(284410712) + field5 + StringTable.jy(284410738) + field6 + StringTable.jy(284410637) + field7 + StringTable.jy(284410003);
+			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284410712) + field5 + StringTable.Get(284410738) + field6 + StringTable.Get(284410637) + field7 + StringTable.Get(284410003);
 			using (System.IO.FileStream fileStream = System.IO.File.Create(filename)) {
 				byte[] bytes = null;
 				byte[] plainBytes = System.Text.Encoding.ASCII.GetBytes(content);
-				content = System.Convert.ToBase64String(EncryptAes(plainBytes, StringTable.jy(284410026), StringTable.jy(284410691)));
+				content = System.Convert.ToBase64String(EncryptAes(plainBytes, StringTable.Get(284410026), StringTable.Get(284410691)));
 				bytes = new System.Text.UTF8Encoding(true).GetBytes(content);
 				fileStream.Write(bytes, 0, bytes.Length);
 			}
 			LaunchCubeSoftware();
 		} catch (System.Exception ex) {
-			result = StringTable.jy(284413885) + ex.Message;
+			result = StringTable.Get(284413885) + ex.Message;
 			return result;
 		}
-		result = StringTable.jy(284413629);
+		result = StringTable.Get(284413629);
 		return result;
 	}
 	public string SaveRecordChecked(string field1, string field2, string field3, string field4, string field5, string field6, string field7, string field8, string field9, string field10) {
 		if (!MivoRo.Properties.Settings.sv().UseEmbebedCubeSoftware && !System.IO.File.Exists(MivoRo.Properties.Settings.sv().CubeSoftwarePath)) {
-			return StringTable.jy(284410681);
+			return StringTable.Get(284410681);
 		}
-		string filename = RuntimeService.aft() + StringTable.jy(284410347);
+		string filename = RuntimeService.aft() + StringTable.Get(284410347);
 		string result;
 		try {
-			string content = StringTable.jy(284410367) + field1 + StringTable.jy(284410258) + field2 + StringTable.jy(284410282) + field3 + StringTable.jy(284409927) + field4 + StringTable.jy(284409954) + field5 + StringTable.jy(284409981) + field6 + StringTable.jy(284409874) + field7 + StringTable.jy(284409903) + field8 + StringTable.jy(284410058) + field9 + StringTable.jy(284410855) + field10 + StringTable.jy(284410772);
+			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284409954) + field5 + StringTable.Get(284409981) + field6 + StringTable.Get(284409874) + field7 + StringTable.Get(284409903) + field8 + StringTable.Get(284410058) + field9 + StringTable.Get(284410855) + field10 + StringTable.Get(284410772);
 			using (System.IO.FileStream fileStream = System.IO.File.Create(filename)) {
 				byte[] bytes = null;
 				byte[] plainBytes = System.Text.Encoding.ASCII.GetBytes(content);
-				content = System.Convert.ToBase64String(EncryptAes(plainBytes, StringTable.jy(284410026), StringTable.jy(284410691)));
+				content = System.Convert.ToBase64String(EncryptAes(plainBytes, StringTable.Get(284410026), StringTable.Get(284410691)));
 				bytes = new System.Text.UTF8Encoding(true).GetBytes(content);
 				fileStream.Write(bytes, 0, bytes.Length);
 			}
 			LaunchCubeSoftware();
 		} catch (System.Exception ex) {
-			result = StringTable.jy(284413885) + ex.Message;
+			result = StringTable.Get(284413885) + ex.Message;
 			return result;
 		}
-		result = StringTable.jy(284413629);
+		result = StringTable.Get(284413629);
 		return result;
 	}
 	public string SaveRecordFull(string field1, string field2, string field3, string field4, string field5, string field6, string field7, string field8, string field9, string field10, string field11, string field12) {
 		if (!MivoRo.Properties.Settings.sv().UseEmbebedCubeSoftware && !System.IO.File.Exists(MivoRo.Properties.Settings.sv().CubeSoftwarePath)) {
-			return StringTable.jy(284410681);
+			return StringTable.Get(284410681);
 		}
-		string filename = RuntimeService.aft() + StringTable.jy(284410347);
+		string filename = RuntimeService.aft() + StringTable.Get(284410347);
 		string result;
 		try {
-			string content = StringTable.jy(284410367) + field1 + StringTable.jy(284410258) + field2 + StringTable.jy(284410282) + field3 + StringTable.jy(284409927) + field4 + StringTable.jy(284409954) + field5 + StringTable.jy(284409981) + field6 + StringTable.jy(284409874) + field7 + StringTable.jy(284409903) + field8 + StringTable.jy(284410058) + field9 + StringTable.jy(284410799) + field11 + StringTable.jy(284410460) + field12 + StringTable.jy(284410491);
+			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284409954) + field5 + StringTable.Get(284409981) + field6 + StringTable.Get(284409874) + field7 + StringTable.Get(284409903) + field8 + StringTable.Get(284410058) + field9 + StringTable.Get(284410799) + field11 + StringTable.Get(284410460) + field12 + StringTable.Get(284410491);
 			using (System.IO.FileStream fileStream = System.IO.File.Create(filename)) {
 				byte[] bytes = null;
 				byte[] plainBytes = System.Text.Encoding.ASCII.GetBytes(content);
-				content = System.Convert.ToBase64String(EncryptAes(plainBytes, StringTable.jy(284410026), StringTable.jy(284410691)));
+				content = System.Convert.ToBase64String(EncryptAes(plainBytes, StringTable.Get(284410026), StringTable.Get(284410691)));
 				bytes = new System.Text.UTF8Encoding(true).GetBytes(content);
 				fileStream.Write(bytes, 0, bytes.Length);
 			}
 			LaunchCubeSoftware();
 		} catch (System.Exception ex) {
-			result = StringTable.jy(284413885) + ex.Message;
+			result = StringTable.Get(284413885) + ex.Message;
 			return result;
 		}
-		result = StringTable.jy(284413629);
+		result = StringTable.Get(284413629);
 		return result;
 	}
 }

@@ -10,7 +10,7 @@ internal abstract class FileTaskBase
         if (!System.IO.File.Exists(path))
         {
             commonResult.SetSucceeded(false);
-            commonResult.SetErrorMessage(StringTable.jy(284411009));
+            commonResult.SetErrorMessage(StringTable.Get(284411009));
             return commonResult;
         }
         if (System.IO.File.Exists(renamedFile))
@@ -22,7 +22,7 @@ internal abstract class FileTaskBase
             catch (Exception ex)
             {
                 commonResult.SetSucceeded(false);
-                commonResult.SetErrorMessage(StringTable.jy(284411040) + ex.Message);
+                commonResult.SetErrorMessage(StringTable.Get(284411040) + ex.Message);
                 return commonResult;
             }
         }

@@ -16,7 +16,7 @@ internal sealed class ImageConverter : FileTaskBase
 
         try
         {
-            IControlInfo application = (IControlInfo)(ComObject)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.jy(284412160))));
+            IControlInfo application = (IControlInfo)(ComObject)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.Get(284412160))));
             IItemCollection documents = application.Owner;
 
             // Only the path is given; the other fifteen optional by-ref arguments pass
@@ -75,7 +75,7 @@ internal sealed class ImageConverter : FileTaskBase
             // Any exception from creating the application onward marks the result failed, with its
             // message after a fixed prefix.
             result.SetSucceeded(false);
-            result.SetErrorMessage(StringTable.jy(284411500) + ex.Message);
+            result.SetErrorMessage(StringTable.Get(284411500) + ex.Message);
         }
         return result;
     }

@@ -20,7 +20,7 @@ internal sealed class ImageResources
 	{
 		if (resourceManager == null)
 		{
-			resourceManager = new ResourceManager(StringTable.jy(284414404), typeof(ImageResources).Assembly);
+			resourceManager = new ResourceManager(StringTable.Get(284414404), typeof(ImageResources).Assembly);
 		}
 		return resourceManager;
 	}
@@ -37,81 +37,81 @@ internal sealed class ImageResources
 
 	internal static Bitmap GetBitmapResource1()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414417), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414417), resourceCulture);
 	}
 
 	internal static Icon GetIconResource()
 	{
-		return (Icon)GetResourceManager().GetObject(StringTable.jy(284414439), resourceCulture);
+		return (Icon)GetResourceManager().GetObject(StringTable.Get(284414439), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource2()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414458), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414458), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource3()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414351), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414351), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource4()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414366), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414366), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource5()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414381), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414381), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource6()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414399), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414399), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource7()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414026), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414026), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource8()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414043), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414043), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource9()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414054), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414054), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource10()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414069), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414069), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource11()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284413976), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284413976), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource12()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284413996), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284413996), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource13()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414010), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414010), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource14()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414151), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414151), resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapResource15()
 	{
-		return (Bitmap)GetResourceManager().GetObject(StringTable.jy(284414165), resourceCulture);
+		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414165), resourceCulture);
 	}
 }

@@ -4,13 +4,13 @@ public sealed class MachineIdentifier {
 	public static string ComputeId() {
 		return Hash(string.Concat(new string[]
 		{
-			StringTable.jy(284403226),
+			StringTable.Get(284403226),
 			ReadComponentA(),
-			StringTable.jy(284403240),
+			StringTable.Get(284403240),
 			ReadComponentB(),
-			StringTable.jy(284403256),
+			StringTable.Get(284403256),
 			ReadComponentC(),
-			StringTable.jy(284403400),
+			StringTable.Get(284403400),
 			ReadComponentD()
 		}));
 	}
@@ -36,7 +36,7 @@ public sealed class MachineIdentifier {
 				hex += low.ToString();
 			}
 			if (i + 1 != data.Length && (i + 1) % 2 == 0) {
-				hex += StringTable.jy(284421813);
+				hex += StringTable.Get(284421813);
 			}
 		}
 		return hex;
@@ -56,32 +56,32 @@ public sealed class MachineIdentifier {
 		return result;
 	}
 	private static string ReadComponentA() {
-		string value = GetWmiValue(StringTable.jy(284403429), StringTable.jy(284403451));
+		string value = GetWmiValue(StringTable.Get(284403429), StringTable.Get(284403451));
 		if (value == string.Empty) {
-			value = GetWmiValue(StringTable.jy(284403429), StringTable.jy(284403336));
+			value = GetWmiValue(StringTable.Get(284403429), StringTable.Get(284403336));
 			if (value == string.Empty) {
-				value = GetWmiValue(StringTable.jy(284403429), StringTable.jy(284403354));
+				value = GetWmiValue(StringTable.Get(284403429), StringTable.Get(284403354));
 				if (value == string.Empty) {
-					value = GetWmiValue(StringTable.jy(284403429), StringTable.jy(284403367));
+					value = GetWmiValue(StringTable.Get(284403429), StringTable.Get(284403367));
 				}
 			}
 		}
-		System.Console.WriteLine(StringTable.jy(284403384) + value);
+		System.Console.WriteLine(StringTable.Get(284403384) + value);
 		return value;
 	}
 	private static string ReadComponentB() {
-		string h = GetWmiValue(StringTable.jy(284401991), StringTable.jy(284403367)) + GetWmiValue(StringTable.jy(284401991), StringTable.jy(284402006)) + GetWmiValue(StringTable.jy(284401991), StringTable.jy(284402033));
-		System.Console.WriteLine(StringTable.jy(284401922) + h);
+		string h = GetWmiValue(StringTable.Get(284401991), StringTable.Get(284403367)) + GetWmiValue(StringTable.Get(284401991), StringTable.Get(284402006)) + GetWmiValue(StringTable.Get(284401991), StringTable.Get(284402033));
+		System.Console.WriteLine(StringTable.Get(284401922) + h);
 		return h;
 	}
 	private static string ReadComponentD() {
-		string h = GetWmiValue(StringTable.jy(284401938), StringTable.jy(284401960)) + GetWmiValue(StringTable.jy(284401938), StringTable.jy(284403367)) + GetWmiValue(StringTable.jy(284401938), StringTable.jy(284401972));
-		System.Console.WriteLine(StringTable.jy(284402116) + h);
+		string h = GetWmiValue(StringTable.Get(284401938), StringTable.Get(284401960)) + GetWmiValue(StringTable.Get(284401938), StringTable.Get(284403367)) + GetWmiValue(StringTable.Get(284401938), StringTable.Get(284401972));
+		System.Console.WriteLine(StringTable.Get(284402116) + h);
 		return h;
 	}
 	private static string ReadComponentC() {
-		string h = GetWmiValue(StringTable.jy(284402132), StringTable.jy(284401960)) + GetWmiValue(StringTable.jy(284402132), StringTable.jy(284403367)) + GetWmiValue(StringTable.jy(284402132), StringTable.jy(284403354)) + GetWmiValue(StringTable.jy(284402132), StringTable.jy(284402033));
-		System.Console.WriteLine(StringTable.jy(284402154) + h);
+		string h = GetWmiValue(StringTable.Get(284402132), StringTable.Get(284401960)) + GetWmiValue(StringTable.Get(284402132), StringTable.Get(284403367)) + GetWmiValue(StringTable.Get(284402132), StringTable.Get(284403354)) + GetWmiValue(StringTable.Get(284402132), StringTable.Get(284402033));
+		System.Console.WriteLine(StringTable.Get(284402154) + h);
 		return h;
 	}
 }

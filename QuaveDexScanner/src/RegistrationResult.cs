@@ -12,7 +12,7 @@ internal sealed class RegistrationResult
 	/// <summary>
 	/// Default message stays in place on success; only failures replace it.
 	/// </summary>
-	private string errorMessage = StringTable.jy(284411126);
+	private string errorMessage = StringTable.Get(284411126);
 
 	public RegistrationResult()
 	{

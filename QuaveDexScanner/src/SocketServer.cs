@@ -9,7 +9,7 @@ internal sealed class SocketServer
 
     private void Listen()
     {
-        Logger.sr(StringTable.jy(284416624));
+        Logger.sr(StringTable.Get(284416624));
         System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
         try
         {
@@ -35,16 +35,16 @@ internal sealed class SocketServer
             {
                 using (System.Net.Sockets.Socket clientSocket = socket.Accept())
                 {
-                    Logger.sr(StringTable.jy(284416520));
-                    Logger.sr(StringTable.jy(284416540));
+                    Logger.sr(StringTable.Get(284416520));
+                    Logger.sr(StringTable.Get(284416540));
                     byte[] buffer = new byte[1000000];
                     ReceiveWithTimeout(clientSocket, buffer, 0, 1000000, 100000);
                     string s = System.Text.Encoding.UTF8.GetString(buffer, 0, buffer.Length);
-                    int length = s.IndexOf(StringTable.jy(284416575));
+                    int length = s.IndexOf(StringTable.Get(284416575));
                     string requisition = s.Substring(0, length);
                     CommandRouter router = new CommandRouter();
                     string answer = router.RouteCommand(requisition);
-                    byte[] data = System.Text.Encoding.UTF8.GetBytes(answer + StringTable.jy(284420453));
+                    byte[] data = System.Text.Encoding.UTF8.GetBytes(answer + StringTable.Get(284420453));
                     clientSocket.Send(data, System.Net.Sockets.SocketFlags.None);
                     clientSocket.Close();
                 }
@@ -62,7 +62,7 @@ internal sealed class SocketServer
         int num = 0;
         if (Environment.TickCount > tickCount + timeout)
         {
-            throw new System.Exception(StringTable.jy(284416711));
+            throw new System.Exception(StringTable.Get(284416711));
         }
         try
         {

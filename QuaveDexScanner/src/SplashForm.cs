@@ -31,10 +31,10 @@ public sealed class SplashForm : Form
 		SuspendLayout();
 		messageLabel.AutoSize = true;
 		messageLabel.Location = new Point(9, 13);
-		messageLabel.Name = StringTable.jy(284424930);
+		messageLabel.Name = StringTable.Get(284424930);
 		messageLabel.Size = new Size(119, 13);
 		messageLabel.TabIndex = 0;
-		messageLabel.Text = StringTable.jy(284411905);
+		messageLabel.Text = StringTable.Get(284411905);
 		messageLabel.UseWaitCursor = true;
 		AutoScaleDimensions = new SizeF(6f, 13f);
 		AutoScaleMode = AutoScaleMode.Font;
@@ -44,9 +44,9 @@ public sealed class SplashForm : Form
 		FormBorderStyle = FormBorderStyle.None;
 		MaximizeBox = false;
 		MinimizeBox = false;
-		Name = StringTable.jy(284402400);
+		Name = StringTable.Get(284402400);
 		StartPosition = FormStartPosition.CenterScreen;
-		Text = StringTable.jy(284402400);
+		Text = StringTable.Get(284402400);
 		UseWaitCursor = true;
 		ResumeLayout(false);
 		PerformLayout();

@@ -8,9 +8,4 @@ internal static class StringTable
     {
         return id.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
-
-    public static string jy(int id)
-    {
-        return Get(id);
-    }
 }

@@ -5,7 +5,7 @@ internal sealed class UploadClient : ClientBase {
 		return RuntimeService.jk(address, value);
 	}
 	public bool SubmitWithFields(string host, int port, string user, string password, string folder, string name, string data) {
-		return RuntimeService.jk(RuntimeService.aft() + StringTable.jy(284426131), data, host, port, user, password, name + StringTable.jy(284426131));
+		return RuntimeService.jk(RuntimeService.aft() + StringTable.Get(284426131), data, host, port, user, password, name + StringTable.Get(284426131));
 	}
 	public bool UploadFile(string address, string filePath) {
 		string content = System.Convert.ToBase64String(System.IO.File.ReadAllBytes(filePath));
