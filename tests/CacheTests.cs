@@ -97,13 +97,13 @@ public class CacheTests
         MivoRo.Properties.Settings.GetInstance().UseEmbebedCubeSoftware = false;
         MivoRo.Properties.Settings.GetInstance().CubeSoftwarePath = program;
         App.Click("buttonDispatch_Click");
-        Assert.False(RuntimeService.aga());
-        Assert.False(RuntimeService.afv());
-        for (int i = 0; i < 50 && !RuntimeService.aga(); i++)
+        Assert.False(RuntimeService.LastOpenedProcessHasExited());
+        Assert.False(RuntimeService.TryLaunchCubeSoftware());
+        for (int i = 0; i < 50 && !RuntimeService.LastOpenedProcessHasExited(); i++)
         {
             System.Threading.Thread.Sleep(100);
         }
-        Assert.True(RuntimeService.aga());
+        Assert.True(RuntimeService.LastOpenedProcessHasExited());
         MivoRo.Properties.Settings.GetInstance().UseEmbebedCubeSoftware = true;
     }
 

@@ -168,7 +168,7 @@ public sealed class ConfigurationForm : Form
     {
         tabControl.TabPages.Remove(tabPage2);
 
-        Logger.sn.Hide();
+        Logger.Splash.Hide();
         label34.Text = "Versão do QuaveDexScanner: " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
         // Carregar Campos e variaveis de caminho
         LoadPhpFields();
@@ -248,16 +248,16 @@ public sealed class ConfigurationForm : Form
             {
                 _httpl = new WebServerHost(HandleWebRequest, prefixes);
                 _httpl.ig();
-                Logger.sr("-> Webserver is starting.");
+                Logger.LogMessage("-> Webserver is starting.");
             }
             catch (Exception err)
             {
-                Logger.sr("-> Error starting webserver: " + err.Message);
+                Logger.LogMessage("-> Error starting webserver: " + err.Message);
             }
         }
         else
         {
-            Logger.sr("-> Webserver config is empty");
+            Logger.LogMessage("-> Webserver config is empty");
         }
     }
 
@@ -290,14 +290,14 @@ public sealed class ConfigurationForm : Form
     public static string HandleWebRequest(HttpListenerRequest request)
     {
         string url = NormalizeUrl(request.Url.OriginalString);
-        Logger.sr(url);
+        Logger.LogMessage(url);
 
         string[] parts = url.Split(new char[] { '?' }, 2);
         string query = parts.Length > 1 ? parts[1] : string.Empty;
 
         CommandRouter router = new CommandRouter();
         string response = router.RouteCommand(query);
-        Logger.sr(response);
+        Logger.LogMessage(response);
 
         return StringTable.Get(284418291) + response + StringTable.Get(284418185);
     }
@@ -364,7 +364,7 @@ public sealed class ConfigurationForm : Form
         {
             LogMessage(StringTable.Get(284418232));
             LogMessage(StringTable.Get(284418833) + ex);
-            Logger.sr(ex.Message);
+            Logger.LogMessage(ex.Message);
         }
     }
 
@@ -532,7 +532,7 @@ public sealed class ConfigurationForm : Form
 
     public void ExitApplication()
     {
-        Logger.ss();
+        Logger.DisposeSplash();
         Application.Exit();
         Environment.Exit(0);
     }
@@ -558,11 +558,11 @@ public sealed class ConfigurationForm : Form
 
             // Add the text
             richTextBox1.Text = DateTime.Now.ToString() + ": " + printLine + Environment.NewLine + richTextBox1.Text;
-            Logger.sk.Log("Log message: " + printLine);
+            Logger.LogFile.Log("Log message: " + printLine);
         }
         catch (Exception e)
         {
-            Logger.sk.Log(e);
+            Logger.LogFile.Log(e);
         }
     }
 
@@ -579,11 +579,11 @@ public sealed class ConfigurationForm : Form
 
             // Add the text
             richTextBox1.Text = DateTime.Now.ToString() + ": " + text + Environment.NewLine + richTextBox1.Text;
-            Logger.sk.Log("Log message: " + text + " in Class: " + MethodBase.GetCurrentMethod().DeclaringType + " line: " + lineNumber + " stackFrame: " + stackFrame);
+            Logger.LogFile.Log("Log message: " + text + " in Class: " + MethodBase.GetCurrentMethod().DeclaringType + " line: " + lineNumber + " stackFrame: " + stackFrame);
         }
         catch (Exception exception)
         {
-            Logger.sk.Log(exception);
+            Logger.LogFile.Log(exception);
         }
     }
 
@@ -649,7 +649,7 @@ public sealed class ConfigurationForm : Form
 
     private void buttonExit_Click(object sender, EventArgs e)
     {
-        Logger.ss();
+        Logger.DisposeSplash();
         Application.Exit();
         Environment.Exit(0);
     }
@@ -691,9 +691,9 @@ public sealed class ConfigurationForm : Form
 
     private void buttonDispatch_Click(object sender, EventArgs e)
     {
-        if (Logger.RuntimeService.afv())
+        if (RuntimeService.TryLaunchCubeSoftware())
         {
-            Logger.sq();
+            Logger.MinimizeMainWindow();
             return;
         }
 
@@ -707,10 +707,10 @@ public sealed class ConfigurationForm : Form
 
         Annotation a = new AssinaturaDocumentos.DocumentManager().GetSignAnnotation(c);
 
-        Logger.sr("  -> Numero pagina:" + a.page_num.ToString() + " X: " + a.x.ToString() + " Y: " + a.y.ToString() + " W: " + a.w.ToString() + " H: " + a.h.ToString());
+        Logger.LogMessage("  -> Numero pagina:" + a.page_num.ToString() + " X: " + a.x.ToString() + " Y: " + a.y.ToString() + " W: " + a.w.ToString() + " H: " + a.h.ToString());
 
         string signerName = new AssinaturaDocumentos.CardManager().getCitizenCardCertificate().GetNameInfo(X509NameType.SimpleName, false);
-        Logger.sr("  -> Nome do signatário: " + signerName);
+        Logger.LogMessage("  -> Nome do signatário: " + signerName);
     }
 
     #endregion
@@ -750,18 +750,18 @@ public sealed class ConfigurationForm : Form
 
     private void buttonUpload_Click(object sender, EventArgs e)
     {
-        Logger.RuntimeService.jk(Logger.RuntimeService.aft() + StringTable.Get(284426131),
-                                 StringTable.Get(284426139),
-                                 StringTable.Get(284426155),
-                                 21,
-                                 StringTable.Get(284426172),
-                                 StringTable.Get(284425806),
-                                 StringTable.Get(284426131));
+        RuntimeService.SubmitDocument(RuntimeService.GetCacheFolder() + StringTable.Get(284426131),
+                                      StringTable.Get(284426139),
+                                      StringTable.Get(284426155),
+                                      21,
+                                      StringTable.Get(284426172),
+                                      StringTable.Get(284425806),
+                                      StringTable.Get(284426131));
     }
 
     private void Hide_docview_Click(object sender, EventArgs e)
     {
-        Logger.sn.WindowState = FormWindowState.Minimized;
+        Logger.Splash.WindowState = FormWindowState.Minimized;
         this.Hide();
     }
 

@@ -7,9 +7,9 @@ internal sealed class DeviceController {
 	private static string currentDevice = string.Empty;
 	public static string[] readings = new string[3];
 	public static string ExecuteDeviceCommand(string device, string settings, string action) {
-		Logger.sr(StringTable.Get(284411416) + device);
-		Logger.sr(StringTable.Get(284411432) + settings);
-		Logger.sr(StringTable.Get(284411447) + action);
+		Logger.LogMessage(StringTable.Get(284411416) + device);
+		Logger.LogMessage(StringTable.Get(284411432) + settings);
+		Logger.LogMessage(StringTable.Get(284411447) + action);
 		string response;
 		if (device.ToUpper() == StringTable.Get(284411590)) {
 			int weight = 0;
@@ -23,14 +23,14 @@ internal sealed class DeviceController {
 			string result = string.Empty;
 			if (action == StringTable.Get(284411605)) {
 				axOPOSScale.ReadWeight(out weight, 10);
-				Logger.sr(StringTable.Get(284411627) + weight.ToString());
+				Logger.LogMessage(StringTable.Get(284411627) + weight.ToString());
 				string formatted = string.Empty;
 				if (weight.ToString().Length <= 3) {
 					formatted = StringTable.Get(284411647) + weight.ToString().PadLeft(3, '0');
 				} else {
 					formatted = weight.ToString().Substring(0, weight.ToString().Length - 3) + StringTable.Get(284411526) + weight.ToString().Substring(weight.ToString().Length - 3, 3);
 				}
-				Logger.sr(StringTable.Get(284411534) + formatted);
+				Logger.LogMessage(StringTable.Get(284411534) + formatted);
 				result = StringTable.Get(284413512) + formatted;
 			} else if (action == StringTable.Get(284411614)) {
 				axOPOSScale.ZeroScale();
@@ -116,8 +116,8 @@ internal sealed class DeviceController {
 		return StringTable.Get(284413629);
 	}
 	internal void LaunchCubeSoftware() {
-		if (!RuntimeService.aga()) {
-			RuntimeService.afz();
+		if (!RuntimeService.LastOpenedProcessHasExited()) {
+			RuntimeService.CloseLastOpenedProcess();
 			throw new System.Exception(StringTable.Get(284410210));
 		}
 		string path = null;
@@ -137,7 +137,7 @@ internal sealed class DeviceController {
 		process.StartInfo.CreateNoWindow = false;
 		process.Start();
 		System.Threading.Thread.Sleep(3000);
-		RuntimeService.jk(process);
+		RuntimeService.SetLastOpenedDocumentProcess(process);
 	}
 	public byte[] EncryptAes(byte[] data, string key, string iv) {
 		byte[] keyBytes = System.Text.Encoding.UTF8.GetBytes(key);
@@ -159,7 +159,7 @@ internal sealed class DeviceController {
 		return result;
 	}
 	public string SaveRecord(string field1, string field2, string field3, string field4, string field5, string field6, string field7, string field8, string field9, string field10) {
-		string filename = RuntimeService.aft() + StringTable.Get(284410347);
+		string filename = RuntimeService.GetCacheFolder() + StringTable.Get(284410347);
 		string result;
 		try {
 			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284409954) + field5 + StringTable.Get(284409981) + field6 + StringTable.Get(284409874) + field7 + StringTable.Get(284409903) + field8 + StringTable.Get(284410058) + field9 + StringTable.Get(284410087) + field10 + StringTable.Get(284410003);
@@ -179,7 +179,7 @@ internal sealed class DeviceController {
 		return result;
 	}
 	public string SaveRecordBasic(string field1, string field2, string field3, string field4, string field5, string field6, string field7) {
-		string filename = RuntimeService.aft() + StringTable.Get(284410347);
+		string filename = RuntimeService.GetCacheFolder() + StringTable.Get(284410347);
 		string result;
 		try {
 			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284410712) + field5 + StringTable.Get(284410738) + field6 + StringTable.Get(284410637) + field7 + StringTable.Get(284410003);
@@ -202,7 +202,7 @@ internal sealed class DeviceController {
 		if (!MivoRo.Properties.Settings.sv().UseEmbebedCubeSoftware && !System.IO.File.Exists(MivoRo.Properties.Settings.sv().CubeSoftwarePath)) {
 			return StringTable.Get(284410681);
 		}
-		string filename = RuntimeService.aft() + StringTable.Get(284410347);
+		string filename = RuntimeService.GetCacheFolder() + StringTable.Get(284410347);
 		string result;
 		try {
 			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284409954) + field5 + StringTable.Get(284409981) + field6 + StringTable.Get(284409874) + field7 + StringTable.Get(284409903) + field8 + StringTable.Get(284410058) + field9 + StringTable.Get(284410855) + field10 + StringTable.Get(284410772);
@@ -225,7 +225,7 @@ internal sealed class DeviceController {
 		if (!MivoRo.Properties.Settings.sv().UseEmbebedCubeSoftware && !System.IO.File.Exists(MivoRo.Properties.Settings.sv().CubeSoftwarePath)) {
 			return StringTable.Get(284410681);
 		}
-		string filename = RuntimeService.aft() + StringTable.Get(284410347);
+		string filename = RuntimeService.GetCacheFolder() + StringTable.Get(284410347);
 		string result;
 		try {
 			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284409954) + field5 + StringTable.Get(284409981) + field6 + StringTable.Get(284409874) + field7 + StringTable.Get(284409903) + field8 + StringTable.Get(284410058) + field9 + StringTable.Get(284410799) + field11 + StringTable.Get(284410460) + field12 + StringTable.Get(284410491);

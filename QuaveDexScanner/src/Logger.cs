@@ -7,17 +7,9 @@ using System.Windows.Forms;
 /// </summary>
 internal static class Logger
 {
-    public static LibLogger.Logger sk;
-    public static Form sn;
+    public static LibLogger.Logger LogFile;
+    public static Form Splash;
     public static ConfigurationForm MainWindow;
-
-    /// <summary>
-    /// The runtime services under the hub's name, so Logger.RuntimeService.X and RuntimeService.X
-    /// are the same members.
-    /// </summary>
-    internal sealed class RuntimeService : global::RuntimeService
-    {
-    }
 
     /// <summary>
     /// The counters that the configuration window shows.
@@ -34,7 +26,7 @@ internal static class Logger
     /// <summary>
     /// Shows the text in the configuration window's log, which also writes it to the log file.
     /// </summary>
-    public static void sr(string text)
+    public static void LogMessage(string text)
     {
         MainWindow.LogMessage(text);
     }
@@ -49,27 +41,22 @@ internal static class Logger
         MainWindow.LogException(e);
     }
 
-    public static void sq(Exception e)
-    {
-        MainWindow.LogException(e);
-    }
-
     /// <summary>
     /// Writes the text to the log file only.
     /// </summary>
     public static void Log(string text)
     {
-        sk.Log(text);
+        LogFile.Log(text);
     }
 
     public static void LogEvent(string text)
     {
-        sk.Log(text);
+        LogFile.Log(text);
     }
 
     public static void Write(string text)
     {
-        sk.Log(text);
+        LogFile.Log(text);
     }
 
     /// <summary>
@@ -97,7 +84,7 @@ internal static class Logger
     /// <summary>
     /// Minimises the configuration window, so a program it opened comes to the front.
     /// </summary>
-    public static void sq()
+    public static void MinimizeMainWindow()
     {
         MainWindow.WindowState = FormWindowState.Minimized;
     }
@@ -105,8 +92,8 @@ internal static class Logger
     /// <summary>
     /// Releases the splash form before the program exits.
     /// </summary>
-    public static void ss()
+    public static void DisposeSplash()
     {
-        sn.Dispose();
+        Splash.Dispose();
     }
 }

@@ -58,7 +58,7 @@ internal sealed partial class PrinterService
                 Logger.Log(StringTable.Get(284410410));
                 using System.Net.WebClient client = new System.Net.WebClient();
                 Logger.Log(StringTable.Get(284410426));
-                System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(Logger.RuntimeService.ValidateServerCertificate);
+                System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(RuntimeService.ValidateServerCertificate);
                 Logger.Log(StringTable.Get(284410575));
                 using System.IO.Stream stream = client.OpenRead(printPath);
                 Logger.Log(StringTable.Get(284410588));
@@ -125,7 +125,7 @@ internal sealed partial class PrinterService
 
     public string ProcessPrintRequest(string printFile)
     {
-        string request = Logger.RuntimeService.ReadRequestFile(printFile);
+        string request = RuntimeService.ReadRequestFile(printFile);
         if (request != string.Empty)
         {
             string[] parts = request.Split(new char[] { ';' });
@@ -208,10 +208,10 @@ internal sealed partial class PrinterService
         string tempFile;
         bool isLabel;
         string fileId = System.Guid.NewGuid().ToString();
-        tempFile = string.Format(StringTable.Get(284417250), Logger.RuntimeService.GetTempFolder(), fileId, extension);
+        tempFile = string.Format(StringTable.Get(284417250), RuntimeService.GetTempFolder(), fileId, extension);
         try
         {
-            if (!Logger.RuntimeService.DownloadFile(printFile, tempFile))
+            if (!RuntimeService.DownloadFile(printFile, tempFile))
             {
                 return StringTable.Get(284411952);
             }

@@ -9,7 +9,7 @@ internal static class Program
     {
         Application.EnableVisualStyles();
         Start();
-        Logger.sn.Show();
+        Logger.Splash.Show();
         Application.Run(Logger.MainWindow);
     }
 
@@ -23,8 +23,8 @@ internal static class Program
         {
             MivoRo.Properties.Settings.Default[property.Name] = MivoRo.Properties.Settings.Default[property.Name];
         }
-        Logger.sk = new LibLogger.Logger(RuntimeService.GetAppDataPath());
-        Logger.sn = new SplashForm();
+        Logger.LogFile = new LibLogger.Logger(RuntimeService.GetAppDataPath());
+        Logger.Splash = new SplashForm();
         Logger.MainWindow = new ConfigurationForm();
     }
 }

@@ -10,15 +10,11 @@ using System.Xml;
 
 /// <summary>
 /// The program's folders, its transfers to and from the web application, the document cache and
-/// the program that it opened last. The short names are the same members under other names.
+/// the program that it opened last.
 /// </summary>
-internal class RuntimeService
+internal static class RuntimeService
 {
     private static Process lastProcess;
-
-    protected RuntimeService()
-    {
-    }
 
     /// <summary>
     /// The program's data folder, with a trailing separator; it and its document cache are
@@ -34,7 +30,7 @@ internal class RuntimeService
     /// <summary>
     /// The document cache folder, without a trailing separator.
     /// </summary>
-    public static string aft()
+    public static string GetCacheFolder()
     {
         return GetAppDataPath() + "quavedex_cache";
     }
@@ -65,11 +61,6 @@ internal class RuntimeService
         }
     }
 
-    public static bool jk(string url, string path)
-    {
-        return DownloadFile(url, path);
-    }
-
     /// <summary>
     /// Sends the file as a multipart upload; a bare file name is taken from the cache folder. The
     /// headers' Content-Type becomes the file part's type.
@@ -81,7 +72,7 @@ internal class RuntimeService
             using (WebClient client = new WebClient())
             {
                 client.Headers.Add(headers);
-                client.UploadFile(url, Path.Combine(aft(), path));
+                client.UploadFile(url, Path.Combine(GetCacheFolder(), path));
             }
             return true;
         }
@@ -112,11 +103,6 @@ internal class RuntimeService
         }
     }
 
-    public static bool jl(string url, string path, string base64, NameValueCollection headers)
-    {
-        return UploadBase64File(url, path, base64, headers);
-    }
-
     /// <summary>
     /// Submits the file folder + name to the dispatch web service (setting RemoteURIPDFDispatch)
     /// with the dispatch fields.
@@ -141,11 +127,6 @@ internal class RuntimeService
             Logger.Log("Submit of " + name + " failed: " + ex.Message);
             return false;
         }
-    }
-
-    public static bool jk(string folder, string name, string token, int version, string id, string dispatchFolder, string fileName)
-    {
-        return SubmitDocument(folder, name, token, version, id, dispatchFolder, fileName);
     }
 
     /// <summary>
@@ -195,15 +176,10 @@ internal class RuntimeService
         lastProcess = process;
     }
 
-    public static void jk(Process process)
-    {
-        SetLastOpenedDocumentProcess(process);
-    }
-
     /// <summary>
     /// True when no program that this one opened is still running.
     /// </summary>
-    public static bool aga()
+    public static bool LastOpenedProcessHasExited()
     {
         return lastProcess == null || lastProcess.HasExited;
     }
@@ -211,7 +187,7 @@ internal class RuntimeService
     /// <summary>
     /// Asks the program that is still running to close.
     /// </summary>
-    public static void afz()
+    public static void CloseLastOpenedProcess()
     {
         lastProcess.CloseMainWindow();
     }
@@ -219,7 +195,7 @@ internal class RuntimeService
     /// <summary>
     /// Opens the Cube program; false when it cannot start.
     /// </summary>
-    public static bool afv()
+    public static bool TryLaunchCubeSoftware()
     {
         try
         {
@@ -228,7 +204,7 @@ internal class RuntimeService
         }
         catch (Exception ex)
         {
-            Logger.sr(ex.Message);
+            Logger.LogMessage(ex.Message);
             return false;
         }
     }
@@ -241,7 +217,7 @@ internal class RuntimeService
     public static string GetLastOpenedDocument(string name)
     {
         string request = string.Empty;
-        string indexPath = aft() + "/documentIndex.xml";
+        string indexPath = GetCacheFolder() + "/documentIndex.xml";
         if (File.Exists(indexPath))
         {
             XmlDocument doc = new XmlDocument();
@@ -261,7 +237,7 @@ internal class RuntimeService
     /// <summary>
     /// The file name's extension, without the dot.
     /// </summary>
-    public static string GetExtensionStringLength(string name)
+    public static string GetExtension(string name)
     {
         return name.Substring(name.LastIndexOf('.') + 1);
     }

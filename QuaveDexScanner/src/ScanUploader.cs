@@ -56,7 +56,7 @@ internal sealed class ScanUploader
                     uploadFields[StringTable.Get(284410947)] = StringTable.Get(284417652);
                     uploadFields[StringTable.Get(284417541)] = pathParts.Last();
                     Logger.Log(StringTable.Get(284417554));
-                    System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(Logger.RuntimeService.ValidateServerCertificate);
+                    System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(RuntimeService.ValidateServerCertificate);
                     System.Net.HttpWebResponse response = Krystalware.UploadHelper.HttpUploadHelper.Upload((System.Net.HttpWebRequest)System.Net.WebRequest.Create(uploadUrl), files, uploadFields);
                     Logger.Log(StringTable.Get(284417595));
                     using (System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream()))
@@ -76,11 +76,11 @@ internal sealed class ScanUploader
                 }
                 else
                 {
-                    Logger.RuntimeService.CopyToRemote(scannedFile, pathParts.Last(), targetFolder, width, backColor, userToken, userHost);
+                    RuntimeService.CopyToRemote(scannedFile, pathParts.Last(), targetFolder, width, backColor, userToken, userHost);
                     remoteFields = new NameValueCollection();
                     remoteFields[StringTable.Get(284410947)] = StringTable.Get(284417652);
                     remoteFields[StringTable.Get(284417541)] = pathParts.Last();
-                    Logger.RuntimeService.PostForm(uploadUrl, remoteFields);
+                    RuntimeService.PostForm(uploadUrl, remoteFields);
                 }
             }
         }
@@ -122,7 +122,7 @@ internal sealed class ScanUploader
                         Logger.Log(StringTable.Get(284416506) + uploadFields[StringTable.Get(284417541)]);
                         Logger.Log(StringTable.Get(284416397) + uploadFields[StringTable.Get(284416474)]);
                         Logger.Log(StringTable.Get(284417554));
-                        System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(Logger.RuntimeService.ValidateServerCertificate);
+                        System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(RuntimeService.ValidateServerCertificate);
                         System.Net.HttpWebResponse response = Krystalware.UploadHelper.HttpUploadHelper.Upload((System.Net.HttpWebRequest)System.Net.WebRequest.Create(uploadUrl), uploadFiles, uploadFields);
                         Logger.Log(StringTable.Get(284417595));
                         using (System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream()))
@@ -144,12 +144,12 @@ internal sealed class ScanUploader
                     else
                     {
                         pathParts = file.Split(new char[] { '\\' });
-                        Logger.RuntimeService.CopyToRemote(file, pathParts.Last(), targetFolder, width, backColor, userToken, userHost);
+                        RuntimeService.CopyToRemote(file, pathParts.Last(), targetFolder, width, backColor, userToken, userHost);
                         remoteFields = new NameValueCollection();
                         remoteFields[StringTable.Get(284410947)] = StringTable.Get(284416318);
                         remoteFields[StringTable.Get(284417541)] = pathParts.Last();
                         remoteFields[StringTable.Get(284416474)] = relativePath;
-                        Logger.RuntimeService.PostForm(uploadUrl, remoteFields);
+                        RuntimeService.PostForm(uploadUrl, remoteFields);
                     }
                 }
             }
@@ -191,7 +191,7 @@ internal sealed class ScanUploader
                 ScannerApi.SetFeederMode(true);
                 do
                 {
-                    string tempFolder = Logger.RuntimeService.GetTempFolder();
+                    string tempFolder = RuntimeService.GetTempFolder();
                     string separator = StringTable.Get(284426131);
                     pageId = Guid.NewGuid();
                     frontPath = tempFolder + separator + pageId.ToString() + StringTable.Get(284416199);
@@ -205,7 +205,7 @@ internal sealed class ScanUploader
                         Logger.Log(StringTable.Get(284416139));
                         if (!ScannerApi.IsFeederEmpty())
                         {
-                            string backFolder = Logger.RuntimeService.GetTempFolder();
+                            string backFolder = RuntimeService.GetTempFolder();
                             string backSeparator = StringTable.Get(284426131);
                             pageId = Guid.NewGuid();
                             backPath = backFolder + backSeparator + pageId.ToString() + StringTable.Get(284416165);
@@ -345,7 +345,7 @@ internal sealed class ScanUploader
                 image.Dispose();
                 graphics.Dispose();
             }
-            path = string.Format(StringTable.Get(284417016), Logger.RuntimeService.GetTempFolder(), System.IO.Path.DirectorySeparatorChar, pdfName);
+            path = string.Format(StringTable.Get(284417016), RuntimeService.GetTempFolder(), System.IO.Path.DirectorySeparatorChar, pdfName);
             Logger.Log(string.Format(StringTable.Get(284416904), path));
             try
             {

@@ -31,8 +31,8 @@ internal sealed class SigningService
     {
         try
         {
-            string cacheRoot = Path.GetFullPath(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/");
-            string fullPath = Path.GetFullPath(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName);
+            string cacheRoot = Path.GetFullPath(RuntimeService.GetAppDataPath() + "quavedex_cache/");
+            string fullPath = Path.GetFullPath(RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName);
             return fullPath.StartsWith(cacheRoot, StringComparison.OrdinalIgnoreCase);
         }
         catch (Exception)
@@ -128,7 +128,7 @@ internal sealed class SigningService
     public string RecordPendingSignature(string downloadBase64, string fileName, string attachmentCacheFileName, string attachmentCacheLocalFilePath)
     {
         //Create local folder to save fund data
-        string lynxCachePath = Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/";
+        string lynxCachePath = RuntimeService.GetAppDataPath() + "quavedex_cache/";
         Directory.CreateDirectory(lynxCachePath);
 
         if (!StaysInCache(fileName))
@@ -154,12 +154,12 @@ internal sealed class SigningService
         try
         {
             //Download PDF doc if not exists locally
-            if (!File.Exists(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName))
+            if (!File.Exists(RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName))
             {
-                Logger.RuntimeService.DownloadFile(downloadBase64, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName);
+                RuntimeService.DownloadFile(downloadBase64, RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName);
             }
 
-            if (!File.Exists(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName))
+            if (!File.Exists(RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName))
             {
                 return "PDF Download ERROR";
             }
@@ -187,7 +187,7 @@ internal sealed class SigningService
             XmlElement fileRecord = doc.CreateElement("DocumentFile");
 
             XmlElement recordFilePath = doc.CreateElement("FilePath");
-            recordFilePath.InnerText = Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName;
+            recordFilePath.InnerText = RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName;
             fileRecord.AppendChild(recordFilePath);
 
             XmlElement recordLocalFileName = doc.CreateElement("LocalFileName");
@@ -213,7 +213,7 @@ internal sealed class SigningService
             }
             doc.Save(filePath_documentIndex);
 
-            return Logger.RuntimeService.OpenCachedDocument(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName);
+            return RuntimeService.OpenCachedDocument(RuntimeService.GetAppDataPath() + "quavedex_cache/" + fileName);
         }
         catch (Exception ex)
         {
@@ -232,12 +232,12 @@ internal sealed class SigningService
             return "ERROR-Invalid file name";
         }
 
-        if (!File.Exists(string.Concat(Logger.RuntimeService.GetAppDataPath(), "quavedex_cache/", fileName)))
+        if (!File.Exists(string.Concat(RuntimeService.GetAppDataPath(), "quavedex_cache/", fileName)))
         {
-            Logger.RuntimeService.DownloadFile(downloadLink, string.Concat(Logger.RuntimeService.GetAppDataPath(), "quavedex_cache/", fileName));
+            RuntimeService.DownloadFile(downloadLink, string.Concat(RuntimeService.GetAppDataPath(), "quavedex_cache/", fileName));
         }
 
-        if (!File.Exists(string.Concat(Logger.RuntimeService.GetAppDataPath(), "quavedex_cache/", fileName)))
+        if (!File.Exists(string.Concat(RuntimeService.GetAppDataPath(), "quavedex_cache/", fileName)))
         {
             return "File cannot be downloaded or does not exists.";
         }
@@ -248,7 +248,7 @@ internal sealed class SigningService
         try
         {
             IComDocuments documents = ((IComApplication)application).Documents;
-            object documentPath = string.Concat(Logger.RuntimeService.GetAppDataPath(), "quavedex_cache/", fileName);
+            object documentPath = string.Concat(RuntimeService.GetAppDataPath(), "quavedex_cache/", fileName);
             object missing = Type.Missing;
             document = documents.Open(ref documentPath, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
             ((IComDocument)document).Sign();
@@ -281,12 +281,12 @@ internal sealed class SigningService
             return "ERROR: Invalid file name";
         }
 
-        if (!File.Exists(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename))
+        if (!File.Exists(RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename))
         {
-            Logger.RuntimeService.DownloadFile(downloadLink, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename);
+            RuntimeService.DownloadFile(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename);
         }
 
-        if (!File.Exists(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename))
+        if (!File.Exists(RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename))
         {
             return "File cannot be downloaded or does not exists.";
         }
@@ -299,7 +299,7 @@ internal sealed class SigningService
 
             if (saveStampDate == true)
             {
-                adobeProcess.StartInfo.Arguments = "\"" + Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename + "\" /a \"navpanes=1&zoom=80&view=Fit&pagemode=thumbs\"";
+                adobeProcess.StartInfo.Arguments = "\"" + RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename + "\" /a \"navpanes=1&zoom=80&view=Fit&pagemode=thumbs\"";
                 adobeProcess.StartInfo.UseShellExecute = false;
                 adobeProcess.StartInfo.RedirectStandardOutput = true;
                 adobeProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
@@ -307,11 +307,11 @@ internal sealed class SigningService
                 adobeProcess.Start();
 
                 Thread.Sleep(3000);
-                Logger.RuntimeService.SetLastOpenedDocumentProcess(adobeProcess);
+                RuntimeService.SetLastOpenedDocumentProcess(adobeProcess);
             }
             else
             {
-                adobeProcess.StartInfo.Arguments = StringTable.Get(284412356) + Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename + "\" /a \"navpanes=1&zoom=80&view=Fit&pagemode=thumbs\"";
+                adobeProcess.StartInfo.Arguments = StringTable.Get(284412356) + RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename + "\" /a \"navpanes=1&zoom=80&view=Fit&pagemode=thumbs\"";
                 adobeProcess.StartInfo.UseShellExecute = false;
                 adobeProcess.StartInfo.RedirectStandardOutput = true;
                 adobeProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
@@ -333,11 +333,11 @@ internal sealed class SigningService
     {
         string signatureData = "SUCCESS";
         string cacheFileName = NameGenerator.Create(8) + ".pdf";
-        if (!File.Exists(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + cacheFileName))
+        if (!File.Exists(RuntimeService.GetAppDataPath() + "quavedex_cache/" + cacheFileName))
         {
-            Logger.RuntimeService.DownloadFile(documentID, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + cacheFileName);
+            RuntimeService.DownloadFile(documentID, RuntimeService.GetAppDataPath() + "quavedex_cache/" + cacheFileName);
         }
-        if (!File.Exists(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + cacheFileName))
+        if (!File.Exists(RuntimeService.GetAppDataPath() + "quavedex_cache/" + cacheFileName))
         {
             return "Download ERROR!";
         }
@@ -345,7 +345,7 @@ internal sealed class SigningService
         try
         {
             DocumentManager assignManager = new DocumentManager();
-            List<Annotation> annotations = assignManager.GetSignAnnotations(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + cacheFileName);
+            List<Annotation> annotations = assignManager.GetSignAnnotations(RuntimeService.GetAppDataPath() + "quavedex_cache/" + cacheFileName);
 
             if (annotations.Count > 0)
             {
@@ -391,9 +391,9 @@ internal sealed class SigningService
             return "ERROR";
         }
 
-        if (Logger.RuntimeService.DownloadFile(downloadLink, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
+        if (RuntimeService.DownloadFile(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
         {
-            if (!File.Exists(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
+            if (!File.Exists(RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
             {
                 return "Error downloading PDF file to local folder. Signature aborted.";
             }
@@ -402,7 +402,7 @@ internal sealed class SigningService
 
             Process adobeProcess = new Process();
             adobeProcess.StartInfo.FileName = MivoRo.Properties.Settings.Default.AdobeReaderPath;
-            adobeProcess.StartInfo.Arguments = "\"" + Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID + "\" /a \"navpanes=1&zoom=80&view=Fit&pagemode=thumbs\"";
+            adobeProcess.StartInfo.Arguments = "\"" + RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID + "\" /a \"navpanes=1&zoom=80&view=Fit&pagemode=thumbs\"";
             adobeProcess.StartInfo.UseShellExecute = false;
             adobeProcess.StartInfo.RedirectStandardOutput = true;
             adobeProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
@@ -410,19 +410,19 @@ internal sealed class SigningService
 
             adobeProcess.Start();
 
-            Logger.RuntimeService.SetLastOpenedDocumentProcess(adobeProcess);
+            RuntimeService.SetLastOpenedDocumentProcess(adobeProcess);
 
             adobeProcess.StandardOutput.ReadToEnd();
             adobeProcess.WaitForExit();
 
-            string overrideDocument = Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID;
+            string overrideDocument = RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID;
 
             if (uploadWebApiGuidToken != null)
             {
-                if (Recorder.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/", tempDispatchFileName, tempFileID) == false)
+                if (Recorder.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, RuntimeService.GetAppDataPath() + "quavedex_cache/", tempDispatchFileName, tempFileID) == false)
                 {
                     string fileToUploadBase64String = Convert.ToBase64String(File.ReadAllBytes(overrideDocument));
-                    if (!Logger.RuntimeService.UploadBase64File(uploadLink, overrideDocument, fileToUploadBase64String, null))
+                    if (!RuntimeService.UploadBase64File(uploadLink, overrideDocument, fileToUploadBase64String, null))
                     {
                         putMessage = "ERROR";
                     }
@@ -431,7 +431,7 @@ internal sealed class SigningService
             else
             {
                 string fileToUploadBase64String = Convert.ToBase64String(File.ReadAllBytes(overrideDocument));
-                if (!Logger.RuntimeService.UploadBase64File(uploadLink, overrideDocument, fileToUploadBase64String, null))
+                if (!RuntimeService.UploadBase64File(uploadLink, overrideDocument, fileToUploadBase64String, null))
                 {
                     putMessage = "ERROR";
                 }
@@ -465,13 +465,13 @@ internal sealed class SigningService
         Logger.DebugOutput("LynxSignPDF Request id:" + downloadLink);
         Logger.DebugOutput("tempFileID id:" + tempFileID);
 
-        string signedFilePath = Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID;
-        toBeSignedDocumentPath = Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + "ToBeSigned_" + tempFileID;
+        string signedFilePath = RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID;
+        toBeSignedDocumentPath = RuntimeService.GetAppDataPath() + "quavedex_cache/" + "ToBeSigned_" + tempFileID;
 
         Logger.Trace("Will Download PDF");
 
         downloadSuccessBool = false;
-        downloadSuccessBool = Logger.RuntimeService.DownloadFile(downloadLink, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID);
+        downloadSuccessBool = RuntimeService.DownloadFile(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID);
 
         //Download file was successfull?
         if (downloadSuccessBool)
@@ -522,10 +522,10 @@ internal sealed class SigningService
 
             if (uploadWebApiGuidToken != null)
             {
-                if (Logger.RuntimeService.SubmitDocument(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/", "ToBeSigned_" + tempFileID, uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, tempDispatchFileName) == false)
+                if (RuntimeService.SubmitDocument(RuntimeService.GetAppDataPath() + "quavedex_cache/", "ToBeSigned_" + tempFileID, uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, tempDispatchFileName) == false)
                 {
                     string fileToUploadBase64String = Convert.ToBase64String(File.ReadAllBytes(toBeSignedDocumentPath));
-                    if (!Logger.RuntimeService.UploadBase64File(uploadLink, toBeSignedDocumentPath, fileToUploadBase64String, null))
+                    if (!RuntimeService.UploadBase64File(uploadLink, toBeSignedDocumentPath, fileToUploadBase64String, null))
                     {
                         returnMessage = "ERROR-Failed to upload ToBeSigned_" + tempFileID;
                     }
@@ -534,7 +534,7 @@ internal sealed class SigningService
             else
             {
                 string fileToUploadBase64String = Convert.ToBase64String(File.ReadAllBytes(toBeSignedDocumentPath));
-                if (!Logger.RuntimeService.UploadBase64File(uploadLink, toBeSignedDocumentPath, fileToUploadBase64String, null))
+                if (!RuntimeService.UploadBase64File(uploadLink, toBeSignedDocumentPath, fileToUploadBase64String, null))
                 {
                     returnMessage = "ERROR-Failed to upload ToBeSigned_" + tempFileID;
                 }
@@ -565,7 +565,7 @@ internal sealed class SigningService
 
         //Download PDF file to my application root
         Logger.Trace("Will Download PDF");
-        if (!Recorder.Upload(downloadLink, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
+        if (!Recorder.Upload(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
         {
             throw new Exception("Error processing file to be signed. Document not found");
         }
@@ -579,16 +579,16 @@ internal sealed class SigningService
             if (imgPrintName != string.Empty)
             {
                 Logger.Trace("Will Download File to be Used as Visible Stamp");
-                Recorder.Upload(imgPrintName, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png");
+                Recorder.Upload(imgPrintName, RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png");
             }
 
             string stampImagePath = string.Empty;
-            if (File.Exists(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png"))
+            if (File.Exists(RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png"))
             {
-                stampImagePath = Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png";
+                stampImagePath = RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png";
             }
 
-            X509Certificate2 signCert = Logger.RuntimeService.GetSignCertificate();
+            X509Certificate2 signCert = RuntimeService.GetSignCertificate();
             if (signCert == null)
             {
                 Logger.Trace(StringTable.Get(284412427));
@@ -599,18 +599,18 @@ internal sealed class SigningService
             splashForm.WindowState = System.Windows.Forms.FormWindowState.Normal;
             Logger.Trace(splashForm, false);
 
-            ConnectionOptions signResult = Signer.SignPDFDocumentVisible(signCert, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, page, x, y, w, h, vMode, stampImagePath, imagePrint);
+            ConnectionOptions signResult = Signer.SignPDFDocumentVisible(signCert, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, page, x, y, w, h, vMode, stampImagePath, imagePrint);
             if (signResult.IsEnabled)
             {
                 UploadClient uploadClient = new UploadClient();
                 bool uploaded;
                 if (mode == StringTable.Get(284412585))
                 {
-                    uploaded = uploadClient.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, tempDispatchFileName, tempStampFile);
+                    uploaded = uploadClient.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, tempDispatchFileName, tempStampFile);
                 }
                 else
                 {
-                    uploaded = uploadClient.UploadFile(uploadLink, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile);
+                    uploaded = uploadClient.UploadFile(uploadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile);
                 }
                 if (!uploaded)
                 {
@@ -650,7 +650,7 @@ internal sealed class SigningService
 
         //Download PDF file to my application root
         Logger.Trace("Will Download PDF");
-        if (!Recorder.Upload(downloadLink, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
+        if (!Recorder.Upload(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
         {
             throw new Exception("Error processing file to be signed. Document not found");
         }
@@ -664,16 +664,16 @@ internal sealed class SigningService
             if (imgPrintName != string.Empty)
             {
                 Logger.Trace("Will Download File to be Used as Visible Stamp");
-                Recorder.Upload(imgPrintName, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png");
+                Recorder.Upload(imgPrintName, RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png");
             }
 
             string stampImagePath = string.Empty;
-            if (File.Exists(Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png"))
+            if (File.Exists(RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png"))
             {
-                stampImagePath = Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png";
+                stampImagePath = RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png";
             }
 
-            X509Certificate2 signCert = Logger.RuntimeService.GetSignCertificate();
+            X509Certificate2 signCert = RuntimeService.GetSignCertificate();
             if (signCert == null)
             {
                 Logger.Trace(StringTable.Get(284412427));
@@ -684,18 +684,18 @@ internal sealed class SigningService
             splashForm.WindowState = System.Windows.Forms.FormWindowState.Normal;
             Logger.Trace(splashForm, false);
 
-            ConnectionOptions signResult = Signer.SignPDFDocumentDispatch(signCert, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, page, x, y, w, h, vMode, imageCrop, imagePrint, stampImagePath, localization);
+            ConnectionOptions signResult = Signer.SignPDFDocumentDispatch(signCert, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, page, x, y, w, h, vMode, imageCrop, imagePrint, stampImagePath, localization);
             if (signResult.IsEnabled)
             {
                 UploadClient uploadClient = new UploadClient();
                 bool uploaded;
                 if (mode == StringTable.Get(284412585))
                 {
-                    uploaded = uploadClient.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, tempDispatchFileName, tempStampFile);
+                    uploaded = uploadClient.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, tempDispatchFileName, tempStampFile);
                 }
                 else
                 {
-                    uploaded = uploadClient.UploadFile(uploadLink, Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile);
+                    uploaded = uploadClient.UploadFile(uploadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile);
                 }
                 if (!uploaded)
                 {
@@ -739,7 +739,7 @@ internal sealed class SigningService
 
             if (Path.GetExtension(fileToUploadarray[1]) == ".pdf")
             {
-                templatePDFURL = Logger.RuntimeService.GetLastOpenedDocument(fileToUploadarray[1]);
+                templatePDFURL = RuntimeService.GetLastOpenedDocument(fileToUploadarray[1]);
                 Logger.DebugOutput("Upload Call: templatePDFURL original from download is : " + templatePDFURL);
 
                 if (templatePDFURL != string.Empty)
@@ -773,13 +773,13 @@ internal sealed class SigningService
 
             }
 
-            localFileName = Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename;
+            localFileName = RuntimeService.GetAppDataPath() + "quavedex_cache/" + filename;
 
-            len = Logger.RuntimeService.GetExtensionStringLength(filename).Split('.')[0].Length;
+            len = RuntimeService.GetExtension(filename).Split('.')[0].Length;
             len++;
 
             string valueToPut = filename.Substring(0, filename.Length - len) + ".pdf";
-            aUploadFile = Logger.RuntimeService.GetAppDataPath() + "quavedex_cache/" + valueToPut;
+            aUploadFile = RuntimeService.GetAppDataPath() + "quavedex_cache/" + valueToPut;
 
             if (!StaysInCache(filename) || !StaysInCache(valueToPut))
             {
@@ -810,7 +810,7 @@ internal sealed class SigningService
                 Logger.DebugOutput("ERROR - " + ex.Message);
             }
 
-            Logger.RuntimeService.DownloadFile(sourceFilePath, localFileName);
+            RuntimeService.DownloadFile(sourceFilePath, localFileName);
             if (File.Exists(localFileName))
             {
                 RegistrationResult arguments = Zipper.GetConverterForFile(localFileName, aUploadFile);
@@ -822,7 +822,7 @@ internal sealed class SigningService
                     if (templateFileFlag)
                     {
                         collection["Content-Type"] = "application/pdf";
-                        if (!Logger.RuntimeService.UploadFile(urlBase, Path.GetFileName(aUploadFile), Path.GetFileName(aUploadFile), collection))
+                        if (!RuntimeService.UploadFile(urlBase, Path.GetFileName(aUploadFile), Path.GetFileName(aUploadFile), collection))
                         {
                             Logger.DebugOutput("File upload was not successful. Check for link upload");
                             returnMessage = "ERROR";
@@ -835,7 +835,7 @@ internal sealed class SigningService
                     else
                     {
                         collection["Content-Type"] = "application/vnd.openxmlformats-officedocument.wordprocessingml.document";
-                        if (!Logger.RuntimeService.UploadFile(urlBase, aUploadFile, Path.GetFileName(aUploadFile), collection))
+                        if (!RuntimeService.UploadFile(urlBase, aUploadFile, Path.GetFileName(aUploadFile), collection))
                         {
                             Logger.DebugOutput("File upload was not successful. Check for link upload");
                             returnMessage = "ERROR";

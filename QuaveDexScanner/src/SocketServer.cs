@@ -9,7 +9,7 @@ internal sealed class SocketServer
 
     private void Listen()
     {
-        Logger.sr(StringTable.Get(284416624));
+        Logger.LogMessage(StringTable.Get(284416624));
         System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
         try
         {
@@ -25,7 +25,7 @@ internal sealed class SocketServer
         }
         catch (Exception ex)
         {
-            Logger.sr(ex.Message);
+            Logger.LogMessage(ex.Message);
             socket.Close();
             return;
         }
@@ -35,8 +35,8 @@ internal sealed class SocketServer
             {
                 using (System.Net.Sockets.Socket clientSocket = socket.Accept())
                 {
-                    Logger.sr(StringTable.Get(284416520));
-                    Logger.sr(StringTable.Get(284416540));
+                    Logger.LogMessage(StringTable.Get(284416520));
+                    Logger.LogMessage(StringTable.Get(284416540));
                     byte[] buffer = new byte[1000000];
                     ReceiveWithTimeout(clientSocket, buffer, 0, 1000000, 100000);
                     string s = System.Text.Encoding.UTF8.GetString(buffer, 0, buffer.Length);
@@ -51,7 +51,7 @@ internal sealed class SocketServer
             }
             catch (Exception ex2)
             {
-                Logger.sr(ex2.Message);
+                Logger.LogMessage(ex2.Message);
             }
         }
     }
@@ -72,7 +72,7 @@ internal sealed class SocketServer
         {
             if (ex.SocketErrorCode == System.Net.Sockets.SocketError.WouldBlock || ex.SocketErrorCode == System.Net.Sockets.SocketError.IOPending || ex.SocketErrorCode == System.Net.Sockets.SocketError.NoBufferSpaceAvailable)
             {
-                Logger.sq(ex);
+                Logger.LogEvent(ex);
                 System.Threading.Thread.Sleep(30);
             }
             else

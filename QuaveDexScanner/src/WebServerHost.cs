@@ -41,7 +41,7 @@ internal sealed class WebServerHost
             }
             catch (Exception ex)
             {
-                Logger.sr(ex.Message);
+                Logger.LogMessage(ex.Message);
                 context.Response.StatusCode = 500;
             }
             finally
