@@ -18,7 +18,7 @@ public sealed class ConfigurationForm : Form
 {
     #region Atributos
 
-    private WebServerHost _httpl;
+    private WebServerHost webServer;
 
     private IContainer components = null;
     private TabControl tabControl;
@@ -246,8 +246,8 @@ public sealed class ConfigurationForm : Form
         {
             try
             {
-                _httpl = new WebServerHost(HandleWebRequest, prefixes);
-                _httpl.ig();
+                webServer = new WebServerHost(HandleWebRequest, prefixes);
+                webServer.Start();
                 Logger.LogMessage("-> Webserver is starting.");
             }
             catch (Exception err)

@@ -121,13 +121,13 @@ internal sealed class DeviceController {
 			throw new System.Exception(StringTable.Get(284410210));
 		}
 		string path = null;
-		if (MivoRo.Properties.Settings.sv().UseEmbebedCubeSoftware) {
+		if (MivoRo.Properties.Settings.Default.UseEmbebedCubeSoftware) {
 			path = System.AppDomain.CurrentDomain.BaseDirectory + StringTable.Get(284410156);
 		} else {
-			if (!System.IO.File.Exists(MivoRo.Properties.Settings.sv().CubeSoftwarePath)) {
+			if (!System.IO.File.Exists(MivoRo.Properties.Settings.Default.CubeSoftwarePath)) {
 				throw new System.Exception(StringTable.Get(284410307));
 			}
-			path = MivoRo.Properties.Settings.sv().CubeSoftwarePath;
+			path = MivoRo.Properties.Settings.Default.CubeSoftwarePath;
 		}
 		System.Diagnostics.Process process = new System.Diagnostics.Process();
 		process.StartInfo.FileName = path;
@@ -199,7 +199,7 @@ internal sealed class DeviceController {
 		return result;
 	}
 	public string SaveRecordChecked(string field1, string field2, string field3, string field4, string field5, string field6, string field7, string field8, string field9, string field10) {
-		if (!MivoRo.Properties.Settings.sv().UseEmbebedCubeSoftware && !System.IO.File.Exists(MivoRo.Properties.Settings.sv().CubeSoftwarePath)) {
+		if (!MivoRo.Properties.Settings.Default.UseEmbebedCubeSoftware && !System.IO.File.Exists(MivoRo.Properties.Settings.Default.CubeSoftwarePath)) {
 			return StringTable.Get(284410681);
 		}
 		string filename = RuntimeService.GetCacheFolder() + StringTable.Get(284410347);
@@ -222,7 +222,7 @@ internal sealed class DeviceController {
 		return result;
 	}
 	public string SaveRecordFull(string field1, string field2, string field3, string field4, string field5, string field6, string field7, string field8, string field9, string field10, string field11, string field12) {
-		if (!MivoRo.Properties.Settings.sv().UseEmbebedCubeSoftware && !System.IO.File.Exists(MivoRo.Properties.Settings.sv().CubeSoftwarePath)) {
+		if (!MivoRo.Properties.Settings.Default.UseEmbebedCubeSoftware && !System.IO.File.Exists(MivoRo.Properties.Settings.Default.CubeSoftwarePath)) {
 			return StringTable.Get(284410681);
 		}
 		string filename = RuntimeService.GetCacheFolder() + StringTable.Get(284410347);

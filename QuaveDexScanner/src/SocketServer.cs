@@ -13,13 +13,13 @@ internal sealed class SocketServer
         System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
         try
         {
-            if (!MivoRo.Properties.Settings.sv().UsePHPDynamicIP && MivoRo.Properties.Settings.sv().PHPIP.Trim() != string.Empty)
+            if (!MivoRo.Properties.Settings.Default.UsePHPDynamicIP && MivoRo.Properties.Settings.Default.PHPIP.Trim() != string.Empty)
             {
-                socket.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Parse(MivoRo.Properties.Settings.sv().PHPIP), MivoRo.Properties.Settings.sv().PHPPort));
+                socket.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Parse(MivoRo.Properties.Settings.Default.PHPIP), MivoRo.Properties.Settings.Default.PHPPort));
             }
             else
             {
-                socket.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Any, MivoRo.Properties.Settings.sv().PHPPort));
+                socket.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Any, MivoRo.Properties.Settings.Default.PHPPort));
             }
             socket.Listen(4);
         }

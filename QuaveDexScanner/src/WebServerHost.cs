@@ -22,7 +22,7 @@ internal sealed class WebServerHost
     /// <summary>
     /// Starts listening and answers the requests, one at a time, on a background thread.
     /// </summary>
-    public void ig()
+    public void Start()
     {
         listener.Start();
         new System.Threading.Thread(Serve) { IsBackground = true }.Start();

@@ -34,10 +34,6 @@ namespace MivoRo.Properties {
                 return defaultInstance;
             }
         }
-
-        public static Settings sv() {
-            return defaultInstance;
-        }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
