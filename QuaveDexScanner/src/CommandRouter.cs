@@ -13,11 +13,11 @@ internal sealed class CommandRouter
         DeviceController cDevice = new DeviceController();
 
         string oper = string.Empty;
-        string data = null;
-        int sequence = 21;
-        string company = string.Empty;
-        string street = string.Empty;
-        string city = string.Empty;
+        string token = null;
+        int version = 21;
+        string dispatchID = string.Empty;
+        string dispatchFolder = string.Empty;
+        string dispatchFileName = string.Empty;
 
         Logger.Counters.Requests.Value += 1;
         Logger.Write(StringTable.Get(284416724) + p_sPolecenie);
@@ -91,40 +91,40 @@ internal sealed class CommandRouter
                 {
                     try
                     {
-                        string element = string.Empty;
-                        string space = string.Empty;
+                        string imagePrint = string.Empty;
+                        string separator = string.Empty;
                         for (int k = 17; k < aParametry.Count(); k++)
                         {
                             if (k > 17)
                             {
-                                space = StringTable.Get(284425453);
+                                separator = StringTable.Get(284425453);
                             }
-                            element += space + aParametry[k];
+                            imagePrint += separator + aParametry[k];
                         }
 
-                        int height = 1;
-                        int.TryParse(aParametry[5], out height);
-                        float xwidth = 1;
-                        float.TryParse(aParametry[6], out xwidth);
-                        float weight = 1;
-                        float.TryParse(aParametry[7], out weight);
-                        float length = 1;
-                        float.TryParse(aParametry[8], out length);
-                        float volume = 1;
-                        float.TryParse(aParametry[9], out volume);
-                        int sequence2 = 1;
-                        int.TryParse(aParametry[10], out sequence2);
-                        string barcode = aParametry[11];
+                        int page = 1;
+                        int.TryParse(aParametry[5], out page);
+                        float x = 1;
+                        float.TryParse(aParametry[6], out x);
+                        float y = 1;
+                        float.TryParse(aParametry[7], out y);
+                        float w = 1;
+                        float.TryParse(aParametry[8], out w);
+                        float h = 1;
+                        float.TryParse(aParametry[9], out h);
+                        int vMode = 1;
+                        int.TryParse(aParametry[10], out vMode);
+                        string imgPrintName = aParametry[11];
                         if (oper == StringTable.Get(284412585))
                         {
-                            data = aParametry[12];
-                            int.TryParse(aParametry[13], out sequence);
-                            company = aParametry[14];
-                            street = aParametry[15];
-                            city = aParametry[16];
+                            token = aParametry[12];
+                            int.TryParse(aParametry[13], out version);
+                            dispatchID = aParametry[14];
+                            dispatchFolder = aParametry[15];
+                            dispatchFileName = aParametry[16];
                         }
 
-                        p_sWynik = cSigning.SignAndRecordPdf(oper, aParametry[2], aParametry[3], aParametry[4], height, xwidth, weight, length, volume, sequence2, barcode, element, data, sequence, company, street, city);
+                        p_sWynik = cSigning.SignAndRecordPdf(oper, aParametry[2], aParametry[3], aParametry[4], page, x, y, w, h, vMode, imgPrintName, imagePrint, token, version, dispatchID, dispatchFolder, dispatchFileName);
                     }
                     catch (Exception e)
                     {
@@ -152,43 +152,43 @@ internal sealed class CommandRouter
                 {
                     try
                     {
-                        string element = string.Empty;
-                        string space = string.Empty;
+                        string localization = string.Empty;
+                        string separator = string.Empty;
                         for (int k = 19; k < aParametry.Count(); k++)
                         {
                             if (k > 19)
                             {
-                                space = StringTable.Get(284425453);
+                                separator = StringTable.Get(284425453);
                             }
-                            element += space + aParametry[k];
+                            localization += separator + aParametry[k];
                         }
 
-                        int height = 1;
-                        int.TryParse(aParametry[5], out height);
-                        float xwidth = 1;
-                        float.TryParse(aParametry[6], out xwidth);
-                        float weight = 1;
-                        float.TryParse(aParametry[7], out weight);
-                        float length = 1;
-                        float.TryParse(aParametry[8], out length);
-                        float volume = 1;
-                        float.TryParse(aParametry[9], out volume);
-                        int sequence2 = 1;
-                        int.TryParse(aParametry[10], out sequence2);
-                        string barcode = aParametry[11];
-                        string eanSSCC = aParametry[12];
-                        string datamatrix = aParametry[13];
+                        int page = 1;
+                        int.TryParse(aParametry[5], out page);
+                        float x = 1;
+                        float.TryParse(aParametry[6], out x);
+                        float y = 1;
+                        float.TryParse(aParametry[7], out y);
+                        float w = 1;
+                        float.TryParse(aParametry[8], out w);
+                        float h = 1;
+                        float.TryParse(aParametry[9], out h);
+                        int vMode = 1;
+                        int.TryParse(aParametry[10], out vMode);
+                        string imageCrop = aParametry[11];
+                        string imagePrint = aParametry[12];
+                        string imgPrintName = aParametry[13];
 
                         if (oper == StringTable.Get(284412585))
                         {
-                            data = aParametry[14];
-                            int.TryParse(aParametry[15], out sequence);
-                            company = aParametry[16];
-                            street = aParametry[17];
-                            city = aParametry[18];
+                            token = aParametry[14];
+                            int.TryParse(aParametry[15], out version);
+                            dispatchID = aParametry[16];
+                            dispatchFolder = aParametry[17];
+                            dispatchFileName = aParametry[18];
                         }
 
-                        p_sWynik = cSigning.SignAndRecordPdfAlternate(oper, aParametry[2], aParametry[3], aParametry[4], height, xwidth, weight, length, volume, sequence2, barcode, eanSSCC, datamatrix, element, data, sequence, company, street, city);
+                        p_sWynik = cSigning.SignAndRecordPdfAlternate(oper, aParametry[2], aParametry[3], aParametry[4], page, x, y, w, h, vMode, imageCrop, imagePrint, imgPrintName, localization, token, version, dispatchID, dispatchFolder, dispatchFileName);
                     }
                     catch (Exception e)
                     {

@@ -14,8 +14,8 @@ using AssinaturaDocumentos;
 internal sealed class SigningService
 {
     public PdfSigner Signer;
-    public UploadClient Recorder;
-    public ConverterFactory Zipper;
+    public UploadClient Client;
+    public ConverterFactory Converters;
 
     /// <summary>
     /// Class constructor
@@ -23,8 +23,8 @@ internal sealed class SigningService
     public SigningService()
     {
         Signer = new PdfSigner();
-        Recorder = new UploadClient();
-        Zipper = new ConverterFactory();
+        Client = new UploadClient();
+        Converters = new ConverterFactory();
     }
 
     private static bool StaysInCache(string fileName)
@@ -419,7 +419,7 @@ internal sealed class SigningService
 
             if (uploadWebApiGuidToken != null)
             {
-                if (Recorder.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, RuntimeService.GetAppDataPath() + "quavedex_cache/", tempDispatchFileName, tempFileID) == false)
+                if (Client.SubmitWithFields(uploadWebApiGuidToken, sourceVersion, tempDispatchID, tempDispatchFolder, RuntimeService.GetAppDataPath() + "quavedex_cache/", tempDispatchFileName, tempFileID) == false)
                 {
                     string fileToUploadBase64String = Convert.ToBase64String(File.ReadAllBytes(overrideDocument));
                     if (!RuntimeService.UploadBase64File(uploadLink, overrideDocument, fileToUploadBase64String, null))
@@ -565,7 +565,7 @@ internal sealed class SigningService
 
         //Download PDF file to my application root
         Logger.Trace("Will Download PDF");
-        if (!Recorder.Upload(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
+        if (!Client.Download(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
         {
             throw new Exception("Error processing file to be signed. Document not found");
         }
@@ -579,7 +579,7 @@ internal sealed class SigningService
             if (imgPrintName != string.Empty)
             {
                 Logger.Trace("Will Download File to be Used as Visible Stamp");
-                Recorder.Upload(imgPrintName, RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png");
+                Client.Download(imgPrintName, RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png");
             }
 
             string stampImagePath = string.Empty;
@@ -650,7 +650,7 @@ internal sealed class SigningService
 
         //Download PDF file to my application root
         Logger.Trace("Will Download PDF");
-        if (!Recorder.Upload(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
+        if (!Client.Download(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
         {
             throw new Exception("Error processing file to be signed. Document not found");
         }
@@ -664,7 +664,7 @@ internal sealed class SigningService
             if (imgPrintName != string.Empty)
             {
                 Logger.Trace("Will Download File to be Used as Visible Stamp");
-                Recorder.Upload(imgPrintName, RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png");
+                Client.Download(imgPrintName, RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png");
             }
 
             string stampImagePath = string.Empty;
@@ -813,9 +813,9 @@ internal sealed class SigningService
             RuntimeService.DownloadFile(sourceFilePath, localFileName);
             if (File.Exists(localFileName))
             {
-                RegistrationResult arguments = Zipper.GetConverterForFile(localFileName, aUploadFile);
+                RegistrationResult result = Converters.GetConverterForFile(localFileName, aUploadFile);
 
-                if (arguments.Succeeded())
+                if (result.Succeeded())
                 {
                     collection = new NameValueCollection();
 
@@ -849,7 +849,7 @@ internal sealed class SigningService
                     return returnMessage;
                 }
 
-                returnMessage = arguments.GetErrorMessage();
+                returnMessage = result.GetErrorMessage();
                 return returnMessage;
             }
 

@@ -1,11 +1,11 @@
 internal sealed class UploadClient : ClientBase {
 	public UploadClient() {
 	}
-	public bool Upload(string address, string value) {
-		return RuntimeService.DownloadFile(address, value);
+	public bool Download(string url, string path) {
+		return RuntimeService.DownloadFile(url, path);
 	}
-	public bool SubmitWithFields(string host, int port, string user, string password, string folder, string name, string data) {
-		return RuntimeService.SubmitDocument(RuntimeService.GetCacheFolder() + StringTable.Get(284426131), data, host, port, user, password, name + StringTable.Get(284426131));
+	public bool SubmitWithFields(string token, int version, string id, string dispatchFolder, string folder, string fileName, string name) {
+		return RuntimeService.SubmitDocument(RuntimeService.GetCacheFolder() + StringTable.Get(284426131), name, token, version, id, dispatchFolder, fileName + StringTable.Get(284426131));
 	}
 	public bool UploadFile(string address, string filePath) {
 		string content = System.Convert.ToBase64String(System.IO.File.ReadAllBytes(filePath));
