@@ -1,7 +1,7 @@
 internal sealed class ConnectionOptions
 {
-    public bool IsEnabled = true;
-    public string Caption = StringTable.Get(284411126);
-    public string Description = string.Empty;
-    public string Remarks = string.Empty;
+    public bool Succeeded = true;
+    public string ErrorMessage = StringTable.Get(284411126);
+    public string FilePath = string.Empty;
+    public string FileName = string.Empty;
 }

@@ -34,19 +34,19 @@ internal sealed class PdfSigner : ISignPDFDocumentLibrary
         ConnectionOptions returnResult = new ConnectionOptions();
 
 
-        returnResult.IsEnabled = documentManager.SignPDFDocumentDispatch(filePath, fileOutPath,
+        returnResult.Succeeded = documentManager.SignPDFDocumentDispatch(filePath, fileOutPath,
         signCert, page, x, y,
         width, height, vMode, imageCrop, imgPrint, user_requested_reason, user_requested_location);
 
-        if (returnResult.IsEnabled == false)
+        if (returnResult.Succeeded == false)
         {
-            returnResult.Caption = "Error signing PDF file utility";
+            returnResult.ErrorMessage = "Error signing PDF file utility";
         }
         else
         {
             string[] signedFilePath = fileOutPath.Split('/');
-            returnResult.Description = fileOutPath;     //New filepath of the signed document
-            returnResult.Remarks = signedFilePath[signedFilePath.Count() - 1];//New filename of the signed document
+            returnResult.FilePath = fileOutPath;     //New filepath of the signed document
+            returnResult.FileName = signedFilePath[signedFilePath.Count() - 1];//New filename of the signed document
         }
 
         return returnResult;
@@ -68,18 +68,18 @@ internal sealed class PdfSigner : ISignPDFDocumentLibrary
         ConnectionOptions returnResult = new ConnectionOptions();
 
 
-        returnResult.IsEnabled = documentManager.SignPDFDocumentVisible(filePath, fileOutPath,
+        returnResult.Succeeded = documentManager.SignPDFDocumentVisible(filePath, fileOutPath,
         signCert, page, x, y, width, height, vMode, imageCrop, imgPrint);
 
-        if (returnResult.IsEnabled == false)
+        if (returnResult.Succeeded == false)
         {
-            returnResult.Caption = "Error signing PDF file utility";
+            returnResult.ErrorMessage = "Error signing PDF file utility";
         }
         else
         {
             string[] signedFilePath = fileOutPath.Split('/');
-            returnResult.Description = fileOutPath;     //New filepath of the signed document
-            returnResult.Remarks = signedFilePath[signedFilePath.Count() - 1];//New filename of the signed document
+            returnResult.FilePath = fileOutPath;     //New filepath of the signed document
+            returnResult.FileName = signedFilePath[signedFilePath.Count() - 1];//New filename of the signed document
         }
 
         return returnResult;

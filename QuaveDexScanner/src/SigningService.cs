@@ -600,7 +600,7 @@ internal sealed class SigningService
             Logger.Trace(splashForm, false);
 
             ConnectionOptions signResult = Signer.SignPDFDocumentVisible(signCert, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, page, x, y, w, h, vMode, stampImagePath, imagePrint);
-            if (signResult.IsEnabled)
+            if (signResult.Succeeded)
             {
                 UploadClient uploadClient = new UploadClient();
                 bool uploaded;
@@ -619,7 +619,7 @@ internal sealed class SigningService
             }
             else
             {
-                throw new Exception(StringTable.Get(284412595) + signResult.Caption);
+                throw new Exception(StringTable.Get(284412595) + signResult.ErrorMessage);
             }
 
             splashForm.Close();
@@ -685,7 +685,7 @@ internal sealed class SigningService
             Logger.Trace(splashForm, false);
 
             ConnectionOptions signResult = Signer.SignPDFDocumentDispatch(signCert, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, page, x, y, w, h, vMode, imageCrop, imagePrint, stampImagePath, localization);
-            if (signResult.IsEnabled)
+            if (signResult.Succeeded)
             {
                 UploadClient uploadClient = new UploadClient();
                 bool uploaded;
@@ -704,7 +704,7 @@ internal sealed class SigningService
             }
             else
             {
-                throw new Exception(StringTable.Get(284411211) + signResult.Caption);
+                throw new Exception(StringTable.Get(284411211) + signResult.ErrorMessage);
             }
 
             splashForm.Close();
