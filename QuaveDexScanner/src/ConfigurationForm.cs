@@ -195,12 +195,12 @@ public sealed class ConfigurationForm : Form
             {
                 new SocketServer();
                 LogMessage("-> Servidor PHP está a Correr.");
-                pictureBox_isRunning.Image = ImageResources.GetBitmapResource3();
+                pictureBox_isRunning.Image = ImageResources.GetAvailableBitmap();
             }
             catch
             {
                 LogMessage("-> Servidor PHP NÃO está a Correr!!!");
-                pictureBox_isRunning.Image = ImageResources.GetBitmapResource2();
+                pictureBox_isRunning.Image = ImageResources.GetUnavailableBitmap();
             }
         }
 
@@ -217,24 +217,24 @@ public sealed class ConfigurationForm : Form
         if (cardManager.getCitizenCardCertificate() != null)
         {
             LogMessage("-> Faculty Smartcard certificate is available!");
-            CitizenCardCertificatePictureBox.Image = ImageResources.GetBitmapResource3();
+            CitizenCardCertificatePictureBox.Image = ImageResources.GetAvailableBitmap();
         }
         else
         {
             LogMessage("-> Faculty Smartcard certificate unavaliable...");
-            CitizenCardCertificatePictureBox.Image = ImageResources.GetBitmapResource2();
+            CitizenCardCertificatePictureBox.Image = ImageResources.GetUnavailableBitmap();
         }
 
         LogMessage("-> Checking Faculty Signing Certificate...");
         if (cardManager.getECCECertificate() != null)
         {
             LogMessage("-> Faculty Signing certificate is available!");
-            eccPictureBox.Image = ImageResources.GetBitmapResource3();
+            eccPictureBox.Image = ImageResources.GetAvailableBitmap();
         }
         else
         {
             LogMessage("-> Faculty Signing certificate unavaliable...");
-            eccPictureBox.Image = ImageResources.GetBitmapResource2();
+            eccPictureBox.Image = ImageResources.GetUnavailableBitmap();
         }
     }
 
@@ -668,24 +668,24 @@ public sealed class ConfigurationForm : Form
         if (cardManager.getCitizenCardCertificate() != null)
         {
             LogMessage("-> Faculty Smartcard certificate is available!");
-            CitizenCardCertificatePictureBox.Image = ImageResources.GetBitmapResource3();
+            CitizenCardCertificatePictureBox.Image = ImageResources.GetAvailableBitmap();
         }
         else
         {
             LogMessage("-> Faculty Smartcard certificate unavaliable...");
-            CitizenCardCertificatePictureBox.Image = ImageResources.GetBitmapResource2();
+            CitizenCardCertificatePictureBox.Image = ImageResources.GetUnavailableBitmap();
         }
 
         LogMessage("-> Checking Faculty Signing Certificate...");
         if (cardManager.getECCECertificate() != null)
         {
             LogMessage("-> Faculty Signing certificate is available!");
-            eccPictureBox.Image = ImageResources.GetBitmapResource3();
+            eccPictureBox.Image = ImageResources.GetAvailableBitmap();
         }
         else
         {
             LogMessage("-> Faculty Signing certificate unavaliable...");
-            eccPictureBox.Image = ImageResources.GetBitmapResource2();
+            eccPictureBox.Image = ImageResources.GetUnavailableBitmap();
         }
     }
 
@@ -1371,7 +1371,7 @@ public sealed class ConfigurationForm : Form
         // 
         // btnScanner_Run
         // 
-        this.btnScanner_Run.Image = ImageResources.GetBitmapResource14();
+        this.btnScanner_Run.Image = ImageResources.GetScannerBitmap();
         this.btnScanner_Run.ImageAlign = ContentAlignment.MiddleLeft;
         this.btnScanner_Run.Location = new Point(12, 371);
         this.btnScanner_Run.Name = StringTable.Get(284423555);
@@ -1807,7 +1807,7 @@ public sealed class ConfigurationForm : Form
         // 
         // eccPictureBox
         // 
-        this.eccPictureBox.ErrorImage = ImageResources.GetBitmapResource2();
+        this.eccPictureBox.ErrorImage = ImageResources.GetUnavailableBitmap();
         this.eccPictureBox.Location = new Point(117, 48);
         this.eccPictureBox.Name = StringTable.Get(284422175);
         this.eccPictureBox.Size = new Size(20, 22);
@@ -1816,7 +1816,7 @@ public sealed class ConfigurationForm : Form
         // 
         // CitizenCardCertificatePictureBox
         // 
-        this.CitizenCardCertificatePictureBox.InitialImage = ImageResources.GetBitmapResource2();
+        this.CitizenCardCertificatePictureBox.InitialImage = ImageResources.GetUnavailableBitmap();
         this.CitizenCardCertificatePictureBox.Location = new Point(117, 16);
         this.CitizenCardCertificatePictureBox.Name = StringTable.Get(284422207);
         this.CitizenCardCertificatePictureBox.Size = new Size(20, 22);
@@ -1917,7 +1917,7 @@ public sealed class ConfigurationForm : Form
         // 
         // buttonDispatch
         // 
-        this.buttonDispatch.Image = ImageResources.GetBitmapResource1();
+        this.buttonDispatch.Image = ImageResources.GetDispatchBitmap();
         this.buttonDispatch.ImageAlign = ContentAlignment.MiddleLeft;
         this.buttonDispatch.Location = new Point(542, 45);
         this.buttonDispatch.Name = StringTable.Get(284423145);
@@ -2144,7 +2144,7 @@ public sealed class ConfigurationForm : Form
         // 
         // pictureBox_isRunning
         // 
-        this.pictureBox_isRunning.InitialImage = ImageResources.GetBitmapResource2();
+        this.pictureBox_isRunning.InitialImage = ImageResources.GetUnavailableBitmap();
         this.pictureBox_isRunning.Location = new Point(768, 6);
         this.pictureBox_isRunning.Name = StringTable.Get(284412956);
         this.pictureBox_isRunning.Size = new Size(20, 22);
@@ -2153,7 +2153,7 @@ public sealed class ConfigurationForm : Form
         // 
         // buttonUpdate
         // 
-        this.buttonUpdate.Image = ImageResources.GetBitmapResource13();
+        this.buttonUpdate.Image = ImageResources.GetSaveBitmap();
         this.buttonUpdate.ImageAlign = ContentAlignment.MiddleLeft;
         this.buttonUpdate.Location = new Point(713, 34);
         this.buttonUpdate.Name = StringTable.Get(284412981);
@@ -2177,7 +2177,7 @@ public sealed class ConfigurationForm : Form
         // 
         // buttonExit
         // 
-        this.buttonExit.Image = ImageResources.GetBitmapResource9();
+        this.buttonExit.Image = ImageResources.GetExitBitmap();
         this.buttonExit.ImageAlign = ContentAlignment.MiddleLeft;
         this.buttonExit.Location = new Point(713, 411);
         this.buttonExit.Name = StringTable.Get(284413173);
@@ -2200,7 +2200,7 @@ public sealed class ConfigurationForm : Form
         // 
         // Hide_docview
         // 
-        this.Hide_docview.Image = ImageResources.GetBitmapResource6();
+        this.Hide_docview.Image = ImageResources.GetHideBitmap();
         this.Hide_docview.ImageAlign = ContentAlignment.MiddleLeft;
         this.Hide_docview.Location = new Point(713, 383);
         this.Hide_docview.Name = StringTable.Get(284413087);

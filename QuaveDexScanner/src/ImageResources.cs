@@ -35,7 +35,7 @@ internal sealed class ImageResources
 		resourceCulture = culture;
 	}
 
-	internal static Bitmap GetBitmapResource1()
+	internal static Bitmap GetDispatchBitmap()
 	{
 		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414417), resourceCulture);
 	}
@@ -45,12 +45,12 @@ internal sealed class ImageResources
 		return (Icon)GetResourceManager().GetObject(StringTable.Get(284414439), resourceCulture);
 	}
 
-	internal static Bitmap GetBitmapResource2()
+	internal static Bitmap GetUnavailableBitmap()
 	{
 		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414458), resourceCulture);
 	}
 
-	internal static Bitmap GetBitmapResource3()
+	internal static Bitmap GetAvailableBitmap()
 	{
 		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414351), resourceCulture);
 	}
@@ -65,7 +65,7 @@ internal sealed class ImageResources
 		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414381), resourceCulture);
 	}
 
-	internal static Bitmap GetBitmapResource6()
+	internal static Bitmap GetHideBitmap()
 	{
 		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414399), resourceCulture);
 	}
@@ -80,7 +80,7 @@ internal sealed class ImageResources
 		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414043), resourceCulture);
 	}
 
-	internal static Bitmap GetBitmapResource9()
+	internal static Bitmap GetExitBitmap()
 	{
 		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414054), resourceCulture);
 	}
@@ -100,12 +100,12 @@ internal sealed class ImageResources
 		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284413996), resourceCulture);
 	}
 
-	internal static Bitmap GetBitmapResource13()
+	internal static Bitmap GetSaveBitmap()
 	{
 		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414010), resourceCulture);
 	}
 
-	internal static Bitmap GetBitmapResource14()
+	internal static Bitmap GetScannerBitmap()
 	{
 		return (Bitmap)GetResourceManager().GetObject(StringTable.Get(284414151), resourceCulture);
 	}
