@@ -1,10 +1,6 @@
 // Declarations of the Office and PDF COM components that ImageConverter, ComConverter, ComRegistrar
 // and SigningService.SignPdfViaComComponent drive, with the called members only. Windows creates
 // them from their CLSIDs; Mono has no COM, so nothing here is ever implemented.
-public interface ComObject
-{
-}
-
 public interface ComApplication
 {
 }

@@ -246,9 +246,9 @@ public sealed partial class BitmapSplitter
     {
         if (narrow < 4f)
         {
-            return (float)length > 2f * narrow;
+            return length > 2f * narrow;
         }
-        return (float)length >= wide || wide - (float)length < (float)length - narrow;
+        return length >= wide || wide - length < length - narrow;
     }
 
     /// <summary>
@@ -504,8 +504,8 @@ public sealed partial class BitmapSplitter
             if (i >= 0 && i < lengths.Length && Math.Abs(lengths[i] - lengths[index]) == Math.Abs(i - index))
             {
                 neighbours++;
-                weight += (float)counts[i];
-                average += (float)(lengths[i] * counts[i]);
+                weight += counts[i];
+                average += lengths[i] * counts[i];
             }
         }
         average /= weight;
@@ -558,7 +558,7 @@ public sealed partial class BitmapSplitter
                     middle = i - (length >> 1);
                     // A long gap that comes too soon after the segment start is passed over, and
                     // the segment runs on to a later gap.
-                    if (segmentStart >= 0 && (float)middle > (float)segmentStart + minimumLength)
+                    if (segmentStart >= 0 && middle > segmentStart + minimumLength)
                     {
                         BitmapSplitter.ScanSegment item = default(BitmapSplitter.ScanSegment);
                         item.Start = segmentStart;

@@ -195,7 +195,7 @@ public sealed class Code128Reader
                         }
                         // Weights start at 1 for the first symbol after the start symbol.
                         contador++;
-                        suma += (uint)((uint)j * (uint)contador);
+                        suma += (uint)j * (uint)contador;
                     }
                     return j;
                 }

@@ -495,7 +495,7 @@ public sealed class ConfigurationForm : Form
          **/
         decimal value_default_port = 9999;
         decimal.TryParse(MivoRo.Properties.Settings.GetInstance().PHPPort.ToString(), out value_default_port);
-        handoff_port.Value = (decimal)value_default_port;
+        handoff_port.Value = value_default_port;
     }
 
     public void LoadRemoteFields()
@@ -603,7 +603,7 @@ public sealed class ConfigurationForm : Form
         int new_port_number = 9999;
         int.TryParse(this.handoff_port.Value.ToString(), out new_port_number);
 
-        MivoRo.Properties.Settings.GetInstance().PHPPort = (int)new_port_number;
+        MivoRo.Properties.Settings.GetInstance().PHPPort = new_port_number;
 
         //Urls de storeage
         MivoRo.Properties.Settings.GetInstance().RemoteScannerURI = this.transfer_url.Text;
@@ -634,7 +634,7 @@ public sealed class ConfigurationForm : Form
         MivoRo.Properties.Settings.GetInstance().DocsPrinterA5 = this.comboBox_printer_A5.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.GetInstance().DocsPrinterA5;
 
         //configurar o software do cubo
-        MivoRo.Properties.Settings.GetInstance().CubeSoftwarePath = AdobeReaderCubeSoftwareDefaultPath.Text.ToString();
+        MivoRo.Properties.Settings.GetInstance().CubeSoftwarePath = AdobeReaderCubeSoftwareDefaultPath.Text;
 
         //usar o novo software do cubo
         MivoRo.Properties.Settings.GetInstance().UseEmbebedCubeSoftware = checkBox8.Checked;
@@ -703,11 +703,9 @@ public sealed class ConfigurationForm : Form
 
     private void upload_Click(object sender, EventArgs e)
     {
-        string c = "1269597693-P-EM0";
+        Annotation annotation = new AssinaturaDocumentos.DocumentManager().GetSignAnnotation("1269597693-P-EM0");
 
-        Annotation a = new AssinaturaDocumentos.DocumentManager().GetSignAnnotation(c);
-
-        Logger.LogMessage("  -> Numero pagina:" + a.page_num.ToString() + " X: " + a.x.ToString() + " Y: " + a.y.ToString() + " W: " + a.w.ToString() + " H: " + a.h.ToString());
+        Logger.LogMessage("  -> Numero pagina:" + annotation.page_num.ToString() + " X: " + annotation.x.ToString() + " Y: " + annotation.y.ToString() + " W: " + annotation.w.ToString() + " H: " + annotation.h.ToString());
 
         string signerName = new AssinaturaDocumentos.CardManager().getCitizenCardCertificate().GetNameInfo(X509NameType.SimpleName, false);
         Logger.LogMessage("  -> Nome do signatário: " + signerName);

@@ -160,7 +160,6 @@ internal sealed class DeviceController {
 	}
 	public string SaveRecord(string field1, string field2, string field3, string field4, string field5, string field6, string field7, string field8, string field9, string field10) {
 		string filename = RuntimeService.GetCacheFolder() + StringTable.Get(284410347);
-		string result;
 		try {
 			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284409954) + field5 + StringTable.Get(284409981) + field6 + StringTable.Get(284409874) + field7 + StringTable.Get(284409903) + field8 + StringTable.Get(284410058) + field9 + StringTable.Get(284410087) + field10 + StringTable.Get(284410003);
 			using (System.IO.FileStream fileStream = System.IO.File.Create(filename)) {
@@ -172,15 +171,12 @@ internal sealed class DeviceController {
 			}
 			LaunchCubeSoftware();
 		} catch (System.Exception ex) {
-			result = StringTable.Get(284413885) + ex.Message;
-			return result;
+			return StringTable.Get(284413885) + ex.Message;
 		}
-		result = StringTable.Get(284413629);
-		return result;
+		return StringTable.Get(284413629);
 	}
 	public string SaveRecordBasic(string field1, string field2, string field3, string field4, string field5, string field6, string field7) {
 		string filename = RuntimeService.GetCacheFolder() + StringTable.Get(284410347);
-		string result;
 		try {
 			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284410712) + field5 + StringTable.Get(284410738) + field6 + StringTable.Get(284410637) + field7 + StringTable.Get(284410003);
 			using (System.IO.FileStream fileStream = System.IO.File.Create(filename)) {
@@ -192,18 +188,15 @@ internal sealed class DeviceController {
 			}
 			LaunchCubeSoftware();
 		} catch (System.Exception ex) {
-			result = StringTable.Get(284413885) + ex.Message;
-			return result;
+			return StringTable.Get(284413885) + ex.Message;
 		}
-		result = StringTable.Get(284413629);
-		return result;
+		return StringTable.Get(284413629);
 	}
 	public string SaveRecordChecked(string field1, string field2, string field3, string field4, string field5, string field6, string field7, string field8, string field9, string field10) {
 		if (!MivoRo.Properties.Settings.Default.UseEmbebedCubeSoftware && !System.IO.File.Exists(MivoRo.Properties.Settings.Default.CubeSoftwarePath)) {
 			return StringTable.Get(284410681);
 		}
 		string filename = RuntimeService.GetCacheFolder() + StringTable.Get(284410347);
-		string result;
 		try {
 			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284409954) + field5 + StringTable.Get(284409981) + field6 + StringTable.Get(284409874) + field7 + StringTable.Get(284409903) + field8 + StringTable.Get(284410058) + field9 + StringTable.Get(284410855) + field10 + StringTable.Get(284410772);
 			using (System.IO.FileStream fileStream = System.IO.File.Create(filename)) {
@@ -215,18 +208,15 @@ internal sealed class DeviceController {
 			}
 			LaunchCubeSoftware();
 		} catch (System.Exception ex) {
-			result = StringTable.Get(284413885) + ex.Message;
-			return result;
+			return StringTable.Get(284413885) + ex.Message;
 		}
-		result = StringTable.Get(284413629);
-		return result;
+		return StringTable.Get(284413629);
 	}
 	public string SaveRecordFull(string field1, string field2, string field3, string field4, string field5, string field6, string field7, string field8, string field9, string field10, string field11, string field12) {
 		if (!MivoRo.Properties.Settings.Default.UseEmbebedCubeSoftware && !System.IO.File.Exists(MivoRo.Properties.Settings.Default.CubeSoftwarePath)) {
 			return StringTable.Get(284410681);
 		}
 		string filename = RuntimeService.GetCacheFolder() + StringTable.Get(284410347);
-		string result;
 		try {
 			string content = StringTable.Get(284410367) + field1 + StringTable.Get(284410258) + field2 + StringTable.Get(284410282) + field3 + StringTable.Get(284409927) + field4 + StringTable.Get(284409954) + field5 + StringTable.Get(284409981) + field6 + StringTable.Get(284409874) + field7 + StringTable.Get(284409903) + field8 + StringTable.Get(284410058) + field9 + StringTable.Get(284410799) + field11 + StringTable.Get(284410460) + field12 + StringTable.Get(284410491);
 			using (System.IO.FileStream fileStream = System.IO.File.Create(filename)) {
@@ -238,10 +228,8 @@ internal sealed class DeviceController {
 			}
 			LaunchCubeSoftware();
 		} catch (System.Exception ex) {
-			result = StringTable.Get(284413885) + ex.Message;
-			return result;
+			return StringTable.Get(284413885) + ex.Message;
 		}
-		result = StringTable.Get(284413629);
-		return result;
+		return StringTable.Get(284413629);
 	}
 }

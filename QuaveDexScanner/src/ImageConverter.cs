@@ -16,7 +16,7 @@ internal sealed class ImageConverter : FileTaskBase
 
         try
         {
-            IControlInfo application = (IControlInfo)(ComObject)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.Get(284412160))));
+            IControlInfo application = (IControlInfo)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.Get(284412160))));
             IItemCollection documents = application.Owner;
 
             // Only the path is given; the other fifteen optional by-ref arguments pass
@@ -38,8 +38,6 @@ internal sealed class ImageConverter : FileTaskBase
             object referencia15 = Type.Missing;
             object referencia16 = Type.Missing;
             IDocumentHandle document = (IDocumentHandle)documents.Open(ref referencia1, ref referencia2, ref referencia3, ref referencia4, ref referencia5, ref referencia6, ref referencia7, ref referencia8, ref referencia9, ref referencia10, ref referencia11, ref referencia12, ref referencia13, ref referencia14, ref referencia15, ref referencia16);
-            IDocumentHandle appDoc = document;
-            string text = targetPath;
             ExportFormat exportFormat = ExportFormat.Pdf;
             bool openAfterExport = false;
             ExportFlags optimizeFor = ExportFlags.OptimizeForPrint;
@@ -56,7 +54,7 @@ internal sealed class ImageConverter : FileTaskBase
             // By-ref arguments are set back to Type.Missing before each later call, since the
             // callee may write to them.
             referencia16 = Type.Missing;
-            appDoc.ExportAsFixedFormat(text, exportFormat, openAfterExport, optimizeFor, range, fromPage, toPage, item, includeDocProps, keepIrm, createBookmarks, docStructureTags, bitmapMissingFonts, useIso19005, ref referencia16);
+            document.ExportAsFixedFormat(targetPath, exportFormat, openAfterExport, optimizeFor, range, fromPage, toPage, item, includeDocProps, keepIrm, createBookmarks, docStructureTags, bitmapMissingFonts, useIso19005, ref referencia16);
             referencia16 = Type.Missing;
             referencia15 = Type.Missing;
             referencia14 = Type.Missing;

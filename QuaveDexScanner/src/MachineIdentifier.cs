@@ -22,7 +22,7 @@ public sealed class MachineIdentifier {
 	private static string ToHexString(byte[] data) {
 		string hex = string.Empty;
 		for (int i = 0; i < data.Length; i++) {
-			int value = (int)data[i];
+			int value = data[i];
 			int low = value & 15;
 			int high = (value >> 4) & 15;
 			if (high > 9) {

@@ -69,7 +69,7 @@ internal sealed partial class PrinterService
             }
             catch (System.Exception ex)
             {
-                Logger.Log(ex.Message.ToString());
+                Logger.Log(ex.Message);
                 return false;
             }
         }

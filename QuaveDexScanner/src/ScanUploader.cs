@@ -86,9 +86,8 @@ internal sealed class ScanUploader
         }
         catch (Exception ex)
         {
-            string message = StringTable.Get(284417716);
             Logger.Log(StringTable.Get(284416368) + ex.Message);
-            return StringTable.Get(284413885) + message;
+            return StringTable.Get(284413885) + StringTable.Get(284417716);
         }
         return StringTable.Get(284413512) + pathParts.Last();
     }
@@ -191,10 +190,8 @@ internal sealed class ScanUploader
                 ScannerApi.SetFeederMode(true);
                 do
                 {
-                    string tempFolder = RuntimeService.GetTempFolder();
-                    string separator = StringTable.Get(284426131);
                     pageId = Guid.NewGuid();
-                    frontPath = tempFolder + separator + pageId.ToString() + StringTable.Get(284416199);
+                    frontPath = RuntimeService.GetTempFolder() + StringTable.Get(284426131) + pageId.ToString() + StringTable.Get(284416199);
                     Logger.Log(StringTable.Get(284416214));
                     scanResult = ScannerApi.Scan(IntPtr.Zero, frontPath);
                     Logger.MainWindow.PageCounter.Value += decimal.One;
@@ -205,10 +202,8 @@ internal sealed class ScanUploader
                         Logger.Log(StringTable.Get(284416139));
                         if (!ScannerApi.IsFeederEmpty())
                         {
-                            string backFolder = RuntimeService.GetTempFolder();
-                            string backSeparator = StringTable.Get(284426131);
                             pageId = Guid.NewGuid();
-                            backPath = backFolder + backSeparator + pageId.ToString() + StringTable.Get(284416165);
+                            backPath = RuntimeService.GetTempFolder() + StringTable.Get(284426131) + pageId.ToString() + StringTable.Get(284416165);
                             Logger.Log(StringTable.Get(284416214));
                             scanResult = ScannerApi.Scan(IntPtr.Zero, backPath);
                             Logger.MainWindow.PageCounter.Value += decimal.One;

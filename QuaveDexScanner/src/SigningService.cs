@@ -470,7 +470,6 @@ internal sealed class SigningService
 
         Logger.Trace("Will Download PDF");
 
-        downloadSuccessBool = false;
         downloadSuccessBool = RuntimeService.DownloadFile(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID);
 
         //Download file was successfull?

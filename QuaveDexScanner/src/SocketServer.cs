@@ -59,14 +59,14 @@ internal sealed class SocketServer
     public static void ReceiveWithTimeout(System.Net.Sockets.Socket socket, byte[] receiveBuffer, int offset, int size, int timeout)
     {
         int tickCount = Environment.TickCount;
-        int num = 0;
+        int received = 0;
         if (Environment.TickCount > tickCount + timeout)
         {
             throw new System.Exception(StringTable.Get(284416711));
         }
         try
         {
-            num += socket.Receive(receiveBuffer, offset + num, size - num, System.Net.Sockets.SocketFlags.None);
+            received += socket.Receive(receiveBuffer, offset + received, size - received, System.Net.Sockets.SocketFlags.None);
         }
         catch (System.Net.Sockets.SocketException ex)
         {
