@@ -310,7 +310,7 @@ public sealed partial class BitmapSplitter
         }
         byte[] samples = new byte[length + 2];
         int[] sums = new int[length];
-        byte* ptr = (byte*)(void*)bitmapData.Scan0;
+        byte* ptr = (byte*)bitmapData.Scan0;
         int stride = bitmapData.Stride;
         for (int i = 0; i < depth; i++)
         {

@@ -158,28 +158,28 @@ public sealed class Code128Reader
                         // neither accumulated nor weighted.
                         lastSymbol = j;
                         lastTextLength = varcode.Length;
-                        bool flag7 = false;
-                        char ck2 = Code;
+                        bool codeSetChanged = false;
+                        char nextCode = Code;
                         switch (j)
                         {
                             case 99:
-                                ck2 = 'C';
+                                nextCode = 'C';
                                 break;
                             case 100:
-                                ck2 = 'B';
+                                nextCode = 'B';
                                 break;
                             case 101:
-                                ck2 = 'A';
+                                nextCode = 'A';
                                 break;
                         }
                         // Symbols 99 to 101 switch the code set. A switch is not appended to
                         // varcode, but it still counts in the weighted sum.
-                        if (Code != ck2)
+                        if (Code != nextCode)
                         {
-                            Code = ck2;
-                            flag7 = true;
+                            Code = nextCode;
+                            codeSetChanged = true;
                         }
-                        if (!flag7)
+                        if (!codeSetChanged)
                         {
                             if (Code == 'C')
                             {

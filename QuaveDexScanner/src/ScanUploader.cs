@@ -15,10 +15,10 @@ internal sealed class ScanUploader
         return TransferFile(fileName, jobId, uploadUrl, targetFolder, width, backColor, userToken, userHost);
     }
 
-    public string SendScannedFileWithPath(string notPath, string fileName, string jobId, string uploadUrl, string targetFolder, int width, string backColor, string userToken, string userHost)
+    public string SendScannedFileWithPath(string path, string fileName, string jobId, string uploadUrl, string targetFolder, int width, string backColor, string userToken, string userHost)
     {
-        string[] segments = notPath.Split(new char[] { '/' });
-        string relativePath = notPath;
+        string[] segments = path.Split(new char[] { '/' });
+        string relativePath = path;
         bool afterRoot = false;
         foreach (string segment in segments)
         {
