@@ -56,7 +56,7 @@ internal sealed class DeviceController {
 				Port.DiscardOutBuffer();
 				byte[] buffer = BuildCommand(device);
 				if (device == StringTable.Get(284411563)) {
-					Port.Write(buffer, 0, 1);
+					Port.Write(buffer, 0, buffer.Length);
 				}
 				System.Threading.Thread.Sleep(1000);
 				Port.Close();

@@ -337,7 +337,7 @@ internal sealed partial class PrinterService
     public string GetDefaultPrinterName()
     {
         System.Text.StringBuilder name = new System.Text.StringBuilder() { Capacity = 56 };
-        int length = 56;
+        int length = name.Capacity;
         GetDefaultPrinter(name, ref length);
         return name.ToString();
     }

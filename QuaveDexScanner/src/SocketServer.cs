@@ -38,7 +38,7 @@ internal sealed class SocketServer
                     Logger.LogMessage(StringTable.Get(284416520));
                     Logger.LogMessage(StringTable.Get(284416540));
                     byte[] buffer = new byte[1000000];
-                    ReceiveWithTimeout(clientSocket, buffer, 0, 1000000, 100000);
+                    ReceiveWithTimeout(clientSocket, buffer, 0, buffer.Length, 100000);
                     string s = System.Text.Encoding.UTF8.GetString(buffer, 0, buffer.Length);
                     int length = s.IndexOf(StringTable.Get(284416575));
                     string requisition = s.Substring(0, length);
