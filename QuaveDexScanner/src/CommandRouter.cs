@@ -20,7 +20,7 @@ internal sealed class CommandRouter
         string dispatchFileName = string.Empty;
 
         Logger.Counters.Requests.Value += 1;
-        Logger.Write(StringTable.Get(284416724) + p_sPolecenie);
+        Logger.Log(StringTable.Get(284416724) + p_sPolecenie);
 
         String[] aParametry = p_sPolecenie.Split(';');
         String p_sWynik = string.Empty;
@@ -40,7 +40,7 @@ internal sealed class CommandRouter
         else if (sPolecenie == StringTable.Get(284416646))
         {
             Logger.Counters.Signatures.Value += 1;
-            Logger.UpdateProgress(StringTable.Get(284415217));
+            Logger.LogMessage(StringTable.Get(284415217));
             if (aParametry.Count() > 8)
             {
                 for (int o = 0; o < aParametry.Count(); o++)
@@ -57,7 +57,7 @@ internal sealed class CommandRouter
         else if (sPolecenie == StringTable.Get(284416700))
         {
             Logger.Counters.Signatures.Value += 1;
-            Logger.UpdateProgress(StringTable.Get(284415217));
+            Logger.LogMessage(StringTable.Get(284415217));
 
             if (aParametry.Count() == 4)
             {
@@ -337,7 +337,7 @@ internal sealed class CommandRouter
             p_sWynik = cDevice.SendToPort(aParametry[1], aParametry[2]);
         }
 
-        Logger.Write(StringTable.Get(284415882) + p_sWynik);
+        Logger.Log(StringTable.Get(284415882) + p_sWynik);
 
         return p_sWynik;
     }

@@ -31,12 +31,7 @@ internal static class Logger
         MainWindow.LogMessage(text);
     }
 
-    public static void UpdateProgress(string text)
-    {
-        MainWindow.LogMessage(text);
-    }
-
-    public static void LogEvent(Exception e)
+    public static void LogException(Exception e)
     {
         MainWindow.LogException(e);
     }
@@ -49,16 +44,6 @@ internal static class Logger
         LogFile.Log(text);
     }
 
-    public static void LogEvent(string text)
-    {
-        LogFile.Log(text);
-    }
-
-    public static void Write(string text)
-    {
-        LogFile.Log(text);
-    }
-
     /// <summary>
     /// Writes the text to the trace listeners (the debugger's output).
     /// </summary>
@@ -67,15 +52,10 @@ internal static class Logger
         System.Diagnostics.Trace.WriteLine(text);
     }
 
-    public static void Trace(string text)
-    {
-        System.Diagnostics.Trace.WriteLine(text);
-    }
-
     /// <summary>
     /// Paints a form that is shown while a long task blocks its thread.
     /// </summary>
-    public static void Trace(Form form, bool topMost)
+    public static void RefreshForm(Form form, bool topMost)
     {
         form.TopMost = topMost;
         form.Refresh();

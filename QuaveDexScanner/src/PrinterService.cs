@@ -115,7 +115,7 @@ internal sealed partial class PrinterService
             catch (System.Exception ex)
             {
                 Logger.Log(StringTable.Get(284417388) + ex.ToString());
-                Logger.LogEvent(ex);
+                Logger.LogException(ex);
                 return false;
             }
             return true;
@@ -187,7 +187,7 @@ internal sealed partial class PrinterService
             try
             {
                 started = process.Start();
-                Logger.LogEvent(StringTable.Get(284417465));
+                Logger.Log(StringTable.Get(284417465));
                 process.WaitForExit();
             }
             catch (System.Exception ex)
@@ -203,7 +203,7 @@ internal sealed partial class PrinterService
 
     public string ProcessDocument(string printFile, string printerName)
     {
-        Logger.LogEvent(StringTable.Get(284417221));
+        Logger.Log(StringTable.Get(284417221));
         string extension = System.IO.Path.GetExtension(printFile);
         string tempFile;
         bool isLabel;
@@ -258,7 +258,7 @@ internal sealed partial class PrinterService
         }
         try
         {
-            Logger.LogEvent(StringTable.Get(284417808));
+            Logger.Log(StringTable.Get(284417808));
             Logger.Log(StringTable.Get(284417832) + tempFile + StringTable.Get(284417852) + printerName);
             if (extension.ToLower() == StringTable.Get(284417996))
             {
@@ -272,7 +272,7 @@ internal sealed partial class PrinterService
             {
                 throw new Exception(StringTable.Get(284418009) + extension.ToLower());
             }
-            Logger.LogEvent(StringTable.Get(284417934));
+            Logger.Log(StringTable.Get(284417934));
         }
         catch (System.Exception ex)
         {

@@ -384,7 +384,7 @@ internal sealed class SigningService
         }
 
         //Download PDF file to my application root
-        Logger.Trace("Will Download PDF");
+        Logger.DebugOutput("Will Download PDF");
 
         if (!StaysInCache(tempFileID))
         {
@@ -468,7 +468,7 @@ internal sealed class SigningService
         string signedFilePath = RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID;
         toBeSignedDocumentPath = RuntimeService.GetAppDataPath() + "quavedex_cache/" + "ToBeSigned_" + tempFileID;
 
-        Logger.Trace("Will Download PDF");
+        Logger.DebugOutput("Will Download PDF");
 
         downloadSuccessBool = RuntimeService.DownloadFile(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID);
 
@@ -503,7 +503,7 @@ internal sealed class SigningService
             try
             {
                 splashForm.WindowState = System.Windows.Forms.FormWindowState.Normal;
-                Logger.Trace(splashForm, false);
+                Logger.RefreshForm(splashForm, false);
 
                 bool signPDFDocumentFlag = documentManager.signPDFDocument(signedFilePath, toBeSignedDocumentPath, signCert, string.Empty);
                 splashForm.Close();
@@ -563,7 +563,7 @@ internal sealed class SigningService
         tempStampFile = @"signed_" + tempFileIDArray[tempFileIDArray.Count() - 2] + "." + tempFileIDArray[tempFileIDArray.Count() - 1];
 
         //Download PDF file to my application root
-        Logger.Trace("Will Download PDF");
+        Logger.DebugOutput("Will Download PDF");
         if (!Client.Download(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
         {
             throw new Exception("Error processing file to be signed. Document not found");
@@ -577,7 +577,7 @@ internal sealed class SigningService
             //First step : Download image file and save to local for later processing
             if (imgPrintName != string.Empty)
             {
-                Logger.Trace("Will Download File to be Used as Visible Stamp");
+                Logger.DebugOutput("Will Download File to be Used as Visible Stamp");
                 Client.Download(imgPrintName, RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png");
             }
 
@@ -590,13 +590,13 @@ internal sealed class SigningService
             X509Certificate2 signCert = RuntimeService.GetSignCertificate();
             if (signCert == null)
             {
-                Logger.Trace(StringTable.Get(284412427));
+                Logger.DebugOutput(StringTable.Get(284412427));
                 throw new Exception(StringTable.Get(284412639));
             }
 
-            Logger.Trace(StringTable.Get(284412559));
+            Logger.DebugOutput(StringTable.Get(284412559));
             splashForm.WindowState = System.Windows.Forms.FormWindowState.Normal;
-            Logger.Trace(splashForm, false);
+            Logger.RefreshForm(splashForm, false);
 
             ConnectionOptions signResult = Signer.SignPDFDocumentVisible(signCert, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, page, x, y, w, h, vMode, stampImagePath, imagePrint);
             if (signResult.Succeeded)
@@ -648,7 +648,7 @@ internal sealed class SigningService
         tempStampFile = @"signed_" + tempFileIDArray[tempFileIDArray.Count() - 2] + "." + tempFileIDArray[tempFileIDArray.Count() - 1];
 
         //Download PDF file to my application root
-        Logger.Trace("Will Download PDF");
+        Logger.DebugOutput("Will Download PDF");
         if (!Client.Download(downloadLink, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID))
         {
             throw new Exception("Error processing file to be signed. Document not found");
@@ -662,7 +662,7 @@ internal sealed class SigningService
             //First step : Download image file and save to local for later processing
             if (imgPrintName != string.Empty)
             {
-                Logger.Trace("Will Download File to be Used as Visible Stamp");
+                Logger.DebugOutput("Will Download File to be Used as Visible Stamp");
                 Client.Download(imgPrintName, RuntimeService.GetAppDataPath() + "quavedex_cache/visibleStampImageFile.png");
             }
 
@@ -675,13 +675,13 @@ internal sealed class SigningService
             X509Certificate2 signCert = RuntimeService.GetSignCertificate();
             if (signCert == null)
             {
-                Logger.Trace(StringTable.Get(284412427));
+                Logger.DebugOutput(StringTable.Get(284412427));
                 throw new Exception(StringTable.Get(284412639));
             }
 
-            Logger.Trace(StringTable.Get(284412559));
+            Logger.DebugOutput(StringTable.Get(284412559));
             splashForm.WindowState = System.Windows.Forms.FormWindowState.Normal;
-            Logger.Trace(splashForm, false);
+            Logger.RefreshForm(splashForm, false);
 
             ConnectionOptions signResult = Signer.SignPDFDocumentDispatch(signCert, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempFileID, RuntimeService.GetAppDataPath() + "quavedex_cache/" + tempStampFile, page, x, y, w, h, vMode, imageCrop, imagePrint, stampImagePath, localization);
             if (signResult.Succeeded)

@@ -72,7 +72,7 @@ internal sealed class SocketServer
         {
             if (ex.SocketErrorCode == System.Net.Sockets.SocketError.WouldBlock || ex.SocketErrorCode == System.Net.Sockets.SocketError.IOPending || ex.SocketErrorCode == System.Net.Sockets.SocketError.NoBufferSpaceAvailable)
             {
-                Logger.LogEvent(ex);
+                Logger.LogException(ex);
                 System.Threading.Thread.Sleep(30);
             }
             else
