@@ -35,11 +35,11 @@ internal static class App
             return;
         }
         started = true;
-        MivoRo.Properties.Settings.GetInstance().PHPPort = SocketPort;
-        MivoRo.Properties.Settings.GetInstance().webserver_links = WebPrefix;
-        MivoRo.Properties.Settings.GetInstance().PrinterPort = System.Drawing.Printing.PrinterSettings.InstalledPrinters[0];
-        MivoRo.Properties.Settings.GetInstance().AdobeReaderPath = Path.Combine(Stubs, "reader.sh");
-        MivoRo.Properties.Settings.GetInstance().RemoteURIPDFDispatch = WebApplication + "dispatch";
+        MivoRo.Properties.Settings.Default.PHPPort = SocketPort;
+        MivoRo.Properties.Settings.Default.webserver_links = WebPrefix;
+        MivoRo.Properties.Settings.Default.PrinterPort = System.Drawing.Printing.PrinterSettings.InstalledPrinters[0];
+        MivoRo.Properties.Settings.Default.AdobeReaderPath = Path.Combine(Stubs, "reader.sh");
+        MivoRo.Properties.Settings.Default.RemoteURIPDFDispatch = WebApplication + "dispatch";
         new StubWebApplication(18090, Files, Uploads).Start();
         Program.Start();
         Logger.MainWindow.Show();

@@ -81,10 +81,10 @@ public class CacheTests
         Assert.Equal("28441579012284415982284420453", App.Send("284415023;1;2;3;4;5;6;7;8;9;10;11"));
         Assert.Equal("2844157902284415992284420453", App.Send("284415041;1"));
         Assert.StartsWith("284413885Specified key is not a valid size", App.Send("284415404;1;2;3;4;5;6;7;8;9;10"));
-        MivoRo.Properties.Settings.GetInstance().UseEmbebedCubeSoftware = false;
-        MivoRo.Properties.Settings.GetInstance().CubeSoftwarePath = "/quavedex/missing";
+        MivoRo.Properties.Settings.Default.UseEmbebedCubeSoftware = false;
+        MivoRo.Properties.Settings.Default.CubeSoftwarePath = "/quavedex/missing";
         Assert.Equal("284410681284420453", App.Send("284415315;1;2;3;4;5;6;7;8;9;10"));
-        MivoRo.Properties.Settings.GetInstance().UseEmbebedCubeSoftware = true;
+        MivoRo.Properties.Settings.Default.UseEmbebedCubeSoftware = true;
     }
 
     [Fact]
@@ -94,8 +94,8 @@ public class CacheTests
         string program = Path.Combine(App.Folder("cube"), "cube.sh");
         File.WriteAllText(program, "#!/bin/sh\nsleep 30\n");
         App.Run("chmod", "+x " + program);
-        MivoRo.Properties.Settings.GetInstance().UseEmbebedCubeSoftware = false;
-        MivoRo.Properties.Settings.GetInstance().CubeSoftwarePath = program;
+        MivoRo.Properties.Settings.Default.UseEmbebedCubeSoftware = false;
+        MivoRo.Properties.Settings.Default.CubeSoftwarePath = program;
         App.Click("buttonDispatch_Click");
         Assert.False(RuntimeService.LastOpenedProcessHasExited());
         Assert.False(RuntimeService.TryLaunchCubeSoftware());
@@ -104,7 +104,7 @@ public class CacheTests
             System.Threading.Thread.Sleep(100);
         }
         Assert.True(RuntimeService.LastOpenedProcessHasExited());
-        MivoRo.Properties.Settings.GetInstance().UseEmbebedCubeSoftware = true;
+        MivoRo.Properties.Settings.Default.UseEmbebedCubeSoftware = true;
     }
 
     [Fact]

@@ -91,7 +91,7 @@ public class DeviceTests
     {
         App.Start();
         Environment.SetEnvironmentVariable("QUAVEDEX_SCANNER_PAGES", Pages(3));
-        MivoRo.Properties.Settings.GetInstance().TempFolder = App.Folder("temp");
+        MivoRo.Properties.Settings.Default.TempFolder = App.Folder("temp");
         decimal pages = Logger.MainWindow.PageCounter.Value;
         Assert.Equal("284413885284417716284420453", App.Send("284417652;scan.pdf;job1;" + App.WebApplication + "scan"));
         Assert.Equal(pages + 3, Logger.MainWindow.PageCounter.Value);
@@ -106,7 +106,7 @@ public class DeviceTests
     {
         App.Start();
         Environment.SetEnvironmentVariable("QUAVEDEX_SCANNER_PAGES", Pages(1));
-        MivoRo.Properties.Settings.GetInstance().TempFolder = App.Folder("temp");
+        MivoRo.Properties.Settings.Default.TempFolder = App.Folder("temp");
         Assert.Equal("284416439284420453", App.Send("284416318;/a/284413557/b;scan.pdf;job2;" + App.WebApplication + "scan"));
 
         // A PDF that cannot be saved (a folder stands at its path) is an error, not an empty name.

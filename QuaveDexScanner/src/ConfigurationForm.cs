@@ -189,7 +189,7 @@ public sealed class ConfigurationForm : Form
             LogMessage("Erro ao Aceder às netwowrks: " + ex.Message);
         }
 
-        if (MivoRo.Properties.Settings.GetInstance().UsePHPSocket == true)
+        if (MivoRo.Properties.Settings.Default.UsePHPSocket == true)
         {
             try
             {
@@ -204,7 +204,7 @@ public sealed class ConfigurationForm : Form
             }
         }
 
-        if (MivoRo.Properties.Settings.GetInstance().UseWebServer == true)
+        if (MivoRo.Properties.Settings.Default.UseWebServer == true)
         {
             LogMessage("-> Servidor WebServer está a correr.");
             this.start_web_server();
@@ -240,9 +240,9 @@ public sealed class ConfigurationForm : Form
 
     private void start_web_server()
     {
-        string[] prefixes = MivoRo.Properties.Settings.GetInstance().webserver_links.Split(',');
+        string[] prefixes = MivoRo.Properties.Settings.Default.webserver_links.Split(',');
 
-        if (MivoRo.Properties.Settings.GetInstance().webserver_links != string.Empty)
+        if (MivoRo.Properties.Settings.Default.webserver_links != string.Empty)
         {
             try
             {
@@ -312,8 +312,8 @@ public sealed class ConfigurationForm : Form
         }
         string my_ip = GetLocalIpAddress();
         handoff_ip.Text = my_ip;
-        MivoRo.Properties.Settings.GetInstance().PHPIP = my_ip;
-        if (MivoRo.Properties.Settings.GetInstance().UsePHPSocket == true)
+        MivoRo.Properties.Settings.Default.PHPIP = my_ip;
+        if (MivoRo.Properties.Settings.Default.UsePHPSocket == true)
         {
             try
             {
@@ -333,10 +333,10 @@ public sealed class ConfigurationForm : Form
 
     private void Load_CubeOptionsLayout()
     {
-        AdobeReaderCubeSoftwareDefaultPath.Text = MivoRo.Properties.Settings.GetInstance().CubeSoftwarePath;
+        AdobeReaderCubeSoftwareDefaultPath.Text = MivoRo.Properties.Settings.Default.CubeSoftwarePath;
 
         //Usar o novo software do cubo
-        checkBox8.Checked = MivoRo.Properties.Settings.GetInstance().UseEmbebedCubeSoftware;
+        checkBox8.Checked = MivoRo.Properties.Settings.Default.UseEmbebedCubeSoftware;
     }
 
     private void LoadScannerDevices()
@@ -354,7 +354,7 @@ public sealed class ConfigurationForm : Form
             foreach (DeviceInformation device in devices)
             {
                 scanner_port.Items.Add(device);
-                if (MivoRo.Properties.Settings.GetInstance().ScannerDeviceID == device.ID)
+                if (MivoRo.Properties.Settings.Default.ScannerDeviceID == device.ID)
                 {
                     scanner_port.SelectedIndex = scanner_port.Items.Count - 1;
                 }
@@ -387,24 +387,24 @@ public sealed class ConfigurationForm : Form
         comboBox_printer_Docs.DataSource = docsPrinters;
         comboBox_printer_A5.DataSource = a5Printers;
 
-        if (MivoRo.Properties.Settings.GetInstance().LabelPrinter != string.Empty)
+        if (MivoRo.Properties.Settings.Default.LabelPrinter != string.Empty)
         {
-            comboBox_printer_labels.SelectedItem = MivoRo.Properties.Settings.GetInstance().LabelPrinter;
+            comboBox_printer_labels.SelectedItem = MivoRo.Properties.Settings.Default.LabelPrinter;
         }
 
-        if (MivoRo.Properties.Settings.GetInstance().DocsPrinter != string.Empty)
+        if (MivoRo.Properties.Settings.Default.DocsPrinter != string.Empty)
         {
-            comboBox_printer_Docs.SelectedItem = MivoRo.Properties.Settings.GetInstance().DocsPrinter;
+            comboBox_printer_Docs.SelectedItem = MivoRo.Properties.Settings.Default.DocsPrinter;
         }
 
-        if (MivoRo.Properties.Settings.GetInstance().DocsPrinterA5 != string.Empty)
+        if (MivoRo.Properties.Settings.Default.DocsPrinterA5 != string.Empty)
         {
-            comboBox_printer_A5.SelectedItem = MivoRo.Properties.Settings.GetInstance().DocsPrinterA5;
+            comboBox_printer_A5.SelectedItem = MivoRo.Properties.Settings.Default.DocsPrinterA5;
         }
 
         comboBox_printer_port.DataSource = printerPorts;
-        comboBox_printer_port.SelectedItem = MivoRo.Properties.Settings.GetInstance().PrinterPort;
-        comboBox_printer_port.SelectedText = MivoRo.Properties.Settings.GetInstance().PrinterPort;
+        comboBox_printer_port.SelectedItem = MivoRo.Properties.Settings.Default.PrinterPort;
+        comboBox_printer_port.SelectedText = MivoRo.Properties.Settings.Default.PrinterPort;
     }
 
     private void Load_OptionsLayout()
@@ -433,16 +433,16 @@ public sealed class ConfigurationForm : Form
 
     private void Load_ImageFormat()
     {
-        if (string.IsNullOrEmpty(MivoRo.Properties.Settings.GetInstance().ImageFormat))
+        if (string.IsNullOrEmpty(MivoRo.Properties.Settings.Default.ImageFormat))
         {
-            MivoRo.Properties.Settings.GetInstance().ImageFormat = (paper_format_combo_box.Items[0] as Pair<string, string>).GetSecond();
+            MivoRo.Properties.Settings.Default.ImageFormat = (paper_format_combo_box.Items[0] as Pair<string, string>).GetSecond();
             paper_format_combo_box.SelectedIndex = 0;
         }
         else
         {
             for (int i = 0; i < paper_format_combo_box.Items.Count; i++)
             {
-                if (MivoRo.Properties.Settings.GetInstance().ImageFormat == (paper_format_combo_box.Items[i] as Pair<string, string>).GetSecond())
+                if (MivoRo.Properties.Settings.Default.ImageFormat == (paper_format_combo_box.Items[i] as Pair<string, string>).GetSecond())
                 {
                     paper_format_combo_box.SelectedIndex = i;
                     break;
@@ -453,16 +453,16 @@ public sealed class ConfigurationForm : Form
 
     private void Load_ImagePrinter()
     {
-        if (MivoRo.Properties.Settings.GetInstance().ImageDPI < 100)
+        if (MivoRo.Properties.Settings.Default.ImageDPI < 100)
         {
-            MivoRo.Properties.Settings.GetInstance().ImageDPI = Convert.ToInt32((image_dpi_combo_box.Items[2] as Pair<string, uint>).GetSecond());
+            MivoRo.Properties.Settings.Default.ImageDPI = Convert.ToInt32((image_dpi_combo_box.Items[2] as Pair<string, uint>).GetSecond());
             image_dpi_combo_box.SelectedIndex = 2;
         }
         else
         {
             for (int i = 0; i < image_dpi_combo_box.Items.Count; i++)
             {
-                if (MivoRo.Properties.Settings.GetInstance().ImageDPI == (image_dpi_combo_box.Items[i] as Pair<string, uint>).GetSecond())
+                if (MivoRo.Properties.Settings.Default.ImageDPI == (image_dpi_combo_box.Items[i] as Pair<string, uint>).GetSecond())
                 {
                     image_dpi_combo_box.SelectedIndex = i;
                     break;
@@ -477,53 +477,53 @@ public sealed class ConfigurationForm : Form
 
     public void LoadPhpFields()
     {
-        PHP_DynamicIP.Checked = MivoRo.Properties.Settings.GetInstance().UsePHPDynamicIP;
-        UsePHPSocket.Checked = MivoRo.Properties.Settings.GetInstance().UsePHPSocket;
+        PHP_DynamicIP.Checked = MivoRo.Properties.Settings.Default.UsePHPDynamicIP;
+        UsePHPSocket.Checked = MivoRo.Properties.Settings.Default.UsePHPSocket;
 
-        if (MivoRo.Properties.Settings.GetInstance().UsePHPDynamicIP == true)
+        if (MivoRo.Properties.Settings.Default.UsePHPDynamicIP == true)
         {
             NetworkChange.NetworkAddressChanged += new NetworkAddressChangedEventHandler(HandleNetworkChange);
             handoff_ip.Text = GetLocalIpAddress();
         }
         else
         {
-            handoff_ip.Text = MivoRo.Properties.Settings.GetInstance().PHPIP;
+            handoff_ip.Text = MivoRo.Properties.Settings.Default.PHPIP;
         }
 
         /**
          * Port Values Settings
          **/
         decimal value_default_port = 9999;
-        decimal.TryParse(MivoRo.Properties.Settings.GetInstance().PHPPort.ToString(), out value_default_port);
+        decimal.TryParse(MivoRo.Properties.Settings.Default.PHPPort.ToString(), out value_default_port);
         handoff_port.Value = value_default_port;
     }
 
     public void LoadRemoteFields()
     {
-        transfer_url.Text = MivoRo.Properties.Settings.GetInstance().RemoteScannerURI;
-        base_url.Text = MivoRo.Properties.Settings.GetInstance().RemoteURI;
-        upload_webservice_uri.Text = MivoRo.Properties.Settings.GetInstance().RemoteURIPDFUpload;
-        savesignerprops_webservice_uri.Text = MivoRo.Properties.Settings.GetInstance().RemoteURIPDFSignature;
-        savepdfdispatch_webservice_uri.Text = MivoRo.Properties.Settings.GetInstance().RemoteURIPDFDispatch;
-        txtWebserverLinks.Text = MivoRo.Properties.Settings.GetInstance().webserver_links;
-        checkBoxUseWebServer.Checked = MivoRo.Properties.Settings.GetInstance().UseWebServer;
+        transfer_url.Text = MivoRo.Properties.Settings.Default.RemoteScannerURI;
+        base_url.Text = MivoRo.Properties.Settings.Default.RemoteURI;
+        upload_webservice_uri.Text = MivoRo.Properties.Settings.Default.RemoteURIPDFUpload;
+        savesignerprops_webservice_uri.Text = MivoRo.Properties.Settings.Default.RemoteURIPDFSignature;
+        savepdfdispatch_webservice_uri.Text = MivoRo.Properties.Settings.Default.RemoteURIPDFDispatch;
+        txtWebserverLinks.Text = MivoRo.Properties.Settings.Default.webserver_links;
+        checkBoxUseWebServer.Checked = MivoRo.Properties.Settings.Default.UseWebServer;
     }
 
     public void LoadScannerSelection()
     {
         //Carregar configurações do dispositivo
-        this.scanner_port.SelectedItem = MivoRo.Properties.Settings.GetInstance().ScannerDeviceID.ToString();
+        this.scanner_port.SelectedItem = MivoRo.Properties.Settings.Default.ScannerDeviceID.ToString();
     }
 
     public void LoadAdobePath()
     {
-        AdobeReaderPath.Text = MivoRo.Properties.Settings.GetInstance().AdobeReaderPath;
+        AdobeReaderPath.Text = MivoRo.Properties.Settings.Default.AdobeReaderPath;
     }
 
     public void LoadUpdateFields()
     {
-        CheckNewUpdates.Checked = MivoRo.Properties.Settings.GetInstance().CheckNewUpdates;
-        UpdateServerURL.Text = MivoRo.Properties.Settings.GetInstance().UpdateServerURL;
+        CheckNewUpdates.Checked = MivoRo.Properties.Settings.Default.CheckNewUpdates;
+        UpdateServerURL.Text = MivoRo.Properties.Settings.Default.UpdateServerURL;
     }
 
     #endregion
@@ -595,54 +595,54 @@ public sealed class ConfigurationForm : Form
     private void buttonUpdate_Click(object sender, EventArgs e)
     {
         //Guarda a configuração no ficheiro e na memoria ////////////////////////
-        MivoRo.Properties.Settings.GetInstance().UsePHPDynamicIP = this.PHP_DynamicIP.Checked;
-        MivoRo.Properties.Settings.GetInstance().UsePHPSocket = this.UsePHPSocket.Checked;
+        MivoRo.Properties.Settings.Default.UsePHPDynamicIP = this.PHP_DynamicIP.Checked;
+        MivoRo.Properties.Settings.Default.UsePHPSocket = this.UsePHPSocket.Checked;
 
-        MivoRo.Properties.Settings.GetInstance().PHPIP = this.handoff_ip.Text;
+        MivoRo.Properties.Settings.Default.PHPIP = this.handoff_ip.Text;
 
         int new_port_number = 9999;
         int.TryParse(this.handoff_port.Value.ToString(), out new_port_number);
 
-        MivoRo.Properties.Settings.GetInstance().PHPPort = new_port_number;
+        MivoRo.Properties.Settings.Default.PHPPort = new_port_number;
 
         //Urls de storeage
-        MivoRo.Properties.Settings.GetInstance().RemoteScannerURI = this.transfer_url.Text;
-        MivoRo.Properties.Settings.GetInstance().RemoteURI = this.base_url.Text;
-        MivoRo.Properties.Settings.GetInstance().RemoteURIPDFUpload = this.upload_webservice_uri.Text;
-        MivoRo.Properties.Settings.GetInstance().RemoteURIPDFSignature = this.savesignerprops_webservice_uri.Text;
-        MivoRo.Properties.Settings.GetInstance().RemoteURIPDFDispatch = this.savepdfdispatch_webservice_uri.Text;
-        MivoRo.Properties.Settings.GetInstance().webserver_links = txtWebserverLinks.Text;
-        MivoRo.Properties.Settings.GetInstance().UseWebServer = checkBoxUseWebServer.Checked;
+        MivoRo.Properties.Settings.Default.RemoteScannerURI = this.transfer_url.Text;
+        MivoRo.Properties.Settings.Default.RemoteURI = this.base_url.Text;
+        MivoRo.Properties.Settings.Default.RemoteURIPDFUpload = this.upload_webservice_uri.Text;
+        MivoRo.Properties.Settings.Default.RemoteURIPDFSignature = this.savesignerprops_webservice_uri.Text;
+        MivoRo.Properties.Settings.Default.RemoteURIPDFDispatch = this.savepdfdispatch_webservice_uri.Text;
+        MivoRo.Properties.Settings.Default.webserver_links = txtWebserverLinks.Text;
+        MivoRo.Properties.Settings.Default.UseWebServer = checkBoxUseWebServer.Checked;
 
         // Carregar Configurações do scanner
         if (scanner_port.SelectedItem != null && scanner_port.SelectedItem is DeviceInformation)
         {
-            MivoRo.Properties.Settings.GetInstance().ScannerDeviceID = (scanner_port.SelectedItem as DeviceInformation).ID;
+            MivoRo.Properties.Settings.Default.ScannerDeviceID = (scanner_port.SelectedItem as DeviceInformation).ID;
         }
 
-        MivoRo.Properties.Settings.GetInstance().AdobeReaderPath = this.AdobeReaderPath.Text;
+        MivoRo.Properties.Settings.Default.AdobeReaderPath = this.AdobeReaderPath.Text;
 
         //Actualizações da aplicação
-        MivoRo.Properties.Settings.GetInstance().CheckNewUpdates = this.CheckNewUpdates.Checked;
-        MivoRo.Properties.Settings.GetInstance().UpdateServerURL = this.UpdateServerURL.Text;
+        MivoRo.Properties.Settings.Default.CheckNewUpdates = this.CheckNewUpdates.Checked;
+        MivoRo.Properties.Settings.Default.UpdateServerURL = this.UpdateServerURL.Text;
 
         // Printer
 
-        MivoRo.Properties.Settings.GetInstance().LabelPrinter = this.comboBox_printer_labels.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.GetInstance().LabelPrinter;
-        MivoRo.Properties.Settings.GetInstance().DocsPrinter = this.comboBox_printer_Docs.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.GetInstance().DocsPrinter;
-        MivoRo.Properties.Settings.GetInstance().PrinterPort = this.comboBox_printer_port.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.GetInstance().PrinterPort;
-        MivoRo.Properties.Settings.GetInstance().DocsPrinterA5 = this.comboBox_printer_A5.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.GetInstance().DocsPrinterA5;
+        MivoRo.Properties.Settings.Default.LabelPrinter = this.comboBox_printer_labels.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.Default.LabelPrinter;
+        MivoRo.Properties.Settings.Default.DocsPrinter = this.comboBox_printer_Docs.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.Default.DocsPrinter;
+        MivoRo.Properties.Settings.Default.PrinterPort = this.comboBox_printer_port.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.Default.PrinterPort;
+        MivoRo.Properties.Settings.Default.DocsPrinterA5 = this.comboBox_printer_A5.SelectedItem?.ToString() ?? MivoRo.Properties.Settings.Default.DocsPrinterA5;
 
         //configurar o software do cubo
-        MivoRo.Properties.Settings.GetInstance().CubeSoftwarePath = AdobeReaderCubeSoftwareDefaultPath.Text;
+        MivoRo.Properties.Settings.Default.CubeSoftwarePath = AdobeReaderCubeSoftwareDefaultPath.Text;
 
         //usar o novo software do cubo
-        MivoRo.Properties.Settings.GetInstance().UseEmbebedCubeSoftware = checkBox8.Checked;
+        MivoRo.Properties.Settings.Default.UseEmbebedCubeSoftware = checkBox8.Checked;
 
         LogMessage("-> - Guardar as Opções de configuração.");
 
-        MivoRo.Properties.Settings.GetInstance().Save();
-        MivoRo.Properties.Settings.GetInstance().Reload();
+        MivoRo.Properties.Settings.Default.Save();
+        MivoRo.Properties.Settings.Default.Reload();
 
         LogMessage("---- 111 Opções Guardadas ");
     }

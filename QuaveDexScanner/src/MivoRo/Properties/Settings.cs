@@ -16,7 +16,7 @@ namespace MivoRo.Properties {
 
         /// <summary>
         /// A separately constructed instance holds its own in-memory values. Unsaved changes made
-        /// on it are not visible through GetInstance(), and the reverse is also true.
+        /// on it are not visible through Default, and the reverse is also true.
         /// </summary>
         public Settings() {
         }
@@ -25,10 +25,6 @@ namespace MivoRo.Properties {
         /// Returns the one shared, synchronized instance. Use this rather than new Settings() so
         /// that all parts of the program see the same unsaved values.
         /// </summary>
-        public static Settings GetInstance() {
-            return defaultInstance;
-        }
-
         public static Settings Default {
             get {
                 return defaultInstance;
